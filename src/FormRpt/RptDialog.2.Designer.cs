@@ -1,0 +1,6 @@
+namespace PRINONEX.FormRpt
+{
+    partial class RptDialog
+    {
+    }
+}
