@@ -14,7 +14,7 @@ namespace PRINONEX.Classes
         public static J_LoginScreen J_pLoginScreen;
         public static string J_pServerName = "";
         public static string J_pDatabaseName = "";
-        public static string J_pMsAccessDatabaseName = "";
+        public static string J_pMsAccessDatabaseName = "PRINONEX.mdb";
         public static string J_pDBPath = "";
         public static string J_pEnterpriseServerPath = "";
         public static string J_pFABegDate = "";
