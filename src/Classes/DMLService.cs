@@ -38,7 +38,8 @@ namespace PRINONEX.Classes
             if (settings == null)
                 throw new ConfigurationErrorsException("No connection settings for " + J_Var.J_pDatabaseType);
 
-            string strFolder = J_Var.J_pDatabaseName == "" ? Application.StartupPath : J_Var.J_pDatabaseName;
+            // A relative database folder (the shipped connection file names ".") is the program's folder.
+            string strFolder = Path.Combine(Application.StartupPath, J_Var.J_pDatabaseName);
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
             J_pConnectionString = string.Format(settings.ConnectionString,
                 Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName), J_Var.J_pServerName, J_Var.J_pDatabaseName);

@@ -1,0 +1,188 @@
+// Stand-in for the MS Access (Jet) engine, part 2: an ADO.NET provider (factory, connection,
+// command, transaction, data adapter) that keeps the database in SQLite through Mono.Data.Sqlite,
+// turning each statement's Access SQL into SQLite's (AccessSql) and giving SQLite the Access
+// functions the SQL calls (AccessFunctions). Connection string: "Data Source=<database file>";
+// a database file that does not exist is made blank from the schema file (Schema=<file>, relative
+// to the program's folder), as an installer's blank database would be.
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Globalization;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace AccessDb
+{
+    public sealed class AccessDbFactory : DbProviderFactory
+    {
+        public static readonly AccessDbFactory Instance = new AccessDbFactory();
+
+        public override DbConnection CreateConnection() { return new AccessDbConnection(); }
+        public override DbCommand CreateCommand() { return new AccessDbCommand(); }
+        public override DbDataAdapter CreateDataAdapter() { return new AccessDbDataAdapter(); }
+        public override DbParameter CreateParameter() { return new SqliteParameter(); }
+        public override DbConnectionStringBuilder CreateConnectionStringBuilder() { return new DbConnectionStringBuilder(); }
+    }
+
+    public sealed class AccessDbConnection : DbConnection
+    {
+        private string connectionString = "";
+        internal SqliteConnection Inner;
+
+        static AccessDbConnection()
+        {
+            AccessFunctions.Register();
+        }
+
+        public AccessDbConnection() { }
+        public AccessDbConnection(string connectionString) { this.connectionString = connectionString; }
+
+        public override string ConnectionString
+        {
+            get { return connectionString; }
+            set { connectionString = value ?? ""; }
+        }
+
+        private string Setting(string key)
+        {
+            var builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            return builder.TryGetValue(key, out object value) ? Convert.ToString(value) : "";
+        }
+
+        public override string DataSource { get { return Setting("Data Source"); } }
+        public override string Database { get { return Path.GetFileNameWithoutExtension(DataSource); } }
+        public override string ServerVersion { get { return "Jet SQL on SQLite"; } }
+        public override ConnectionState State { get { return Inner == null ? ConnectionState.Closed : Inner.State; } }
+        public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
+
+        public override void Open()
+        {
+            if (State == ConnectionState.Open) return;
+            string file = DataSource;
+            bool blank = !File.Exists(file);
+            if (blank && Setting("Schema") == "")
+                throw new FileNotFoundException("Could not find file '" + file + "'.", file);
+
+            Inner = new SqliteConnection("Data Source=" + file);
+            Inner.Open();
+            if (blank)
+            {
+                string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting("Schema"));
+                using (DbCommand command = CreateCommand())
+                {
+                    command.CommandText = File.ReadAllText(schema);
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public override void Close()
+        {
+            if (Inner != null) Inner.Dispose();
+            Inner = null;
+        }
+
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+        {
+            return new AccessDbTransaction(this, Inner.BeginTransaction());
+        }
+
+        protected override DbCommand CreateDbCommand()
+        {
+            return new AccessDbCommand { Connection = this };
+        }
+
+        public override DataTable GetSchema(string collectionName)
+        {
+            return Inner.GetSchema(collectionName);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Close();
+            base.Dispose(disposing);
+        }
+    }
+
+    public sealed class AccessDbTransaction : DbTransaction
+    {
+        private readonly AccessDbConnection connection;
+        internal readonly SqliteTransaction Inner;
+
+        internal AccessDbTransaction(AccessDbConnection connection, SqliteTransaction inner)
+        {
+            this.connection = connection;
+            Inner = inner;
+        }
+
+        protected override DbConnection DbConnection { get { return connection; } }
+        public override IsolationLevel IsolationLevel { get { return Inner.IsolationLevel; } }
+        public override void Commit() { Inner.Commit(); }
+        public override void Rollback() { Inner.Rollback(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Inner.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+
+    public sealed class AccessDbCommand : DbCommand
+    {
+        private readonly SqliteCommand inner = new SqliteCommand();
+        private AccessDbConnection connection;
+        private AccessDbTransaction transaction;
+
+        public override string CommandText { get; set; } = "";
+        public override int CommandTimeout { get { return inner.CommandTimeout; } set { inner.CommandTimeout = value; } }
+        public override CommandType CommandType { get { return inner.CommandType; } set { inner.CommandType = value; } }
+        public override bool DesignTimeVisible { get; set; }
+        public override UpdateRowSource UpdatedRowSource { get { return inner.UpdatedRowSource; } set { inner.UpdatedRowSource = value; } }
+
+        protected override DbConnection DbConnection
+        {
+            get { return connection; }
+            set { connection = (AccessDbConnection)value; }
+        }
+
+        protected override DbTransaction DbTransaction
+        {
+            get { return transaction; }
+            set { transaction = (AccessDbTransaction)value; }
+        }
+
+        protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
+        protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
+        public override void Cancel() { inner.Cancel(); }
+        public override void Prepare() { }
+
+        /// <summary>Hands the statement, in SQLite's SQL, to the SQLite command; dates go as stored-form text.</summary>
+        private SqliteCommand Ready()
+        {
+            inner.Connection = connection.Inner;
+            inner.Transaction = transaction == null ? null : transaction.Inner;
+            inner.CommandText = AccessSql.Translate(CommandText);
+            foreach (SqliteParameter parameter in inner.Parameters)
+                if (parameter.Value is DateTime)
+                {
+                    parameter.Value = ((DateTime)parameter.Value).ToString(AccessSql.DateFormat, CultureInfo.InvariantCulture);
+                    parameter.DbType = DbType.String;
+                }
+            return inner;
+        }
+
+        public override int ExecuteNonQuery() { return Ready().ExecuteNonQuery(); }
+        public override object ExecuteScalar() { return Ready().ExecuteScalar(); }
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Ready().ExecuteReader(behavior); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) inner.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+
+    public sealed class AccessDbDataAdapter : DbDataAdapter
+    {
+    }
+}

@@ -1,0 +1,213 @@
+// Stand-in for the MS Access (Jet) engine, part 1: turns the Access SQL that the program sends into
+// SQLite's. Own code, grown from the statements the program emits: "text" and #date# literals, &
+// (and + beside a string) concatenation, TOP n, DELETE * FROM, identity columns (COUNTER /
+// AUTOINCREMENT) and the Access-only type words of its DDL.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+
+namespace AccessDb
+{
+    public static class AccessSql
+    {
+        /// <summary>The one stored form of dates: text that sorts and compares as the date does.</summary>
+        public const string DateFormat = "yyyy-MM-dd HH:mm:ss";
+
+        private enum Kind { Space, Word, Number, Str, Date, Bracket, Punct }
+
+        private sealed class Token
+        {
+            public Kind Kind;
+            public string Text;
+            public Token(Kind kind, string text) { Kind = kind; Text = text; }
+            public bool Is(string word) { return Kind == Kind.Word && string.Equals(Text, word, StringComparison.OrdinalIgnoreCase); }
+        }
+
+        public static string Translate(string sql)
+        {
+            List<Token> tokens = Tokenize(sql);
+            bool ddl = false, statementStart = true;
+
+            var output = new StringBuilder();
+            // For each open TOP: the bracket depth its SELECT is at and the row count.
+            var limits = new List<KeyValuePair<int, string>>();
+            int depth = 0;
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                Token t = tokens[i];
+                if (statementStart && t.Kind == Kind.Word) ddl = t.Is("CREATE") || t.Is("ALTER");
+                if (t.Kind != Kind.Space) statementStart = t.Text == ";";
+                if (t.Kind == Kind.Punct && t.Text == "(") depth++;
+                if (t.Kind == Kind.Punct && (t.Text == ")" || t.Text == ";"))
+                {
+                    // A SELECT's TOP becomes a LIMIT at the end of its scope: its closing bracket
+                    // or the end of the statement.
+                    for (int j = limits.Count - 1; j >= 0 && (t.Text == ";" || limits[j].Key == depth); j--)
+                    {
+                        output.Append(" LIMIT " + limits[j].Value);
+                        limits.RemoveAt(j);
+                    }
+                    if (t.Text == ")") depth--;
+                }
+
+                if (t.Is("TOP") && PrevWord(tokens, i, "SELECT", "DISTINCT"))
+                {
+                    int n = NextIndex(tokens, i);
+                    if (n > 0 && tokens[n].Kind == Kind.Number)
+                    {
+                        limits.Add(new KeyValuePair<int, string>(depth, tokens[n].Text));
+                        i = n;
+                        continue;
+                    }
+                }
+                if (t.Kind == Kind.Punct && t.Text == "*" && PrevWord(tokens, i, "DELETE"))
+                    continue;
+                if (t.Kind == Kind.Punct && t.Text == "&")
+                {
+                    output.Append("||");
+                    continue;
+                }
+                if (t.Kind == Kind.Punct && t.Text == "+" && (Prev(tokens, i)?.Kind == Kind.Str || Next(tokens, i)?.Kind == Kind.Str))
+                {
+                    output.Append("||");
+                    continue;
+                }
+                if (ddl && (t.Is("COUNTER") || t.Is("AUTOINCREMENT") || t.Is("IDENTITY")))
+                {
+                    output.Append("INTEGER PRIMARY KEY AUTOINCREMENT");
+                    i = SkipIdentityTail(tokens, i);
+                    continue;
+                }
+                if (ddl && t.Is("MEMO")) { output.Append("TEXT"); continue; }
+                if (ddl && t.Is("NUMBER")) { output.Append("DOUBLE"); continue; }
+                output.Append(t.Text);
+            }
+            for (int j = limits.Count - 1; j >= 0; j--)
+                output.Append(" LIMIT " + limits[j].Value);
+            return output.ToString();
+        }
+
+        /// <summary>Skips "(seed, step)" and a PRIMARY KEY that follow an identity type.</summary>
+        private static int SkipIdentityTail(List<Token> tokens, int i)
+        {
+            int n = NextIndex(tokens, i);
+            if (n > 0 && tokens[n].Text == "(")
+            {
+                while (n < tokens.Count && tokens[n].Text != ")") n++;
+                i = n;
+                n = NextIndex(tokens, i);
+            }
+            if (n > 0 && tokens[n].Is("PRIMARY"))
+            {
+                int k = NextIndex(tokens, n);
+                if (k > 0 && tokens[k].Is("KEY")) i = k;
+            }
+            return i;
+        }
+
+        private static int NextIndex(List<Token> tokens, int i)
+        {
+            for (int k = i + 1; k < tokens.Count; k++)
+                if (tokens[k].Kind != Kind.Space) return k;
+            return -1;
+        }
+
+        private static Token Next(List<Token> tokens, int i)
+        {
+            int k = NextIndex(tokens, i);
+            return k < 0 ? null : tokens[k];
+        }
+
+        private static Token Prev(List<Token> tokens, int i)
+        {
+            for (int k = i - 1; k >= 0; k--)
+                if (tokens[k].Kind != Kind.Space) return tokens[k];
+            return null;
+        }
+
+        private static bool PrevWord(List<Token> tokens, int i, params string[] words)
+        {
+            Token p = Prev(tokens, i);
+            if (p == null) return false;
+            foreach (string w in words) if (p.Is(w)) return true;
+            return false;
+        }
+
+        private static List<Token> Tokenize(string sql)
+        {
+            var tokens = new List<Token>();
+            int i = 0;
+            while (i < sql.Length)
+            {
+                char c = sql[i];
+                int start = i;
+                if (char.IsWhiteSpace(c))
+                {
+                    while (i < sql.Length && char.IsWhiteSpace(sql[i])) i++;
+                    tokens.Add(new Token(Kind.Space, sql.Substring(start, i - start)));
+                }
+                else if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-')
+                {
+                    while (i < sql.Length && sql[i] != '\n') i++;
+                    tokens.Add(new Token(Kind.Space, sql.Substring(start, i - start)));
+                }
+                else if (c == '\'' || c == '"')
+                {
+                    var text = new StringBuilder();
+                    i++;
+                    while (i < sql.Length)
+                    {
+                        if (sql[i] == c && i + 1 < sql.Length && sql[i + 1] == c) { text.Append(c); i += 2; continue; }
+                        if (sql[i] == c) { i++; break; }
+                        text.Append(sql[i++]);
+                    }
+                    tokens.Add(new Token(Kind.Str, Quote(text.ToString())));
+                }
+                else if (c == '#' && sql.IndexOf('#', i + 1) > i && TryDate(sql.Substring(i + 1, sql.IndexOf('#', i + 1) - i - 1), out DateTime date))
+                {
+                    i = sql.IndexOf('#', i + 1) + 1;
+                    tokens.Add(new Token(Kind.Date, Quote(date.ToString(DateFormat, CultureInfo.InvariantCulture))));
+                }
+                else if (c == '[')
+                {
+                    int end = sql.IndexOf(']', i);
+                    i = end < 0 ? sql.Length : end + 1;
+                    tokens.Add(new Token(Kind.Bracket, sql.Substring(start, i - start)));
+                }
+                else if (char.IsLetter(c) || c == '_')
+                {
+                    while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_')) i++;
+                    tokens.Add(new Token(Kind.Word, sql.Substring(start, i - start)));
+                }
+                else if (char.IsDigit(c))
+                {
+                    while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
+                    tokens.Add(new Token(Kind.Number, sql.Substring(start, i - start)));
+                }
+                else
+                {
+                    i++;
+                    if (i < sql.Length && (c == '<' || c == '>' || c == '!' || c == '|') && (sql[i] == '=' || sql[i] == '>' || sql[i] == '|')) i++;
+                    tokens.Add(new Token(Kind.Punct, sql.Substring(start, i - start)));
+                }
+            }
+            return tokens;
+        }
+
+        private static string Quote(string text)
+        {
+            return "'" + text.Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// Reads a date as Access does: #date# literals are month first (M/d/yyyy), ISO dates are
+        /// read as written.
+        /// </summary>
+        public static bool TryDate(string text, out DateTime date)
+        {
+            return DateTime.TryParseExact(text.Trim(), new[] { "M/d/yyyy", "M/d/yyyy H:m:s", "M/d/yyyy h:m:s tt", "yyyy-M-d", "yyyy-M-d H:m:s", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "M-d-yyyy", "H:m:s" },
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+        }
+    }
+}

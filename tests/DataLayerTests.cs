@@ -1,0 +1,153 @@
+using System;
+using System.Data;
+using System.IO;
+using PRINONEX.Classes;
+using Xunit;
+
+namespace PRINONEX.Tests
+{
+    /// <summary>
+    /// The data layer (issue 3): DMLService through the program's config and the Access stand-in,
+    /// on statements taken from the program's code. Each test gets its own blank database.
+    /// </summary>
+    [Collection("Database")]
+    public class DataLayerTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "prinonex-data-" + Guid.NewGuid().ToString("N"));
+        private readonly DMLService dmlService;
+
+        public DataLayerTests()
+        {
+            Directory.CreateDirectory(folder);
+            J_Var.J_pDatabaseType = J_DatabaseType.MsAccess;
+            J_Var.J_pDatabaseName = folder;
+            J_Var.J_pMsAccessDatabaseName = "PRINONEX.mdb";
+            dmlService = new DMLService();
+        }
+
+        public void Dispose()
+        {
+            dmlService.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private long Count(string table)
+        {
+            return dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + table, J_QueryType.DirectQuery);
+        }
+
+        [Fact]
+        public void BlankDatabaseIsMadeFromTheSchemaAndTakesTheSystemMaintenanceDDL()
+        {
+            // T_LoadLicensedMainForm's structure check and T_CheckDatabaseCompatibility's TOP query.
+            Assert.True(dmlService.J_IsDatabaseObjectExist("MST_SETUP"));
+            Assert.True(File.Exists(Path.Combine(folder, "PRINONEX.mdb")));
+            Assert.Equal("2021-22", Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT TOP 1 FA_YEAR FROM   MST_ASSESSMENT ORDER BY ASST_ID DESC")));
+
+            // T_SystemMaintenance: a table with an identity column, rows without the id, an ALTER.
+            Assert.False(dmlService.J_IsDatabaseObjectExist("PAR_AIR_MEDIUM"));
+            Assert.True(dmlService.J_ExecSql("CREATE TABLE PAR_AIR_MEDIUM (\r\nAIR_MEDIUM_ID COUNTER,\r\nAIR_MEDIUM_CODE TEXT(1) DEFAULT \"\",\r\nAIR_MEDIUM_DESC TEXT(75) DEFAULT \"\")"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_AIR_MEDIUM (AIR_MEDIUM_CODE, AIR_MEDIUM_DESC) VALUES ('E', 'ELECTRONIC')"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_AIR_MEDIUM (AIR_MEDIUM_CODE, AIR_MEDIUM_DESC) VALUES ('P', 'PAPER')"));
+            Assert.Equal(2L, dmlService.J_ReturnMaxValue("PAR_AIR_MEDIUM", "AIR_MEDIUM_ID", "AIR_MEDIUM_CODE = 'P'"));
+
+            Assert.False(dmlService.J_IsDatabaseObjectExist("MST_ASSESSMENT", "FVU_VERSION_AIR"));
+            Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer("MST_ASSESSMENT", "FVU_VERSION_AIR", "TEXT", "20", "NOT NULL", "\"\"")));
+            Assert.True(dmlService.J_IsDatabaseObjectExist("MST_ASSESSMENT", "FVU_VERSION_AIR"));
+            Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer("TRN_BASIC_INFO", "FILLING_DATE", "DATETIME", "", "NULL", "")));
+            Assert.True(dmlService.J_IsRecordExist("MST_ASSESSMENT", "FVU_VERSION_AIR = ''"));
+        }
+
+        [Fact]
+        public void DateLiteralsAreStoredOnceAndCompareAndReadBackAsDates()
+        {
+            // PRINONEX.8.cs's backup log row, read back by mdiAIR's backup alert.
+            Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_BACKUP ( BACKUP_DATE, BACKUP_TIME, BACKUP_PATH, BACKUP_FILE_NAME, BACKUP_NOTES) VALUES ( #12/05/2026#, '09:15:00', '/opt/prinonex', 'PRINON-20261205-091500.mdb', '')"));
+            object backupDate = dmlService.J_ExecSqlReturnScalar("SELECT TOP 1 BACKUP_DATE FROM TRN_BACKUP ORDER BY BACKUP_ID DESC");
+            Assert.Equal(new DateTime(2026, 12, 5), Convert.ToDateTime(Convert.ToString(backupDate)));
+
+            // PRINONEX.2.cs: which assessment year a date falls in.
+            string strSQL = "SELECT ASST_ID FROM " + "   MST_ASSESSMENT WHERE  #06/15/2021#" + "        BETWEEN START_DATE AND END_DATE";
+            Assert.Equal(17, Convert.ToInt32(dmlService.J_ReturnId(strSQL)));
+            Assert.Equal(17, Convert.ToInt32(dmlService.J_ReturnId("SELECT ASST_ID FROM MST_ASSESSMENT WHERE #03/31/2022# BETWEEN START_DATE AND END_DATE")));
+
+            DataSet dset = dmlService.J_ExecSqlReturnDataSet("SELECT START_DATE FROM MST_ASSESSMENT WHERE ASST_ID = 17");
+            Assert.Equal(new DateTime(2021, 4, 1), dset.Tables[0].Rows[0][0]);
+        }
+
+        [Fact]
+        public void AccessFunctionsJoinsAndConcatenationRunAsTheCodeWritesThem()
+        {
+            foreach (string strSQL in new[] {
+                "CREATE TABLE TRN_TD (TD_ID COUNTER, SL_NO LONG DEFAULT 0, BASIC_INFO_ID LONG DEFAULT 0, TRANSACTING_PARTY_NAME TEXT(75) DEFAULT \"\", TRANSACTING_PARTY_PAN TEXT(10) DEFAULT \"\", TRANSACTION_DATE DATETIME, JOINT_TRANSACTING_PARTY_ID LONG DEFAULT 0, TRANSACTION_MODE_ID LONG DEFAULT 0, TRANSACTION_AMOUNT DOUBLE DEFAULT 0, TRANSACTION_CODE_ID LONG DEFAULT 0)",
+                "CREATE TABLE PAR_TRANSACTION_MODE (TRANSACTION_MODE_ID LONG, TRANSACTION_MODE TEXT(1), TRANSACTION_MODE_DESC TEXT(75))",
+                "CREATE TABLE PAR_TRANSACTION_CODE (TRANSACTION_CODE_ID LONG, TRANSACTION_CODE TEXT(3))",
+                "INSERT INTO PAR_TRANSACTION_MODE VALUES (1, 'C', 'CASH')",
+                "INSERT INTO PAR_TRANSACTION_CODE VALUES (1, '001')",
+                "INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, TRANSACTING_PARTY_PAN, TRANSACTION_DATE, TRANSACTION_MODE_ID, TRANSACTION_AMOUNT, TRANSACTION_CODE_ID) VALUES (4, 1, 'RAVI KUMAR', 'ABCPK1234F', #04/30/2021#, 1, 250000, 1)",
+                "INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, JOINT_TRANSACTING_PARTY_ID, TRANSACTION_MODE_ID, TRANSACTION_CODE_ID) VALUES (5, 1, 'ASHA KUMAR', 1, 1, 1)" })
+                Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
+
+            // TrnTD.4.cs LoadGrid: IIF, + beside a string, CSTR and Access's bracketed joins.
+            string strQuery = "SELECT TRN_TD.TD_ID                              AS TD_ID, " +
+                       "       TRN_TD.SL_NO                               AS SL_NO, " +
+                       "       IIF(TRN_TD.JOINT_TRANSACTING_PARTY_ID > 0, " +
+                       "           'YES - ' + CSTR(JOINT_TRN_TD.SL_NO)," +
+                       "           '') AS JOINT_TRANSACTING_PARTY_ID, " +
+                       "       PAR_TRANSACTION_MODE.TRANSACTION_MODE_DESC AS TRANSACTION_MODE_DESC, " +
+                       "       PAR_TRANSACTION_CODE.TRANSACTION_CODE      AS TRANSACTION_CODE " +
+                       "  FROM  (((TRN_TD LEFT JOIN TRN_TD AS JOINT_TRN_TD" +
+                       "        ON  TRN_TD.JOINT_TRANSACTING_PARTY_ID = JOINT_TRN_TD.TD_ID)" +
+                       "        LEFT JOIN PAR_TRANSACTION_MODE" +
+                       "        ON TRN_TD.TRANSACTION_MODE_ID = PAR_TRANSACTION_MODE.TRANSACTION_MODE_ID)" +
+                       "        LEFT JOIN PAR_TRANSACTION_CODE" +
+                       "        ON TRN_TD.TRANSACTION_CODE_ID = PAR_TRANSACTION_CODE.TRANSACTION_CODE_ID)" +
+                       "  WHERE TRN_TD.BASIC_INFO_ID = 1 ORDER BY TRN_TD.SL_NO";
+            DataTable grid = dmlService.J_ExecSqlReturnDataSet(strQuery).Tables[0];
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("", grid.Rows[0]["JOINT_TRANSACTING_PARTY_ID"]);
+            Assert.Equal("YES - 4", grid.Rows[1]["JOINT_TRANSACTING_PARTY_ID"]);
+            Assert.Equal("CASH", grid.Rows[1]["TRANSACTION_MODE_DESC"]);
+
+            // The report SQL's month arithmetic and formats (RptDialog), and & concatenation.
+            Assert.Equal("052021", dmlService.J_ExecSqlReturnScalar("SELECT FORMAT(DATEADD(\"M\", 1, TRANSACTION_DATE),'MMYYYY') FROM TRN_TD WHERE SL_NO = 4"));
+            Assert.Equal("Apr", dmlService.J_ExecSqlReturnScalar("SELECT FORMAT(TRANSACTION_DATE,'mmm') FROM TRN_TD WHERE SL_NO = 4"));
+            Assert.Equal("250000.00", dmlService.J_ExecSqlReturnScalar("SELECT CSTR(FORMAT(TRANSACTION_AMOUNT,'0.00')) FROM TRN_TD WHERE SL_NO = 4"));
+            Assert.Equal(11L, dmlService.J_ExecSqlReturnScalar("SELECT DATEDIFF('m', TRANSACTION_DATE, #03/31/2022#) FROM TRN_TD WHERE SL_NO = 4"));
+            Assert.Equal("RAVI KUMAR [ABCPK1234F]", dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_NAME & ' [' & TRANSACTING_PARTY_PAN & ']' FROM TRN_TD WHERE SL_NO = 4"));
+        }
+
+        [Fact]
+        public void RolledBackTransactionLeavesNoRows()
+        {
+            string strInsert = "INSERT INTO TRN_BACKUP ( BACKUP_DATE, BACKUP_TIME, BACKUP_PATH, BACKUP_FILE_NAME, BACKUP_NOTES) VALUES ( #12/05/2026#, '09:15:00', '', 'B.mdb', '')";
+
+            dmlService.J_BeginTransaction();
+            Assert.True(dmlService.J_ExecSql(dmlService.J_pCommand, strInsert));
+            Assert.Equal(1L, Count("TRN_BACKUP"));
+            dmlService.J_Rollback();
+            Assert.Equal(0L, Count("TRN_BACKUP"));
+
+            // A failing statement rolls back what the transaction did before it (T_SystemMaintenance's
+            // assessment-year shift), and the caller's commit then has nothing to commit.
+            dmlService.J_BeginTransaction();
+            Assert.True(dmlService.J_ExecSql(strInsert));
+            Assert.False(dmlService.J_ExecSql("UPDATE NO_SUCH_TABLE SET ASST_ID = ASST_ID + 2 "));
+            dmlService.J_Commit();
+            Assert.Equal(0L, Count("TRN_BACKUP"));
+
+            dmlService.J_BeginTransaction();
+            Assert.True(dmlService.J_ExecSql(strInsert));
+            dmlService.J_Commit();
+            Assert.Equal(1L, dmlService.J_ReturnNoOfRows("SELECT * FROM TRN_BACKUP WHERE BACKUP_FILE_NAME = 'B.mdb'", J_QueryType.DirectQuery));
+        }
+
+        [Fact]
+        public void ShippedConnectionFileReadsAndAMissingOneGivesNull()
+        {
+            DataSet dsConnection = dmlService.J_ConvertXmlToDataSet(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Connection.xml"));
+            Assert.Equal(".", dsConnection.Tables[0].Rows[0]["DATABASENAME"].ToString());
+            Assert.Null(dmlService.J_ConvertXmlToDataSet(Path.Combine(folder, "Connection.xml")));
+        }
+    }
+}
