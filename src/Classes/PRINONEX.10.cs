@@ -9,7 +9,6 @@ using System.Web.UI;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using PRINONEX.PRINONEX_APP;
 using PRINONEX.PRINONEX_WEB;
 
 namespace PRINONEX.Classes

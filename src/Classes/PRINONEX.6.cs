@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Reflection;
 using System.Security.Principal;
-using DGControl.DGMessageBox;
 using Microsoft.Win32;
 using DGControl;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using PRINONEX.ClassDMLService;
-using PRINONEX.ClassCommonService;
 using System.Management;
 using Microsoft.Win32;
 using System.Windows.Forms;
