@@ -228,13 +228,13 @@ namespace PRINONEX.Classes
 
         /// <summary>
         /// Shows ChildForm inside the MDI window ParentForm, with Caption as its title when one is
-        /// given. A child of the same Name that is already open is brought to the front instead.
+        /// given. A child of the same form that is already open is brought to the front instead.
         /// </summary>
         public void J_ShowChildForm(Form ChildForm, Form ParentForm, string Caption)
         {
             foreach (Form frmOpen in ParentForm.MdiChildren)
             {
-                if (frmOpen.Name == ChildForm.Name)
+                if (frmOpen.GetType() == ChildForm.GetType())
                 {
                     ChildForm.Dispose();
                     frmOpen.WindowState = FormWindowState.Normal;
