@@ -61,7 +61,7 @@ namespace PRINONEX.Tests
         public void DateConversions()
         {
             Assert.Equal("03/31/2020", dts.J_ConvertMMddyyyy("31/03/2020"));
-            Assert.Equal("", dts.J_ConvertMMddyyyy(""));
+            Assert.Equal("", dts.J_ConvertMMddyyyy("  /  /"));
             Assert.Equal("2024/04/01", dts.J_ConvertyyyyMMdd("01/04/2024"));
             Assert.Equal("20240401", dts.J_ConvertyyyyMMdd("2024-04-01 00:00:00", true));
             Assert.Equal(20250331, dts.J_ConvertToIntYYYYMMDD("31/03/2025"));

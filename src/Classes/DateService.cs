@@ -32,13 +32,13 @@ namespace PRINONEX.Classes
 
         private static string J_FormatDate(string DateText, string Format)
         {
-            if (DateText == null || DateText.Trim() == "")
+            if (J_IsBlank(DateText))
                 return "";
             return J_ParseDate(DateText).ToString(Format, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
-        /// The date as MM/dd/yyyy, e.g. "31/03/2020" gives "03/31/2020"; blank text gives "".
+        /// The date as MM/dd/yyyy, e.g. "31/03/2020" gives "03/31/2020"; a blank date gives "".
         /// </summary>
         public string J_ConvertMMddyyyy(string DateText)
         {
@@ -81,11 +81,11 @@ namespace PRINONEX.Classes
         }
 
         /// <summary>
-        /// True when the box holds no digits of a date (only its separators and prompts).
+        /// True when the text holds no digits of a date (only a mask's separators and prompts).
         /// </summary>
-        private static bool J_IsBlank(MaskedTextBox DateMaskedTextBox)
+        private static bool J_IsBlank(string DateText)
         {
-            foreach (char chr in DateMaskedTextBox.Text)
+            foreach (char chr in DateText ?? "")
             {
                 if (char.IsDigit(chr))
                     return false;
@@ -107,7 +107,7 @@ namespace PRINONEX.Classes
         /// </summary>
         public bool J_IsBlankDateCheck(ref MaskedTextBox DateMaskedTextBox, string Message)
         {
-            if (!J_IsBlank(DateMaskedTextBox))
+            if (!J_IsBlank(DateMaskedTextBox.Text))
                 return false;
             if (Message != "")
             {
