@@ -91,13 +91,13 @@ namespace PRINONEX.Classes
             int intRows = CaseArray.GetLength(0);
             string strElse = "NULL";
             if (ElsePart == J_ElsePart.YES && intRows > 0)
-                strElse = CaseArray[intRows - 1, 3] == "T" ? "''" : "0";
+                strElse = J_IsFlagTrue(CaseArray[intRows - 1, 3]) ? "''" : "0";
 
             string strSQL = "";
             for (int i = intRows - 1; i >= 0; i--)
             {
-                string strCondition = (CaseArray[i, 1] == "T" ? ColumnName : "") + CaseArray[i, 0];
-                string strResult = CaseArray[i, 3] == "T" ? "'" + J_ReplaceQuote(CaseArray[i, 2]) + "'" : CaseArray[i, 2];
+                string strCondition = (J_IsFlagTrue(CaseArray[i, 1]) ? ColumnName : "") + CaseArray[i, 0];
+                string strResult = J_IsFlagTrue(CaseArray[i, 3]) ? "'" + J_ReplaceQuote(CaseArray[i, 2]) + "'" : CaseArray[i, 2];
                 if (J_IsMsAccess())
                 {
                     strElse = "IIF(" + strCondition + ", " + strResult + ", " + strElse + ")";
@@ -109,6 +109,12 @@ namespace PRINONEX.Classes
             if (J_IsMsAccess())
                 return strElse;
             return "CASE" + strSQL + (ElsePart == J_ElsePart.YES ? " ELSE " + strElse : "") + " END";
+        }
+
+        // The arrays' flags are "T"/"F" (J_Validations.FLAG_TRUE/FLAG_FALSE).
+        private static bool J_IsFlagTrue(string Flag)
+        {
+            return (Flag ?? "").StartsWith("T", StringComparison.OrdinalIgnoreCase);
         }
 
         public string J_GetDataType(string ColumnName, J_Identity Identity)
