@@ -85,6 +85,22 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
+        public void GridSelectedIdsComeFromTickedRows()
+        {
+            DataGridView grid = new DataGridView { AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn());
+            grid.Columns.Add("ID", "ID");
+            grid.Rows.Add(true, "5");
+            grid.Rows.Add(false, "7");
+            grid.Rows.Add(true, "9");
+
+            Assert.Equal("5,9", cmn.J_GenerateDataGridViewSelectedId(grid));
+            grid.Rows[0].Cells[0].Value = false;
+            grid.Rows[2].Cells[0].Value = false;
+            Assert.Equal("", cmn.J_GenerateDataGridViewSelectedId(grid));
+        }
+
+        [Fact]
         public void EmptyTextConvertsToZero()
         {
             Assert.Equal(0, cmn.J_ReturnInt32Value(""));
