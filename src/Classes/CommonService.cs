@@ -99,9 +99,7 @@ namespace PRINONEX.Classes
                 string strCondition = (J_IsFlagTrue(CaseArray[i, 1]) ? ColumnName : "") + CaseArray[i, 0];
                 string strResult = J_IsFlagTrue(CaseArray[i, 3]) ? "'" + J_ReplaceQuote(CaseArray[i, 2]) + "'" : CaseArray[i, 2];
                 if (J_IsMsAccess())
-                {
                     strElse = "IIF(" + strCondition + ", " + strResult + ", " + strElse + ")";
-                }
                 else
                     strSQL = " WHEN " + strCondition + " THEN " + strResult + strSQL;
             }
