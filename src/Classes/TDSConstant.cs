@@ -75,6 +75,7 @@ public enum J_Reports
     /// 20300 begins another separate band.
     /// </summary>
     EmployeesSDNotFound = 20300,
+    TitleWiseBookMark = 20400,
 };//End of J_Reports Enum
 
 namespace PRINONEX.Classes

@@ -314,14 +314,5 @@ namespace PRINONEX.FormRpt
             rptService.J_PreviewReport(ref rptcls, global::PRINONEX.Classes.PRINONEX.T_pCurrentForm, strSQL, values);
         }
 
-        /// <summary>
-        /// Single quotes are doubled so that the value stays inside a '...' SQL literal; for
-        /// example, one quote becomes two. A null value becomes an empty string.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
     }
 }

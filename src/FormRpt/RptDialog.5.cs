@@ -4,12 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.Compatibility;
 using Microsoft.VisualBasic.Compatibility.VB6;
-using Control;
 
 namespace PRINONEX.FormRpt
 {
 	using global::PRINONEX.Classes;
 	using PRINONEX = global::PRINONEX.Classes.PRINONEX;
+	using VB6 = Microsoft.VisualBasic.Compatibility.VB6;
 
 	public partial class RptDialog : System.Windows.Forms.Form
 		{

@@ -683,12 +683,12 @@ namespace PRINONEX.FormRpt
                     this.Refresh();
 
                     // The IDs come from the VB6 ItemData attached to the selected combo entries.
-                    // Here cmbCombo1 holds the quarter and cmbCombo2 the year, while the name
-                    // texts are read from cmbCombo3 and cmbCombo4, and the form number from
-                    // cmbCombo2.Text. The ITR layout fixes which combo holds which value.
-                    PrintITReturnQForm(intQuarterID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)),
-                                     intFYearID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)),
-                                     strQuarter: cmbCombo3.Text, strFYear: cmbCombo4.Text, strFormNo: cmbCombo2.Text);
+                    // Here cmbCombo1 holds the company and cmbCombo2 the year, cmbCombo3 the form
+                    // number and cmbCombo4 the quarter. The ITR layout fixes which combo holds
+                    // which value.
+                    PrintITReturnQForm(CompanyID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)),
+                                     FAYearID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)),
+                                     FormNo: cmbCombo3.Text, Qtr: cmbCombo4.Text, FAYear: cmbCombo2.Text);
                     break;
 
                 case (int)J_Reports.CorrectionStatementQuarterly:
