@@ -319,10 +319,10 @@ namespace PRINONEX.FormTrn
             //
             this.tbpTDEntry.Name = "tbpTDEntry";
             this.tbpTDEntry.Text = "Transaction Entry";
-            this.tbpTDEntry.Controls.Add(this.pnlDDOEntry);
             this.tbpTDEntry.Controls.Add(this.pnlHelpAlertMessage);
-            this.tbpTDEntry.Controls.Add(this.pnlChallanDisplay);
             this.tbpTDEntry.Controls.Add(this.lstTPHelp);
+            this.tbpTDEntry.Controls.Add(this.pnlDDOEntry);
+            this.tbpTDEntry.Controls.Add(this.pnlChallanDisplay);
             //
             // tbpExcelValidate
             //
