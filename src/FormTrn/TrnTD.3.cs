@@ -9,8 +9,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using AIR.Bll;
-using AIR.VTL;
 
 using PRINONEX.Classes;
 using Microsoft.VisualBasic.Compatibility.VB6;

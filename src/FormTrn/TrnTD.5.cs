@@ -9,10 +9,8 @@ using Microsoft.Office.Interop;
 using Control = System.Windows.Forms.Control;
 using Microsoft.VisualBasic.Compatibility.VB6;
 using PRINONEX.Classes;
-using PRINONEX.MstTable;
 using System.Net.NetworkInformation;
 using System.Linq.Expressions;
-using JobScheduler;
 
 namespace PRINONEX.FormTrn
 {
