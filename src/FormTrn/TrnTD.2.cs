@@ -174,12 +174,9 @@ namespace PRINONEX.FormTrn
 
 					txtFVUPath.Text = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, pFVUPath);
 
-					// The jar is started through the Windows file association. If it is absent,
-					// nothing happens and no message appears.
-					if (System.IO.File.Exists(txtFVUPath.Text))
-					{
-						System.Diagnostics.Process.Start(txtFVUPath.Text);
-					}
+					// ValidateTextFile runs the jar through a batch file, or offers to install it when
+					// it is absent.
+					ValidateTextFile(strFVUVerion);
 				}
 				catch (System.Exception ex)
 				{

@@ -469,7 +469,7 @@ namespace PRINONEX.FormTrn
 
                 // Validation is refused while J_IsProcessOpen reports the utility or the input
                 // file as open.
-                if (cmnService.J_IsProcessOpen(txtFVUPath.Text))
+                if (PrinoNex.J_IsProcessOpen(txtFVUPath.Text))
                 {
                     cmnService.J_UserMessage("FVU File RUNNING", MessageBoxIcon.Warning);
                     this.Cursor = Cursors.Default;
@@ -483,7 +483,7 @@ namespace PRINONEX.FormTrn
                     return;
                 }
 
-                if (cmnService.J_IsProcessOpen(txtTextFilePath.Text))
+                if (PrinoNex.J_IsProcessOpen(txtTextFilePath.Text))
                 {
                     cmnService.J_UserMessage("Input File RUNNING", MessageBoxIcon.Warning);
                     this.Cursor = Cursors.Default;
@@ -504,10 +504,10 @@ namespace PRINONEX.FormTrn
                 if (!Directory.Exists(txtOutputFolder.Text))
                     Directory.CreateDirectory(txtOutputFolder.Text);
 
-                // Both names reuse newOutputFileName with the extension swapped; for example,
+                // Both names reuse strNewOutputFileName with the extension swapped; for example,
                 // X.txt gives X.err and X.fvu.
-                string strOutErrFileName = Path.Combine(txtOutputFolder.Text, Path.ChangeExtension(newOutputFileName, ".err"));
-                string strOutHTMLFileName = Path.Combine(txtOutputFolder.Text, Path.ChangeExtension(newOutputFileName, ".fvu"));
+                string strOutErrFileName = Path.Combine(txtOutputFolder.Text, Path.ChangeExtension(strNewOutputFileName, ".err"));
+                string strOutHTMLFileName = Path.Combine(txtOutputFolder.Text, Path.ChangeExtension(strNewOutputFileName, ".fvu"));
 
                 objFileWriter = cmnService.J_ReturnStreamWriter(strBatFile);
                 // The command starts javaw through "start", so the batch file returns as soon as
