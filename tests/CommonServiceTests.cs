@@ -61,7 +61,7 @@ namespace PRINONEX.Tests
         public void DateConversions()
         {
             Assert.Equal("03/31/2020", dts.J_ConvertMMddyyyy("31/03/2020"));
-            Assert.Equal("", dts.J_ConvertMMddyyyy(""));
+            Assert.Equal("", dts.J_ConvertMMddyyyy("  /  /"));
             Assert.Equal("2024/04/01", dts.J_ConvertyyyyMMdd("01/04/2024"));
             Assert.Equal("20240401", dts.J_ConvertyyyyMMdd("2024-04-01 00:00:00", true));
             Assert.Equal(20250331, dts.J_ConvertToIntYYYYMMDD("31/03/2025"));
@@ -82,6 +82,22 @@ namespace PRINONEX.Tests
             Assert.True(dts.J_IsDateValid(from));
             Assert.True(dts.J_IsDateGreater(ref from, ref to, J_ShowMessage.NO));
             Assert.False(dts.J_IsDateGreater(ref to, ref from, J_ShowMessage.NO));
+        }
+
+        [Fact]
+        public void GridSelectedIdsComeFromTickedRows()
+        {
+            DataGridView grid = new DataGridView { AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn());
+            grid.Columns.Add("ID", "ID");
+            grid.Rows.Add(true, "5");
+            grid.Rows.Add(false, "7");
+            grid.Rows.Add(true, "9");
+
+            Assert.Equal("5,9", cmn.J_GenerateDataGridViewSelectedId(grid));
+            grid.Rows[0].Cells[0].Value = false;
+            grid.Rows[2].Cells[0].Value = false;
+            Assert.Equal("", cmn.J_GenerateDataGridViewSelectedId(grid));
         }
 
         [Fact]
