@@ -262,6 +262,19 @@ namespace AccessDb
             }
         }
 
+        [SqliteFunction(Name = "CDBL", Arguments = 1, FuncType = FunctionType.Scalar)]
+        public class CDbl : SqliteFunction
+        {
+            public override object Invoke(object[] args) { return IsNull(args[0]) ? null : (object)ToDouble(args[0]); }
+        }
+
+        /// <summary>CCur: a number kept to four decimal places, as Access's Currency.</summary>
+        [SqliteFunction(Name = "CCUR", Arguments = 1, FuncType = FunctionType.Scalar)]
+        public class CCur : SqliteFunction
+        {
+            public override object Invoke(object[] args) { return IsNull(args[0]) ? null : (object)Math.Round(ToDouble(args[0]), 4); }
+        }
+
         /// <summary>IsNull(x): -1 when x is Null.</summary>
         [SqliteFunction(Name = "ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
         public class IsNullFunction : SqliteFunction

@@ -79,6 +79,17 @@ namespace AccessDb
                     i = SkipIdentityTail(tokens, i);
                     continue;
                 }
+                if (ddl && t.Kind == Kind.Word && PrevWord(tokens, i, "DEFAULT") && Next(tokens, i)?.Text == "(")
+                {
+                    // A function as a default (DATETIME DEFAULT Date()): SQLite takes it in brackets.
+                    int close = NextIndex(tokens, NextIndex(tokens, i));
+                    if (close > 0 && tokens[close].Text == ")")
+                    {
+                        output.Append("(" + t.Text + "())");
+                        i = close;
+                        continue;
+                    }
+                }
                 if (ddl && t.Is("MEMO")) { output.Append("TEXT"); continue; }
                 if (ddl && t.Is("NUMBER")) { output.Append("DOUBLE"); continue; }
                 output.Append(t.Text);
