@@ -31,6 +31,29 @@ namespace PRINONEX.Tests
             Directory.Delete(folder, true);
         }
 
+        /// <summary>T_SystemMaintenance's TRN_TD and PAR_TRANSACTION_MODE, column types from CommonService.</summary>
+        private void CreateTransactionTables()
+        {
+            CommonService cmnService = new CommonService();
+            string strSQL = "CREATE TABLE TRN_TD ( " + cmnService.J_GetDataType("TD_ID", J_Identity.YES) + ", " +
+                                cmnService.J_GetDataType("SL_NO", J_ColumnType.Long, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("BASIC_INFO_ID", J_ColumnType.Long, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("TRANSACTING_PARTY_NAME", J_ColumnType.String, 75, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("TRANSACTING_PARTY_PAN", J_ColumnType.String, 10, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("TRANSACTING_PARTY_PIN", J_ColumnType.String, 6, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("TRANSACTION_DATE", J_ColumnType.DateTime, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("JOINT_TRANSACTING_PARTY_ID", J_ColumnType.Long, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("TRANSACTION_MODE_ID", J_ColumnType.Long, J_DefaultValue.YES) + ", " +
+                                cmnService.J_GetDataType("TRANSACTION_AMOUNT", J_ColumnType.Double, J_DefaultValue.YES) + ")";
+            Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
+            strSQL = "CREATE TABLE PAR_TRANSACTION_MODE (\r\n" +
+                                cmnService.J_GetDataType("TRANSACTION_MODE_ID", J_ColumnType.Integer) + ",                               \r\n" +
+                                cmnService.J_GetDataType("TRANSACTION_MODE_DESC", J_ColumnType.String, 75) + ",\r\n" +
+                                cmnService.J_GetDataType("TRANSACTION_MODE", J_ColumnType.String, 75) + ")";
+            Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
+            Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_TRANSACTION_MODE(TRANSACTION_MODE_ID, TRANSACTION_MODE_DESC, TRANSACTION_MODE) VALUES(1, 'CASH', 'C')"));
+        }
+
         private long Count(string table)
         {
             return dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + table, J_QueryType.DirectQuery);
@@ -44,12 +67,17 @@ namespace PRINONEX.Tests
             Assert.True(File.Exists(Path.Combine(folder, "PRINONEX.mdb")));
             Assert.Equal("2021-22", Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT TOP 1 FA_YEAR FROM   MST_ASSESSMENT ORDER BY ASST_ID DESC")));
 
-            // T_SystemMaintenance: a table with an identity column, rows without the id, an ALTER.
-            Assert.False(dmlService.J_IsDatabaseObjectExist("PAR_AIR_MEDIUM"));
-            Assert.True(dmlService.J_ExecSql("CREATE TABLE PAR_AIR_MEDIUM (\r\nAIR_MEDIUM_ID COUNTER,\r\nAIR_MEDIUM_CODE TEXT(1) DEFAULT \"\",\r\nAIR_MEDIUM_DESC TEXT(75) DEFAULT \"\")"));
-            Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_AIR_MEDIUM (AIR_MEDIUM_CODE, AIR_MEDIUM_DESC) VALUES ('E', 'ELECTRONIC')"));
-            Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_AIR_MEDIUM (AIR_MEDIUM_CODE, AIR_MEDIUM_DESC) VALUES ('P', 'PAPER')"));
-            Assert.Equal(2L, dmlService.J_ReturnMaxValue("PAR_AIR_MEDIUM", "AIR_MEDIUM_ID", "AIR_MEDIUM_CODE = 'P'"));
+            // T_SystemMaintenance: an identity column, defaults (today's date for dates), rows without the id, ALTERs.
+            Assert.False(dmlService.J_IsDatabaseObjectExist("TRN_TD"));
+            CreateTransactionTables();
+            Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_PIN) VALUES (1, 1, '010010')"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID) VALUES (2, 1)"));
+            Assert.Equal(2L, dmlService.J_ReturnMaxValue("TRN_TD", "TD_ID", "SL_NO = 2"));
+            Assert.Equal(2L, dmlService.J_ReturnMaxValue("TRN_TD", "SL_NO", "BASIC_INFO_ID = 1"));
+            Assert.Equal("010010", dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_PIN FROM TRN_TD WHERE SL_NO = 1"));
+            Assert.Equal(DateTime.Today, dmlService.J_ExecSqlReturnDataSet("SELECT TRANSACTION_DATE FROM TRN_TD WHERE SL_NO = 2").Tables[0].Rows[0][0]);
+            Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer("TRN_TD", "JOINT_PARTY_COUNT", "NUMBER", "", "NOT NULL", "0")));
+            Assert.Equal(0.0, Convert.ToDouble(dmlService.J_ExecSqlReturnScalar("SELECT JOINT_PARTY_COUNT FROM TRN_TD WHERE SL_NO = 2")));
 
             Assert.False(dmlService.J_IsDatabaseObjectExist("MST_ASSESSMENT", "FVU_VERSION_AIR"));
             Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer("MST_ASSESSMENT", "FVU_VERSION_AIR", "TEXT", "20", "NOT NULL", "\"\"")));
@@ -78,15 +106,12 @@ namespace PRINONEX.Tests
         [Fact]
         public void AccessFunctionsJoinsAndConcatenationRunAsTheCodeWritesThem()
         {
-            foreach (string strSQL in new[] {
-                "CREATE TABLE TRN_TD (TD_ID COUNTER, SL_NO LONG DEFAULT 0, BASIC_INFO_ID LONG DEFAULT 0, TRANSACTING_PARTY_NAME TEXT(75) DEFAULT \"\", TRANSACTING_PARTY_PAN TEXT(10) DEFAULT \"\", TRANSACTION_DATE DATETIME, JOINT_TRANSACTING_PARTY_ID LONG DEFAULT 0, TRANSACTION_MODE_ID LONG DEFAULT 0, TRANSACTION_AMOUNT DOUBLE DEFAULT 0, TRANSACTION_CODE_ID LONG DEFAULT 0)",
-                "CREATE TABLE PAR_TRANSACTION_MODE (TRANSACTION_MODE_ID LONG, TRANSACTION_MODE TEXT(1), TRANSACTION_MODE_DESC TEXT(75))",
-                "CREATE TABLE PAR_TRANSACTION_CODE (TRANSACTION_CODE_ID LONG, TRANSACTION_CODE TEXT(3))",
-                "INSERT INTO PAR_TRANSACTION_MODE VALUES (1, 'C', 'CASH')",
-                "INSERT INTO PAR_TRANSACTION_CODE VALUES (1, '001')",
-                "INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, TRANSACTING_PARTY_PAN, TRANSACTION_DATE, TRANSACTION_MODE_ID, TRANSACTION_AMOUNT, TRANSACTION_CODE_ID) VALUES (4, 1, 'RAVI KUMAR', 'ABCPK1234F', #04/30/2021#, 1, 250000, 1)",
-                "INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, JOINT_TRANSACTING_PARTY_ID, TRANSACTION_MODE_ID, TRANSACTION_CODE_ID) VALUES (5, 1, 'ASHA KUMAR', 1, 1, 1)" })
-                Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
+            CreateTransactionTables();
+            Assert.True(dmlService.J_ExecSql("CREATE TABLE PAR_TRANSACTION_CODE (TRANSACTION_CODE_ID INTEGER, TRANSACTION_CODE TEXT(75))"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_TRANSACTION_CODE(TRANSACTION_CODE_ID, TRANSACTION_CODE) VALUES(1, '001')"));
+            Assert.True(dmlService.J_ExecSql("ALTER TABLE TRN_TD ADD TRANSACTION_CODE_ID LONG DEFAULT 0"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, TRANSACTING_PARTY_PAN, TRANSACTION_DATE, TRANSACTION_MODE_ID, TRANSACTION_AMOUNT, TRANSACTION_CODE_ID) VALUES (4, 1, 'RAVI KUMAR', 'ABCPK1234F', #04/30/2021#, 1, 250000, 1)"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, JOINT_TRANSACTING_PARTY_ID, TRANSACTION_MODE_ID, TRANSACTION_CODE_ID) VALUES (5, 1, 'ASHA KUMAR', 1, 1, 1)"));
 
             // TrnTD.4.cs LoadGrid: IIF, + beside a string, CSTR and Access's bracketed joins.
             string strQuery = "SELECT TRN_TD.TD_ID                              AS TD_ID, " +
