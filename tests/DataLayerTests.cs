@@ -168,6 +168,20 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
+        public void TextFileImportMakesATableFromSchemaIni()
+        {
+            // TrnTD.6.cs ImportTextToTables: the Excel rows written as a ^-delimited text file.
+            File.WriteAllText(Path.Combine(folder, "schema.ini"), "[TransactionEntry.txt]\r\nColNameHeader=False\r\nFormat=Delimited(^)\r\nMaxScanRows=0\r\nCharacterSet=ANSI\r\n" +
+                "Col1=TEMP_TD_ID Integer\r\n                                    Col2=SERIAL_NO Char\r\n                                    Col3=SERIAL_NO_CELL Char\r\n");
+            File.WriteAllText(Path.Combine(folder, "TransactionEntry.txt"), "1^1^A2^\r\n2^^A3^\r\n");
+            string strSQL = "SELECT * INTO [" + "TEMP_TRANSACTION_ENTRY_1" + "] FROM [Text; DATABASE=" + folder + "].[" + "TransactionEntry" + ".txt]";
+            Assert.True(dmlService.J_ExecSql(strSQL));
+
+            Assert.Equal(2L, Count("TEMP_TRANSACTION_ENTRY_1"));
+            Assert.Equal("A3", dmlService.J_ExecSqlReturnScalar("SELECT SERIAL_NO_CELL FROM TEMP_TRANSACTION_ENTRY_1 WHERE SERIAL_NO IS NULL AND TEMP_TD_ID = 2"));
+        }
+
+        [Fact]
         public void ShippedConnectionFileReadsAndAMissingOneGivesNull()
         {
             DataSet dsConnection = dmlService.J_ConvertXmlToDataSet(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Connection.xml"));

@@ -1,9 +1,9 @@
 // Stand-in for the MS Access (Jet) engine, part 2: an ADO.NET provider (factory, connection,
 // command, transaction, data adapter) that keeps the database in SQLite through Mono.Data.Sqlite,
-// turning each statement's Access SQL into SQLite's (AccessSql) and giving SQLite the Access
-// functions the SQL calls (AccessFunctions). Connection string: "Data Source=<database file>";
-// a database file that does not exist is made blank from the schema file (Schema=<file>, relative
-// to the program's folder), as an installer's blank database would be.
+// turning each statement's Access SQL into SQLite's (AccessSql), giving SQLite the Access functions
+// the SQL calls (AccessFunctions) and Jet's text-file import (AccessText). Connection string:
+// "Data Source=<database file>"; a database file that does not exist is made blank from the schema
+// file (Schema=<file>, relative to the program's folder), as an installer's blank database would be.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -171,7 +171,10 @@ namespace AccessDb
             return inner;
         }
 
-        public override int ExecuteNonQuery() { return Ready().ExecuteNonQuery(); }
+        public override int ExecuteNonQuery()
+        {
+            return AccessText.TryImport(CommandText, connection.Inner, transaction == null ? null : transaction.Inner) ?? Ready().ExecuteNonQuery();
+        }
         public override object ExecuteScalar() { return Ready().ExecuteScalar(); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Ready().ExecuteReader(behavior); }
 
