@@ -479,6 +479,10 @@ namespace PRINONEX.FormRpt
                 else if (rbnSort3.Checked == true)
                     strQueryString = strQueryString + " ORDER BY TRN_CHALLAN.CHALLAN_ID, TRN_DEDUCTEE_DETAILS.DEDUCTEE_DETAIL_ID"; 
 
+                if (cmbCombo3.Text == "24Q") rptcls = new crQuarterWiseDeducteeReport24Q();
+                else if (cmbCombo3.Text == "27Q") rptcls = new crQuarterWiseDeducteeReport27Q();
+                else if (cmbCombo3.Text == "27EQ") rptcls = new crQuarterWiseDeducteeReport27EQ();
+                else rptcls = new crQuarterWiseDeducteeReport26Q();
                 CrystalDecisions.CrystalReports.Engine.TextObject rptFromToDate = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFromToDate"];
                 rptFromToDate.Text = "From : " + PrinoNex.T_ReturnQuarterStartDate(cmbCombo4.Text, cmbCombo2.Text) + " To : " + PrinoNex.T_ReturnQuarterEndDate(cmbCombo4.Text, cmbCombo2.Text);
 

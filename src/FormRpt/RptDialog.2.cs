@@ -491,7 +491,7 @@ namespace PRINONEX.FormRpt
         {
             RadioButton rbn = (RadioButton)sender;
             // The match is on the control name. Any other radio button selects incremental search.
-            if (rbn.Name == "rbnEmbddSearch")
+            if (rbn.Name == "rbnEmbddSearch" || rbn.Name == "rbnNewEmbddSearch")
                 enmSearchType = J_SearchType.Embedded;
             else
                 enmSearchType = J_SearchType.Incremental;

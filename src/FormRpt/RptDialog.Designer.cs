@@ -568,6 +568,8 @@ namespace PRINONEX.FormRpt
 							txtOutputFolderPath.Select();
 							return;
 						} else {
+							if (J_Var.J_pReportEnumIndex == (int)J_Reports.CertForm1624QPartB)
+								MergeForm16PartA(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"), J_strEmployeeID);
 							iTextSharp.text.pdf.PdfReader J_objPDF = new iTextSharp.text.pdf.PdfReader(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"));
 							int J_lngPages = J_objPDF.NumberOfPages;
 							if (rbnExport.Checked) {
@@ -1075,6 +1077,32 @@ namespace PRINONEX.FormRpt
 			} catch (System.Exception e) {
 				cmnService.J_UserMessage(e.Message);
 			}
+		}
+
+		/// <summary>
+		/// Form 16 Part B: the certificate PrintCertForm1624Q makes from the salary details, put out to the
+		/// Form16-PartB folder. When a folder of TRACES's Form 16 Part A files is given, each employee's Part A
+		/// goes before the Part B (before the signature is applied).
+		/// </summary>
+		void PrintCertForm1624QPartB() {
+			PrintCertForm1624Q();
+		}
+
+		/// <summary>
+		/// Puts the Part A from txtCertificatePath whose file name holds the employee's PAN before the Part B file,
+		/// in its place. Nothing changes when no folder is given or it holds no file for that PAN.
+		/// </summary>
+		void MergeForm16PartA(string strPartBFile, string strEmployeePAN) {
+			string strPartAFolder = txtCertificatePath.Text.Trim();
+			if (strPartAFolder == "" || strEmployeePAN == "" || !System.IO.Directory.Exists(strPartAFolder))
+				return;
+			string[] arrPartA = System.IO.Directory.GetFiles(strPartAFolder, "*" + strEmployeePAN + "*.pdf");
+			if (arrPartA.Length == 0)
+				return;
+			string strMergedFile = strPartBFile + ".merged";
+			MergePdfFiles(strMergedFile, new string[] { arrPartA[0], strPartBFile });
+			System.IO.File.Delete(strPartBFile);
+			System.IO.File.Move(strMergedFile, strPartBFile);
 		}
 	}
 }
