@@ -68,4 +68,7 @@ namespace PRINONEX.Classes
         public const string FLAG_TRUE = "T";
         public const string FLAG_FALSE = "F";
     }
+
+    /// <summary>A method with no arguments handed to Invoke (the report dialog's progress bar).</summary>
+    public delegate void MyDelegate();
 }

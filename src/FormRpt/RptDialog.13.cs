@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 using PRINONEX.Classes;
-using PRINONEX.Reports.Challan;
-using PRINONEX.Reports.Deductee;
-using PRINONEX.Reports.Company;
 using PRINONEX.Reports.Certificates;
-using PRINONEX.Reports.Returns;
-using PRINONEX.Reports.BundleReports;
 
 
 namespace PRINONEX.FormRpt

@@ -9,8 +9,6 @@ using CrystalDecisions.Shared;
 
 using PRINONEX.Classes;
 using PRINONEX.Reports.Certificates;
-using PRINONEX.Reports.Letters;
-using PRINONEX.Reports.FormReports;
 using EXCELF = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 using iTextSharp.text.pdf;

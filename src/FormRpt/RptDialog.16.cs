@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using PRINONEX.Classes;
-using PRINONEX.Modules;
 
 using PRINONEX.Reports.Transaction;
 

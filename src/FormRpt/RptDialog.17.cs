@@ -6,9 +6,6 @@ using Microsoft.VisualBasic.Compatibility.VB6;
 using CrystalDecisions.CrystalReports.Engine;
 using PRINONEX.Classes;
 using PRINONEX.Reports.Transaction;
-using PRINONEX.Reports.Deductee;
-using PRINONEX.Reports.Past;
-using PRINONEX.Reports.Master;
 namespace PRINONEX.FormRpt
 {
     public partial class RptDialog : System.Windows.Forms.Form

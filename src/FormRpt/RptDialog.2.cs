@@ -1,5 +1,4 @@
 using DGControl;
-using DGVControl;
 using Microsoft.VisualBasic.Compatibility.VB6;
 using System;
 using System.Data;

@@ -5,7 +5,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using PRINONEX.Classes;
-using PRINONEX.Reports.Masters;
 using PRINONEX.Reports.Transaction;
 
 namespace PRINONEX.FormRpt

@@ -3,9 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using System.Data.OleDb;
-using AxMSHierarchicalFlexGridLib;
 
-using ErrorVB=PRINONEX.Classes.ErrorVB;
 using CrystalDecisions.CrystalReports.Engine;
 using PRINONEX.Classes;
 
@@ -14,7 +12,6 @@ using CrystalDecisions.Shared;
 using System.Security.Principal;
 using System.Resources;
 
-using dsCommon = PRINONEX.FormRpt.dsCommon;
 
 namespace PRINONEX.FormRpt
 {

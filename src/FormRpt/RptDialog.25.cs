@@ -6,12 +6,9 @@ using System.Windows.Forms;
 using System.Resources;
 
 using J = PRINONEX.Classes.PRINONEX;
-using m = PRINONEX.Modules.PRINONEX;
 using cls = PRINONEX.Classes;
 
 using CrystalDecisions.CrystalReports.Engine;
-using CMS.Classes;
-using CMS.Forms;
 using PRINONEX.Reports.Transaction;
 
 using JAYA;

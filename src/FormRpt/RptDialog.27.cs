@@ -5,19 +5,9 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using PRINONEX.Classes;
 using PRINONEX.Reports;
-using PRINONEX.Reports.Compliance;
 using PRINONEX.Reports.Certificates;
-using PRINONEX.Reports.Summary;
-using PRINONEX.Reports.Summary.Closure26Q;
-using PRINONEX.Reports.DeducteeCategoryWise;
-using PRINONEX.Reports.RecordTools;
-using PRINONEX.Reports.DepositMatch;
 using System.ServiceProcess;
 using System.Management;
-using PRINONEX.CompanyAccount;
-using PRINONEX.Login;
-using PRINONEX.TdsReconciliation;
-using SIGNER = PDFSignDll.PDFSignerUtility;
 
 namespace PRINONEX.FormRpt
 {

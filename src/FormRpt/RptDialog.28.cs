@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using PRINONEX.MstService;
 using System.Configuration;
 using System.Runtime.InteropServices;
 using System.Web;
@@ -11,12 +10,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using JAYA.VB;
 using System.IO.Ports;
-using DGVControl;
-using PRINONEX.Mst;
 using PRINONEX.Reports.Transaction;
-using PRINONEX.Trn;
-using PRINONEX.Mst.Tds;
-using VirtualKeyboard;
 
 namespace PRINONEX.FormRpt
 {

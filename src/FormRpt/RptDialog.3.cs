@@ -1,12 +1,10 @@
 using DGControl;
-using DGVControl;
 using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using PRINONEX.Classes;
-using PRINONEX.Report;
 using VB6 = Microsoft.VisualBasic.Compatibility.VB6.Support;
 
 namespace PRINONEX.FormRpt

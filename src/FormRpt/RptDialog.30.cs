@@ -7,7 +7,6 @@ namespace PRINONEX.FormRpt
 
         using PRINONEX.Classes;
         using J = PRINONEX.Classes.CommonService;
-        using JL = PRINONEX.Classes.Language;
 
         using CrystalDecisions.CrystalReports.Engine;
         using CrystalDecisions.Shared;

@@ -7,7 +7,6 @@ using CrystalDecisions.Shared;
 using PRINONEX.Classes;
 
 
-using JAYA.VB.CommonFunctions;
 using PRINONEX.Reports.Transaction;
 
 #endregion

@@ -408,7 +408,7 @@ namespace PRINONEX.FormRpt
 						writer.AddPage(page);
 					}
 
-					PRAcroForm form = reader.AcroForm;
+					PrAcroForm form = reader.AcroForm;
 					if (form != null)
 					{
 						// Form fields are copied only from sources that contain a form.

@@ -10,7 +10,6 @@ using System.Web;
 using System.Text.RegularExpressions;
 using System.Linq;
 using PRINONEX.Classes;
-using PRINONEX.data;
 using PRINONEX.FormRpt;
 using CrystalDecisions.Shared;
 namespace PRINONEX.FormRpt

@@ -2,9 +2,6 @@ using System.Data.OracleClient;
 using System.Drawing.Printing;
 using System.Threading;
 using System.Windows.Forms;
-using AIR;
-using AIR.Class;
-using ExMessageBox;
 using PRINONEX.Classes;
 
 namespace PRINONEX.FormRpt

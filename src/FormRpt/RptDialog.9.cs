@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PRINONEX.Classes;
-using PRINONEX.RichTextPrint;
 using Microsoft.VisualBasic.Compatibility.VB6;
 using static Microsoft.VisualBasic.Compatibility.VB6.Support;
 using MsVbCore = Microsoft.VisualBasic.CompilerServices;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using PRINONEX.Classes;
 
-using PRINONEX.FormMst;
 
 using CrystalDecisions.Shared;                           // For Parameter Datatype.
 

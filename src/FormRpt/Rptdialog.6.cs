@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZALVINOR.VB;
 using PRINONEX.Classes;
-using PRINONEX.FormOthers;
 using DGControl;
-using DGVControl;
 using Microsoft.VisualBasic.Compatibility.VB6;
 using JResults = System.Windows.Forms.DialogResult;
 
