@@ -347,9 +347,8 @@ namespace PRINONEX.FormRpt
                         this.Cursor = System.Windows.Forms.Cursors.Default;
                         return;
                     }
-                    // Each report adds 10 to the dialog's own progress bar before printing. The
-                    // value is never reset in this method, so repeated runs keep adding. Once it
-                    // passes the bar's Maximum, setting Value throws ArgumentOutOfRangeException.
+                    // Each report adds 10 to the dialog's own progress bar before printing; the
+                    // bar goes back to 0 once the report is done.
                     prgBar.Value = prgBar.Value + 10;
                     this.Refresh();
                     PrintDeducteeList();
@@ -748,6 +747,7 @@ namespace PRINONEX.FormRpt
 
             }
             this.Cursor = System.Windows.Forms.Cursors.Default;
+            prgBar.Value = 0;
             // While this flag is true, the grid cell-change handling can tell that ticks are being
             // cleared in bulk and not by the user, so it does not record each untick as a new
             // selection.
