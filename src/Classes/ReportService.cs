@@ -59,6 +59,7 @@ namespace PRINONEX.Classes
             Form frmPreview = new Form();
             frmPreview.Text = frmForm == null ? rptReport.Name : frmForm.Text;
             frmPreview.Name = "frmReportPreview";
+            frmPreview.Size = new System.Drawing.Size(900, 600);
             CrystalReportViewer crvViewer = new CrystalReportViewer();
             crvViewer.Dock = DockStyle.Fill;
             crvViewer.ReportSource = rptReport;

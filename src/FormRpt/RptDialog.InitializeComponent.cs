@@ -238,7 +238,7 @@ namespace PRINONEX.FormRpt
             // mskFromDate
             this.mskFromDate.Name = "mskFromDate";
             this.mskFromDate.Location = new Point(100, 21);
-            this.mskFromDate.Size = new Size(100, 20);
+            this.mskFromDate.Size = new Size(90, 20);
             this.mskFromDate.Mask = "00/00/0000";
             this.mskFromDate.TextChanged += new EventHandler(this.mskDate_TextChanged);
             this.mskFromDate.KeyPress += new KeyPressEventHandler(this.mskFromDate_KeyPress);
@@ -253,22 +253,22 @@ namespace PRINONEX.FormRpt
             // mskToDate
             this.mskToDate.Name = "mskToDate";
             this.mskToDate.Location = new Point(100, 49);
-            this.mskToDate.Size = new Size(100, 20);
+            this.mskToDate.Size = new Size(90, 20);
             this.mskToDate.Mask = "00/00/0000";
             this.mskToDate.TextChanged += new EventHandler(this.mskDate_TextChanged);
             this.mskToDate.KeyPress += new KeyPressEventHandler(this.mskToDate_KeyPress);
             this.grpFromToDate.Controls.Add(this.mskToDate);
             // label6
             this.label6.Name = "label6";
-            this.label6.Location = new Point(205, 24);
-            this.label6.Size = new Size(65, 15);
+            this.label6.Location = new Point(195, 24);
+            this.label6.Size = new Size(75, 15);
             this.label6.Text = "dd/mm/yyyy";
             this.label6.AutoSize = false;
             this.grpFromToDate.Controls.Add(this.label6);
             // label7
             this.label7.Name = "label7";
-            this.label7.Location = new Point(205, 52);
-            this.label7.Size = new Size(65, 15);
+            this.label7.Location = new Point(195, 52);
+            this.label7.Size = new Size(75, 15);
             this.label7.Text = "dd/mm/yyyy";
             this.label7.AutoSize = false;
             this.grpFromToDate.Controls.Add(this.label7);
@@ -289,14 +289,14 @@ namespace PRINONEX.FormRpt
             // mskAsOnDate
             this.mskAsOnDate.Name = "mskAsOnDate";
             this.mskAsOnDate.Location = new Point(100, 21);
-            this.mskAsOnDate.Size = new Size(100, 20);
+            this.mskAsOnDate.Size = new Size(90, 20);
             this.mskAsOnDate.Mask = "00/00/0000";
             this.mskAsOnDate.KeyPress += new KeyPressEventHandler(this.mskAsOnDate_KeyPress);
             this.grpAsOnDate.Controls.Add(this.mskAsOnDate);
             // label8
             this.label8.Name = "label8";
-            this.label8.Location = new Point(205, 24);
-            this.label8.Size = new Size(65, 15);
+            this.label8.Location = new Point(195, 24);
+            this.label8.Size = new Size(75, 15);
             this.label8.Text = "dd/mm/yyyy";
             this.label8.AutoSize = false;
             this.grpAsOnDate.Controls.Add(this.label8);
@@ -641,21 +641,21 @@ namespace PRINONEX.FormRpt
             // lblCaptionName1
             this.lblCaptionName1.Name = "lblCaptionName1";
             this.lblCaptionName1.Location = new Point(5, 15);
-            this.lblCaptionName1.Size = new Size(290, 20);
+            this.lblCaptionName1.Size = new Size(600, 20);
             this.lblCaptionName1.Visible = false;
             this.lblCaptionName1.AutoSize = false;
             this.grpLabel1.Controls.Add(this.lblCaptionName1);
             // lblCaptionName2
             this.lblCaptionName2.Name = "lblCaptionName2";
             this.lblCaptionName2.Location = new Point(5, 40);
-            this.lblCaptionName2.Size = new Size(290, 20);
+            this.lblCaptionName2.Size = new Size(600, 20);
             this.lblCaptionName2.Visible = false;
             this.lblCaptionName2.AutoSize = false;
             this.grpLabel1.Controls.Add(this.lblCaptionName2);
             // lblCaptionName3
             this.lblCaptionName3.Name = "lblCaptionName3";
             this.lblCaptionName3.Location = new Point(5, 65);
-            this.lblCaptionName3.Size = new Size(290, 20);
+            this.lblCaptionName3.Size = new Size(600, 20);
             this.lblCaptionName3.Visible = false;
             this.lblCaptionName3.AutoSize = false;
             this.grpLabel1.Controls.Add(this.lblCaptionName3);
@@ -668,21 +668,21 @@ namespace PRINONEX.FormRpt
             // lblCaptionName4
             this.lblCaptionName4.Name = "lblCaptionName4";
             this.lblCaptionName4.Location = new Point(5, 15);
-            this.lblCaptionName4.Size = new Size(290, 20);
+            this.lblCaptionName4.Size = new Size(600, 20);
             this.lblCaptionName4.Visible = false;
             this.lblCaptionName4.AutoSize = false;
             this.grpLabel2.Controls.Add(this.lblCaptionName4);
             // lblCaptionName5
             this.lblCaptionName5.Name = "lblCaptionName5";
             this.lblCaptionName5.Location = new Point(5, 40);
-            this.lblCaptionName5.Size = new Size(290, 20);
+            this.lblCaptionName5.Size = new Size(600, 20);
             this.lblCaptionName5.Visible = false;
             this.lblCaptionName5.AutoSize = false;
             this.grpLabel2.Controls.Add(this.lblCaptionName5);
             // lblCaptionName6
             this.lblCaptionName6.Name = "lblCaptionName6";
             this.lblCaptionName6.Location = new Point(5, 65);
-            this.lblCaptionName6.Size = new Size(290, 20);
+            this.lblCaptionName6.Size = new Size(600, 20);
             this.lblCaptionName6.Visible = false;
             this.lblCaptionName6.AutoSize = false;
             this.grpLabel2.Controls.Add(this.lblCaptionName6);

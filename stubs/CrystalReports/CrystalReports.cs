@@ -220,6 +220,7 @@ namespace CrystalDecisions.Windows.Forms
         {
             var doc = source as ReportDocument;
             text.Text = doc == null ? "" : string.Join(Environment.NewLine, doc.RenderLines());
+            text.Select(0, 0);
         }
     }
 }
