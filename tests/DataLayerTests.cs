@@ -139,6 +139,7 @@ namespace PRINONEX.Tests
             Assert.Equal("Apr", dmlService.J_ExecSqlReturnScalar("SELECT FORMAT(TRANSACTION_DATE,'mmm') FROM TRN_TD WHERE SL_NO = 4"));
             Assert.Equal("250000.00", dmlService.J_ExecSqlReturnScalar("SELECT CSTR(FORMAT(TRANSACTION_AMOUNT,'0.00')) FROM TRN_TD WHERE SL_NO = 4"));
             Assert.Equal(11L, dmlService.J_ExecSqlReturnScalar("SELECT DATEDIFF('m', TRANSACTION_DATE, #03/31/2022#) FROM TRN_TD WHERE SL_NO = 4"));
+            Assert.Equal(1L, dmlService.J_ExecSqlReturnScalar("SELECT COUNT(*) FROM TRN_TD WHERE ISNUMERIC(LEFT(TRANSACTING_PARTY_PAN, 1)) = 0 AND ISNUMERIC(MID(TRANSACTING_PARTY_PAN, 6, 4)) <> 0 AND ISNUMERIC(RIGHT(TRANSACTING_PARTY_PAN, 1)) = 0"));
             Assert.Equal("RAVI KUMAR [ABCPK1234F]", dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_NAME & ' [' & TRANSACTING_PARTY_PAN & ']' FROM TRN_TD WHERE SL_NO = 4"));
         }
 
@@ -168,17 +169,28 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
-        public void TextFileImportMakesATableFromSchemaIni()
+        public void TextFileImportMakesATableThatJoinedUpdatesResolve()
         {
             // TrnTD.6.cs ImportTextToTables: the Excel rows written as a ^-delimited text file.
             File.WriteAllText(Path.Combine(folder, "schema.ini"), "[TransactionEntry.txt]\r\nColNameHeader=False\r\nFormat=Delimited(^)\r\nMaxScanRows=0\r\nCharacterSet=ANSI\r\n" +
-                "Col1=TEMP_TD_ID Integer\r\n                                    Col2=SERIAL_NO Char\r\n                                    Col3=SERIAL_NO_CELL Char\r\n");
-            File.WriteAllText(Path.Combine(folder, "TransactionEntry.txt"), "1^1^A2^\r\n2^^A3^\r\n");
-            string strSQL = "SELECT * INTO [" + "TEMP_TRANSACTION_ENTRY_1" + "] FROM [Text; DATABASE=" + folder + "].[" + "TransactionEntry" + ".txt]";
-            Assert.True(dmlService.J_ExecSql(strSQL));
+                "Col1=TEMP_TD_ID Integer\r\n                                    Col2=SERIAL_NO Char\r\n                                    Col3=STATE Char\r\n");
+            File.WriteAllText(Path.Combine(folder, "TransactionEntry.txt"), "1^1^KERALA^\r\n2^^^\r\n");
+            string tbl = "TEMP_TRANSACTION_ENTRY_1";
+            Assert.True(dmlService.J_ExecSql("SELECT * INTO [" + tbl + "] FROM [Text; DATABASE=" + folder + "].[" + "TransactionEntry" + ".txt]"));
+            Assert.Equal(2L, Count(tbl));
+            Assert.Equal(2L, dmlService.J_ExecSqlReturnScalar("SELECT TEMP_TD_ID FROM " + tbl + " WHERE SERIAL_NO IS NULL AND STATE IS NULL"));
 
-            Assert.Equal(2L, Count("TEMP_TRANSACTION_ENTRY_1"));
-            Assert.Equal("A3", dmlService.J_ExecSqlReturnScalar("SELECT SERIAL_NO_CELL FROM TEMP_TRANSACTION_ENTRY_1 WHERE SERIAL_NO IS NULL AND TEMP_TD_ID = 2"));
+            // TrnTD.8.cs NEW_TRANSACTION_PARTY_MASTER_CREATED: state ids through Access's UPDATE ... INNER JOIN ... SET.
+            Assert.True(dmlService.J_ExecSql("CREATE TABLE MST_STATE (STATE_ID INTEGER, STATE_NAME TEXT(75), STATE_CODE TEXT(2))"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO MST_STATE (STATE_ID, STATE_CODE, STATE_NAME) VALUES (18, '18', 'KERALA')"));
+            Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer(tbl, "STATE_ID", "NUMBER", "", "NOT NULL", "0")));
+            string strSQL = "UPDATE " + tbl + "       " +
+                            "INNER JOIN MST_STATE            ON  " + tbl + ".STATE      = MST_STATE.STATE_NAME      " +
+                            "SET       " + tbl + ".STATE_ID   = MST_STATE.STATE_ID      " +
+                            "WHERE     " + tbl + ".STATE      <> ''";
+            Assert.True(dmlService.J_ExecSql(strSQL));
+            Assert.Equal(18, Convert.ToInt32(dmlService.J_ExecSqlReturnScalar("SELECT STATE_ID FROM " + tbl + " WHERE TEMP_TD_ID = 1")));
+            Assert.Equal(0, Convert.ToInt32(dmlService.J_ExecSqlReturnScalar("SELECT STATE_ID FROM " + tbl + " WHERE TEMP_TD_ID = 2")));
         }
 
         [Fact]

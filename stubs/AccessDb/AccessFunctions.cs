@@ -209,7 +209,7 @@ namespace AccessDb
             }
         }
 
-        [SqliteFunction(Name = "LEFT", Arguments = 2, FuncType = FunctionType.Scalar)]
+        [SqliteFunction(Name = "JET_LEFT", Arguments = 2, FuncType = FunctionType.Scalar)]
         public class Left : SqliteFunction
         {
             public override object Invoke(object[] args)
@@ -220,7 +220,7 @@ namespace AccessDb
             }
         }
 
-        [SqliteFunction(Name = "RIGHT", Arguments = 2, FuncType = FunctionType.Scalar)]
+        [SqliteFunction(Name = "JET_RIGHT", Arguments = 2, FuncType = FunctionType.Scalar)]
         public class Right : SqliteFunction
         {
             public override object Invoke(object[] args)

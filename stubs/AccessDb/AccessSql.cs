@@ -26,7 +26,7 @@ namespace AccessDb
 
         public static string Translate(string sql)
         {
-            List<Token> tokens = Tokenize(sql);
+            List<Token> tokens = RewriteUpdate(Tokenize(sql));
             bool ddl = false, statementStart = true;
 
             var output = new StringBuilder();
@@ -90,6 +90,12 @@ namespace AccessDb
                         continue;
                     }
                 }
+                if ((t.Is("LEFT") || t.Is("RIGHT")) && Next(tokens, i)?.Text == "(")
+                {
+                    // Left(text, n) and Right(text, n): SQLite reads these words as joins only.
+                    output.Append("JET_" + t.Text.ToUpperInvariant());
+                    continue;
+                }
                 if (ddl && t.Is("MEMO")) { output.Append("TEXT"); continue; }
                 if (ddl && t.Is("NUMBER")) { output.Append("DOUBLE"); continue; }
                 output.Append(t.Text);
@@ -97,6 +103,74 @@ namespace AccessDb
             for (int j = limits.Count - 1; j >= 0; j--)
                 output.Append(" LIMIT " + limits[j].Value);
             return output.ToString();
+        }
+
+        /// <summary>
+        /// Access's UPDATE a INNER JOIN b ON c SET a.x = ... WHERE w becomes SQLite's
+        /// UPDATE a SET x = ... FROM b WHERE (c) AND (w); SET takes unqualified column names.
+        /// </summary>
+        private static List<Token> RewriteUpdate(List<Token> tokens)
+        {
+            int first = NextIndex(tokens, -1);
+            if (first < 0 || !tokens[first].Is("UPDATE")) return tokens;
+            int join = -1, on = -1, set = -1, where = -1, depth = 0;
+            for (int i = first + 1; i < tokens.Count; i++)
+            {
+                Token t = tokens[i];
+                if (t.Text == "(") depth++;
+                else if (t.Text == ")") depth--;
+                else if (depth == 0 && t.Is("JOIN") && join < 0 && set < 0) join = i;
+                else if (depth == 0 && t.Is("ON") && on < 0 && set < 0) on = i;
+                else if (depth == 0 && t.Is("SET") && set < 0) set = i;
+                else if (depth == 0 && t.Is("WHERE") && set > 0 && where < 0) where = i;
+            }
+            if (set < 0) return tokens;
+
+            var assignments = new List<Token>();
+            int end = where < 0 ? tokens.Count : where;
+            depth = 0;
+            for (int i = set + 1; i < end; i++)
+            {
+                Token t = tokens[i];
+                if (t.Text == "(") depth++;
+                if (t.Text == ")") depth--;
+                // "a.x =" at the start of an assignment: the qualifier goes.
+                Token prev = Prev(tokens, i);
+                int dot = NextIndex(tokens, i), column = dot < 0 ? -1 : NextIndex(tokens, dot);
+                if (depth == 0 && (prev == tokens[set] || prev.Text == ",") && dot > 0 && tokens[dot].Text == "."
+                    && column > 0 && Next(tokens, column)?.Text == "=")
+                {
+                    i = dot;
+                    continue;
+                }
+                assignments.Add(t);
+            }
+            if (join < 0 || on < 0 || on > set)
+            {
+                var plain = new List<Token>(tokens.GetRange(0, set + 1));
+                plain.AddRange(assignments);
+                plain.AddRange(tokens.GetRange(end, tokens.Count - end));
+                return plain;
+            }
+
+            int joinWord = join;
+            while (joinWord > first && !tokens[joinWord].Is("INNER") && !tokens[joinWord].Is("LEFT")) joinWord--;
+            if (joinWord <= first) joinWord = join;
+            var result = new List<Token>(tokens.GetRange(0, joinWord));
+            result.Add(new Token(Kind.Word, " SET "));
+            result.AddRange(assignments);
+            result.Add(new Token(Kind.Word, " FROM "));
+            result.AddRange(tokens.GetRange(join + 1, on - join - 1));
+            result.Add(new Token(Kind.Word, " WHERE ("));
+            result.AddRange(tokens.GetRange(on + 1, set - on - 1));
+            result.Add(new Token(Kind.Word, ")"));
+            if (where >= 0)
+            {
+                result.Add(new Token(Kind.Word, " AND ("));
+                result.AddRange(tokens.GetRange(where + 1, tokens.Count - where - 1));
+                result.Add(new Token(Kind.Word, ")"));
+            }
+            return result;
         }
 
         /// <summary>Skips "(seed, step)" and a PRIMARY KEY that follow an identity type.</summary>
