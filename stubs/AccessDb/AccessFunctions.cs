@@ -276,7 +276,7 @@ namespace AccessDb
         }
 
         /// <summary>IsNull(x): -1 when x is Null.</summary>
-        [SqliteFunction(Name = "ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
+        [SqliteFunction(Name = "JET_ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
         public class IsNullFunction : SqliteFunction
         {
             public override object Invoke(object[] args) { return IsNull(args[0]) ? -1L : 0L; }
