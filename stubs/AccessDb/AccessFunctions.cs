@@ -275,6 +275,16 @@ namespace AccessDb
             public override object Invoke(object[] args) { return IsNull(args[0]) ? null : (object)Math.Round(ToDouble(args[0]), 4); }
         }
 
+        [SqliteFunction(Name = "ISDATE", Arguments = 1, FuncType = FunctionType.Scalar)]
+        public class IsDate : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                try { return ToDate(args[0]) == null ? 0L : -1L; }
+                catch (FormatException) { return 0L; }
+            }
+        }
+
         /// <summary>IsNull(x): -1 when x is Null.</summary>
         [SqliteFunction(Name = "JET_ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
         public class IsNullFunction : SqliteFunction
