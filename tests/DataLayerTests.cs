@@ -54,6 +54,23 @@ namespace PRINONEX.Tests
             Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_TRANSACTION_MODE(TRANSACTION_MODE_ID, TRANSACTION_MODE_DESC, TRANSACTION_MODE) VALUES(1, 'CASH', 'C')"));
         }
 
+        /// <summary>Runs the action and closes the message boxes it shows; gives how many it showed.</summary>
+        private static int MessagesShownBy(Action action)
+        {
+            int shown = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form.Text == J_Var.J_pProjectName) { shown++; form.Close(); break; }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
         private long Count(string table)
         {
             return dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + table, J_QueryType.DirectQuery);
@@ -154,11 +171,11 @@ namespace PRINONEX.Tests
             dmlService.J_Rollback();
             Assert.Equal(0L, Count("TRN_BACKUP"));
 
-            // A failing statement rolls back what the transaction did before it (T_SystemMaintenance's
-            // assessment-year shift), and the caller's commit then has nothing to commit.
+            // A failing statement is shown and rolls back what the transaction did before it
+            // (T_SystemMaintenance's assessment-year shift); the caller's commit has nothing to commit.
             dmlService.J_BeginTransaction();
             Assert.True(dmlService.J_ExecSql(strInsert));
-            Assert.False(dmlService.J_ExecSql("UPDATE NO_SUCH_TABLE SET ASST_ID = ASST_ID + 2 "));
+            Assert.Equal(1, MessagesShownBy(() => Assert.False(dmlService.J_ExecSql("UPDATE NO_SUCH_TABLE SET ASST_ID = ASST_ID + 2 "))));
             dmlService.J_Commit();
             Assert.Equal(0L, Count("TRN_BACKUP"));
 

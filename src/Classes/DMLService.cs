@@ -123,8 +123,14 @@ namespace PRINONEX.Classes
 
         #region Execute
 
+        /// <summary>The callers of the bool members show nothing on false: the failure is shown here.</summary>
+        private static void J_ShowError(Exception ex)
+        {
+            MessageBox.Show(ex.Message, J_Var.J_pProjectName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         /// <summary>
-        /// Runs a statement. A failure rolls back the open transaction and gives false.
+        /// Runs a statement. A failure rolls back the open transaction, is shown, and gives false.
         /// </summary>
         public bool J_ExecSql(string strSQL)
         {
@@ -134,7 +140,7 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message);
+                J_ShowError(ex);
                 return false;
             }
         }
@@ -153,8 +159,8 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message + "\n" + strSQL);
                 J_Rollback();
+                J_ShowError(ex);
                 return false;
             }
         }
@@ -381,7 +387,7 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message + "\n" + strSQL);
+                J_ShowError(ex);
                 return false;
             }
         }
