@@ -296,6 +296,7 @@ namespace PRINONEX.FormTrn
                         UPDATE_JOINT_COUNT(lngSearchId, Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex)));
                         dmlService.J_Commit();
                         cmnService.J_PanelMessage(J_PanelIndex.e00_DisplayText, "  Existing data updated");
+                        lblMode.Text = "Add Mode";
                         ClearControls();
                         txtTDSerialNo.Text = Convert.ToString(dmlService.J_ReturnMaxValue("TRN_TD", "SL_NO", "BASIC_INFO_ID = " + lngBasicInfoID) + 1L);
                         LoadGrid(lngBasicInfoID);
@@ -362,6 +363,7 @@ namespace PRINONEX.FormTrn
                         UPDATE_JOINT_COUNT(lngJointParty, 0);
                         dmlService.J_Commit();
                         cmnService.J_PanelMessage(J_PanelIndex.e00_DisplayText, "  Data deleted");
+                        lblMode.Text = "Add Mode";
                         ClearControls();
                         txtTDSerialNo.Text = Convert.ToString(dmlService.J_ReturnMaxValue("TRN_TD", "SL_NO", "BASIC_INFO_ID = " + lngBasicInfoID) + 1L);
                         LoadGrid(lngBasicInfoID);
