@@ -349,17 +349,18 @@ namespace PRINONEX.Classes
 
         /// <summary>
         /// Fills a combo from a query: the first column is each item's ItemData, the second its
-        /// text. The overloads select the item at a 1-based position (J_ComboBoxSelectedIndex.YES)
-        /// or put a default text such as "ALL" (ItemData 0) first.
+        /// text. Item 0 is a blank (or a default text such as "ALL"), ItemData 0, which the forms
+        /// read as "none chosen" (SelectedIndex &lt;= 0); SelectedIndex n with
+        /// J_ComboBoxSelectedIndex.YES selects the n-th row of the query, 0 the blank.
         /// </summary>
         public bool J_PopulateComboBox(string strSQL, ref ComboBox cmbComboBox)
         {
-            return J_PopulateComboBox(strSQL, ref cmbComboBox, 1, J_ComboBoxSelectedIndex.YES);
+            return J_PopulateComboBox(strSQL, ref cmbComboBox, 0, J_ComboBoxSelectedIndex.YES);
         }
 
         public bool J_PopulateComboBox(string strSQL, ref ComboBox cmbComboBox, string DefaultText)
         {
-            return J_FillComboBox(strSQL, cmbComboBox, DefaultText, 1, J_ComboBoxSelectedIndex.YES);
+            return J_FillComboBox(strSQL, cmbComboBox, DefaultText, 0, J_ComboBoxSelectedIndex.YES);
         }
 
         public bool J_PopulateComboBox(string strSQL, ref ComboBox cmbComboBox, int SelectedIndex, J_ComboBoxSelectedIndex SetSelectedIndex)
@@ -372,11 +373,11 @@ namespace PRINONEX.Classes
             try
             {
                 cmbComboBox.Items.Clear();
-                if (DefaultText != null) VB6.Support.SetItemData(cmbComboBox, cmbComboBox.Items.Add(DefaultText), 0);
+                VB6.Support.SetItemData(cmbComboBox, cmbComboBox.Items.Add(DefaultText ?? ""), 0);
                 using (IDataReader reader = J_ExecSqlReturnReader(strSQL))
                     while (reader.Read())
                         VB6.Support.SetItemData(cmbComboBox, cmbComboBox.Items.Add(Convert.ToString(reader[reader.FieldCount > 1 ? 1 : 0])), Convert.ToInt32(reader[0]));
-                J_SelectComboBoxItem(cmbComboBox, SelectedIndex, SetSelectedIndex);
+                J_SelectComboBoxItem(cmbComboBox, SelectedIndex + 1, SetSelectedIndex);
                 return true;
             }
             catch (Exception ex)
