@@ -7,7 +7,6 @@ namespace PRINONEX.FormRpt
 
         using PRINONEX.Classes;
         using J = PRINONEX.Classes.CommonService;
-        using JL = PRINONEX.Classes.Language;
 
         using CrystalDecisions.CrystalReports.Engine;
         using CrystalDecisions.Shared;
@@ -312,15 +311,6 @@ namespace PRINONEX.FormRpt
                            };
             this.Cursor = Cursors.Default;
             rptService.J_PreviewReport(ref rptcls, global::PRINONEX.Classes.PRINONEX.T_pCurrentForm, strSQL, values);
-        }
-
-        /// <summary>
-        /// Single quotes are doubled so that the value stays inside a '...' SQL literal; for
-        /// example, one quote becomes two. A null value becomes an empty string.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
         }
 
     }

@@ -6,11 +6,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ZALVINOR.VB;
 using PRINONEX.Classes;
-using PRINONEX.Common;
-using PRINONEX.FormMst;
-using PRINONEX.FormMstSD;
 using PRINONEX.Reports.Certificates;
-using PRINONEX.Reports.STP;
 using Microsoft.VisualBasic.Compatibility.VB6;
 using Microsoft.VisualBasic;
 using System.Data.OleDb;
@@ -351,9 +347,8 @@ namespace PRINONEX.FormRpt
                         this.Cursor = System.Windows.Forms.Cursors.Default;
                         return;
                     }
-                    // Each report adds 10 to the dialog's own progress bar before printing. The
-                    // value is never reset in this method, so repeated runs keep adding. Once it
-                    // passes the bar's Maximum, setting Value throws ArgumentOutOfRangeException.
+                    // Each report adds 10 to the dialog's own progress bar before printing; the
+                    // bar goes back to 0 once the report is done.
                     prgBar.Value = prgBar.Value + 10;
                     this.Refresh();
                     PrintDeducteeList();
@@ -683,12 +678,12 @@ namespace PRINONEX.FormRpt
                     this.Refresh();
 
                     // The IDs come from the VB6 ItemData attached to the selected combo entries.
-                    // Here cmbCombo1 holds the quarter and cmbCombo2 the year, while the name
-                    // texts are read from cmbCombo3 and cmbCombo4, and the form number from
-                    // cmbCombo2.Text. The ITR layout fixes which combo holds which value.
-                    PrintITReturnQForm(intQuarterID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)),
-                                     intFYearID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)),
-                                     strQuarter: cmbCombo3.Text, strFYear: cmbCombo4.Text, strFormNo: cmbCombo2.Text);
+                    // Here cmbCombo1 holds the company and cmbCombo2 the year, cmbCombo3 the form
+                    // number and cmbCombo4 the quarter. The ITR layout fixes which combo holds
+                    // which value.
+                    PrintITReturnQForm(CompanyID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)),
+                                     FAYearID: Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)),
+                                     FormNo: cmbCombo3.Text, Qtr: cmbCombo4.Text, FAYear: cmbCombo2.Text);
                     break;
 
                 case (int)J_Reports.CorrectionStatementQuarterly:
@@ -752,6 +747,7 @@ namespace PRINONEX.FormRpt
 
             }
             this.Cursor = System.Windows.Forms.Cursors.Default;
+            prgBar.Value = 0;
             // While this flag is true, the grid cell-change handling can tell that ticks are being
             // cleared in bulk and not by the user, so it does not record each untick as a new
             // selection.
