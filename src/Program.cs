@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using PRINONEX.Classes;
 
@@ -17,7 +16,7 @@ namespace PRINONEX
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            J_Var.J_pProjectName = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+            J_Var.J_pProjectName = typeof(Program).Assembly.GetName().Name;
             J_Var.J_pDatabaseType = J_DatabaseType.MsAccess;
             J_Var.J_pApplicationType = J_ApplicationType.StandAlone_SingleMachine;
             J_Var.J_pLoginScreen = J_LoginScreen.NO;

@@ -90,7 +90,7 @@ namespace PRINONEX.Tests
         }
 
         /// <summary>Runs launch while a timer records and closes every form it opens.</summary>
-        private static List<Type> FormsShownBy(Action launch)
+        internal static List<Type> FormsShownBy(Action launch)
         {
             List<Type> lstShown = new List<Type>();
             using (Timer timer = new Timer { Interval = 50 })

@@ -5,9 +5,10 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/PRINONEX.Tests.csproj -c Release -nologo -v q
 out=tests/bin/Release/net48
-runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The runner runs from the output folder, so that Application.StartupPath is the program's folder there.
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$out"/
 set +e
-(cd "$out" && MONO_IOMAP=all xvfb-run -a mono "$runner" PRINONEX.Tests.dll -xml results.xml -noshadow)
+(cd "$out" && MONO_IOMAP=all xvfb-run -a mono xunit.console.exe PRINONEX.Tests.dll -xml results.xml -noshadow)
 rc=$?
 set -e
 python3 - "$out/results.xml" <<'PY'
