@@ -24,9 +24,9 @@ namespace PRINONEX
             Classes.PRINONEX PrinoNex = new Classes.PRINONEX();
             CommonService cmnService = new CommonService();
 
-            // Licensed only when an activation code is recorded in the licensed registry folder; else trial.
+            // Licensed only when an activation code is recorded in the licensed registry folder; else trial (version type 1).
             bool blnLicensed = cmnService.J_GetRegistryKeyValue(Classes.PRINONEX.T_pCompanyName + "\\" + PrinoNex.GetRegistryFolder(), T_RegistrationInfo.Activ_Code.ToString()) != "";
-            Classes.PRINONEX.T_pVersionType = blnLicensed ? 1 : 0;
+            Classes.PRINONEX.T_pVersionType = blnLicensed ? 0 : 1;
 
             PrinoNex.T_SystemMaintenance();
             PrinoNex.GetMachineID();

@@ -18,6 +18,7 @@ namespace PRINONEX.Tests
         private readonly string folder;
         private readonly string company = "PRINONEXTest" + Guid.NewGuid().ToString("N");
         private readonly string savedCompany = Classes.PRINONEX.T_pCompanyName;
+        private readonly int savedVersionType = Classes.PRINONEX.T_pVersionType;
 
         public StartTests()
         {
@@ -34,6 +35,7 @@ namespace PRINONEX.Tests
             J_Var.J_pDatabaseName = "";
             J_Var.J_pXmlConnectionFileName = "Connection.xml";
             Classes.PRINONEX.T_pCompanyName = savedCompany;
+            Classes.PRINONEX.T_pVersionType = savedVersionType;
             Registry.CurrentUser.DeleteSubKeyTree(company, false);
             Directory.Delete(folder, true);
         }
@@ -77,7 +79,7 @@ namespace PRINONEX.Tests
             Assert.True(dmlService.J_IsDatabaseObjectExist("TEMP_REPORT_GRID_ITEMS_SELECTED_1"));
             dmlService.Dispose();
 
-            Assert.Equal(0, Classes.PRINONEX.T_pVersionType);
+            Assert.Equal(1, Classes.PRINONEX.T_pVersionType);
             Assert.Equal(new[] { typeof(SysTrialRegistration) }, lstShown);
             Assert.Null(J_Var.frmMain);
         }
