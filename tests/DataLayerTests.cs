@@ -121,6 +121,34 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
+        public void ReturnLockStampsTheDatabaseClockAndHoldsOffAnotherMachine()
+        {
+            // PRINONEX.LockBasicInfoEntry: the single-user package's clock goes in as CDATE('<now in
+            // the regional format>') and the lock's age comes back through DATEDIFF('n', ...).
+            var prinoNex = new PRINONEX.Classes.PRINONEX();
+            long lngBasicInfoId = PRINONEX.Classes.PRINONEX.T_pBasicInfoId;
+            string strSerial = PRINONEX.Classes.PRINONEX.T_pProductSerial;
+            try
+            {
+                PRINONEX.Classes.PRINONEX.T_pBasicInfoId = 5;
+                PRINONEX.Classes.PRINONEX.T_pProductSerial = "1";
+                Assert.True(prinoNex.LockBasicInfoEntry("Transaction"));
+                DateTime locked = (DateTime)dmlService.J_ExecSqlReturnDataSet("SELECT LAST_UPDATED_TIME FROM TEMP_STACK_BASIC_INFO WHERE BASIC_INFO_ID = 5").Tables[0].Rows[0][0];
+                Assert.True(Math.Abs((DateTime.Now - locked).TotalMinutes) < 1);
+
+                PRINONEX.Classes.PRINONEX.T_pProductSerial = "2";
+                bool blnLocked = true;
+                Assert.Equal(1, MessagesShownBy(() => blnLocked = prinoNex.LockBasicInfoEntry("Transaction")));
+                Assert.False(blnLocked);
+            }
+            finally
+            {
+                PRINONEX.Classes.PRINONEX.T_pBasicInfoId = lngBasicInfoId;
+                PRINONEX.Classes.PRINONEX.T_pProductSerial = strSerial;
+            }
+        }
+
+        [Fact]
         public void AccessFunctionsJoinsAndConcatenationRunAsTheCodeWritesThem()
         {
             CreateTransactionTables();

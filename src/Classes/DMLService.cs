@@ -41,8 +41,9 @@ namespace PRINONEX.Classes
             // A relative database folder (the shipped connection file names ".") is the program's folder.
             string strFolder = Path.Combine(Application.StartupPath, J_Var.J_pDatabaseName);
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
-            J_pConnectionString = string.Format(settings.ConnectionString,
-                Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName), J_Var.J_pServerName, J_Var.J_pDatabaseName);
+            string strDatabaseFile = Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName);
+            if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess) J_Var.J_pDBPath = strDatabaseFile;
+            J_pConnectionString = string.Format(settings.ConnectionString, strDatabaseFile, J_Var.J_pServerName, J_Var.J_pDatabaseName);
 
             connection = factory.CreateConnection();
             connection.ConnectionString = J_pConnectionString;

@@ -1,6 +1,7 @@
 // Stand-in for the MS Access (Jet) engine, part 3: the Access functions that the program's SQL
-// calls, as SQLite functions (own code). Dates come and go in AccessSql's stored form; text read as
-// a date is day first (dd/MM/yyyy), the Indian regional setting the program's SQL counts on.
+// calls, as SQLite functions (own code). Dates come and go in AccessSql's stored form; other text is
+// read as a date as Access reads it, by the regional settings (and else day first, dd/MM/yyyy, the
+// Indian setting that the program's SQL counts on).
 // True is -1, as in Access.
 using System;
 using System.Globalization;
@@ -35,8 +36,10 @@ namespace AccessDb
             if (value is long || value is double)
                 return DateTime.FromOADate(Convert.ToDouble(value, Inv));
             string text = Convert.ToString(value, Inv).Trim();
-            if (DateTime.TryParseExact(text, new[] { "yyyy-M-d H:m:s", "yyyy-M-d", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss", "d/M/yyyy", "d/M/yyyy H:m:s", "d-M-yyyy", "d/MMM/yyyy", "d-MMM-yyyy", "d MMM yyyy", "H:m:s" },
-                Inv, DateTimeStyles.None, out DateTime date))
+            // The stored form first, then the regional settings (as Access reads text), then day first.
+            if (DateTime.TryParseExact(text, new[] { "yyyy-M-d H:m:s", "yyyy-M-d", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss" }, Inv, DateTimeStyles.None, out DateTime date)
+                || DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
+                || DateTime.TryParseExact(text, new[] { "d/M/yyyy", "d/M/yyyy H:m:s", "d-M-yyyy", "d/MMM/yyyy", "d-MMM-yyyy", "d MMM yyyy", "H:m:s" }, Inv, DateTimeStyles.None, out date))
                 return date;
             throw new FormatException("Type mismatch: '" + text + "' is not a date.");
         }
