@@ -1,7 +1,8 @@
 // Stand-in for the MS Access (Jet) engine, part 1: turns the Access SQL that the program sends into
 // SQLite's. Own code, grown from the statements the program emits: "text" and #date# literals, &
-// (and + beside a string) concatenation, TOP n, DELETE * FROM, identity columns (COUNTER /
-// AUTOINCREMENT) and the Access-only type words of its DDL.
+// (and + beside a string) concatenation, TOP n, DELETE * FROM, UPDATE ... INNER JOIN ... SET, the
+// functions whose names SQLite keeps for itself (Left, Right, IsNull), identity columns (COUNTER /
+// AUTOINCREMENT), functions as column defaults and the Access-only type words of its DDL.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
