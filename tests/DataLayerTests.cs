@@ -239,6 +239,28 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
+        public void ComboBoxesTakeTheQueryRowsWithTheirIdsAndSelectByPosition()
+        {
+            // TrnTD.cs: the financial years, latest first, after the blank "none chosen" item; the first year selected.
+            var cmbFinancialYear = new System.Windows.Forms.ComboBox();
+            string strSQL = " SELECT ASST_ID, " + "        FA_YEAR " + " FROM   MST_ASSESSMENT " + " WHERE  VISIBILITY_FLAG = 0 " + " ORDER BY ASST_ID DESC";
+            Assert.True(dmlService.J_PopulateComboBox(strSQL, ref cmbFinancialYear, 1, J_ComboBoxSelectedIndex.YES));
+            Assert.Equal(18, cmbFinancialYear.Items.Count);
+            Assert.Equal("2021-22", cmbFinancialYear.Text);
+            Assert.Equal(17, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex));
+
+            // RptDialog.9.cs: an "ALL" entry first; RptDialog.3.cs: a fixed list with the 4th item selected.
+            Assert.True(dmlService.J_PopulateComboBox("SELECT ASST_ID, FA_YEAR FROM MST_ASSESSMENT WHERE ASST_ID > 15", ref cmbFinancialYear, "ALL"));
+            Assert.Equal(new object[] { "ALL", "2020-21", "2021-22" }, new System.Collections.ArrayList(cmbFinancialYear.Items).ToArray());
+            Assert.Equal(0, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, 0));
+            string[] arrItems1 = { "Q1", "Q2", "Q3", "Q4" };
+            dmlService.J_PopulateComboBox(arrItems1, ref cmbFinancialYear, 4);
+            Assert.Equal("Q4", cmbFinancialYear.Text);
+
+            Assert.Equal(1, MessagesShownBy(() => Assert.False(dmlService.J_PopulateComboBox("SELECT NO_SUCH_ID, FA_YEAR FROM MST_ASSESSMENT", ref cmbFinancialYear))));
+        }
+
+        [Fact]
         public void ShippedConnectionFileReadsAndAMissingOneGivesNull()
         {
             DataSet dsConnection = dmlService.J_ConvertXmlToDataSet(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Connection.xml"));
