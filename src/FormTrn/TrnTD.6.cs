@@ -352,12 +352,12 @@ namespace PRINONEX.FormTrn
             // the file it opens, and only the section named [txtfile.txt] applies to that file.
             string strFileName = cmnService.J_GetDirectoryName(strTemporaryfileTD);
 
-            if (System.IO.File.Exists(strFileName + @"\schema.ini"))
+            if (System.IO.File.Exists(System.IO.Path.Combine(strFileName, "schema.ini")))
             {
-                System.IO.File.Delete(strFileName + @"\schema.ini");
+                System.IO.File.Delete(System.IO.Path.Combine(strFileName, "schema.ini"));
             }
 
-            System.IO.StreamWriter objStreamWriter = new System.IO.StreamWriter(strFileName + @"\" + "schema.ini");
+            System.IO.StreamWriter objStreamWriter = new System.IO.StreamWriter(System.IO.Path.Combine(strFileName, "schema.ini"));
             objStreamWriter.WriteLine("[" + txtfile + ".txt]");
             objStreamWriter.WriteLine("ColNameHeader=" + (hdr == true ? "True" : "False") ?? "");
             // The caret delimiter must match the fieldterminator in the BULK INSERT below, so the
