@@ -100,6 +100,8 @@ namespace AccessDb
                 string format = Convert.ToString(args[1], Inv);
                 if (IsDateFormat(format))
                     return ToDate(args[0]).Value.ToString(DateFormat(format), Inv);
+                if (args[0] is string && !double.TryParse((string)args[0], NumberStyles.Float, Inv, out _))
+                    return args[0];
                 return ToDouble(args[0]).ToString(format, Inv);
             }
         }
