@@ -67,11 +67,24 @@ namespace AccessDb
             Inner.Open();
             if (blank)
             {
+                // The blank database is made whole or not at all.
                 string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting("Schema"));
-                using (DbCommand command = CreateCommand())
+                try
                 {
-                    command.CommandText = File.ReadAllText(schema);
-                    command.ExecuteNonQuery();
+                    using (DbTransaction transaction = BeginTransaction())
+                    using (DbCommand command = CreateCommand())
+                    {
+                        command.Transaction = transaction;
+                        command.CommandText = File.ReadAllText(schema);
+                        command.ExecuteNonQuery();
+                        transaction.Commit();
+                    }
+                }
+                catch
+                {
+                    Close();
+                    File.Delete(file);
+                    throw;
                 }
             }
         }
