@@ -16,6 +16,9 @@ namespace PRINONEX.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "prinonex-data-" + Guid.NewGuid().ToString("N"));
         private readonly DMLService dmlService;
 
+        private readonly J_DatabaseType databaseType = J_Var.J_pDatabaseType;
+        private readonly string databaseName = J_Var.J_pDatabaseName, msAccessDatabaseName = J_Var.J_pMsAccessDatabaseName, dbPath = J_Var.J_pDBPath;
+
         public DataLayerTests()
         {
             Directory.CreateDirectory(folder);
@@ -29,6 +32,10 @@ namespace PRINONEX.Tests
         {
             dmlService.Dispose();
             Directory.Delete(folder, true);
+            J_Var.J_pDatabaseType = databaseType;
+            J_Var.J_pDatabaseName = databaseName;
+            J_Var.J_pMsAccessDatabaseName = msAccessDatabaseName;
+            J_Var.J_pDBPath = dbPath;
         }
 
         /// <summary>T_SystemMaintenance's TRN_TD and PAR_TRANSACTION_MODE, column types from CommonService.</summary>
