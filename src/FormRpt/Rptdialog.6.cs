@@ -594,11 +594,11 @@ namespace PRINONEX.FormRpt
                             string varCompanyName = "";
                             varCompanyName = cmbCombo1.Text;
                             // When the text is longer than 12 characters, its last 12 characters
-                            // are dropped before the name lookup, so a 20-character entry is
-                            // looked up by its first 8 characters. Text of 12 characters or fewer
-                            // is looked up whole.
+                            // are dropped before the name lookup, and the blank before the
+                            // "[TAN]" with them, so "NAME [TAN]" is looked up as "NAME". Text of
+                            // 12 characters or fewer is looked up whole.
                             if (varCompanyName.Length > 12)
-                                varCompanyName = cmnService.J_Left(varCompanyName, varCompanyName.Length - 12);
+                                varCompanyName = cmnService.J_Left(varCompanyName, varCompanyName.Length - 12).TrimEnd();
                             // The name goes through J_ReplaceQuote before it is placed inside the
                             // quoted SQL literal.
                             if (Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_ID FROM MST_TRANSACTING_PARTY WHERE COMPANY_NAME = '" + cmnService.J_ReplaceQuote(varCompanyName) + "'")) == "")

@@ -867,102 +867,122 @@ namespace PRINONEX.FormSys
         private void mnuForm16A26Q_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CertForm16A26Q, "Form 16A (26Q)");
         }
 
         private void mnuRCForm16A27Q_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CertForm16A27Q, "Form 16A (27Q)");
         }
 
         private void mnuRCForm27D27EQ_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CertForm27D27EQ, "Form 27D (27EQ)");
         }
 
         private void mnuRPDetailed_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.PartyEmployeeWiseDetail, "Party / Employee wise Detailed");
         }
 
         private void mnuRPSummary_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.PartyEmployeeWiseSummary, "Party / Employee wise Summary");
         }
 
         private void mnuRChallanReport_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.ChallanReport, "Challan Report");
         }
 
         private void mnuRQChallanReport_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.QuarterWiseChallanReport, "Quarter wise Challan Report");
         }
 
         private void mnuRQDeducteeReport_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.QuarterWiseDeducteeReport, "Quarter wise Deductee Report");
         }
 
         private void mnuChallanQueryReport_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.ChallanWiseQueryReport, "Challan wise Query");
         }
 
         private void mnuDeductionsSummary_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.DeductionsSummary, "Deductions Summary");
         }
 
         private void mnuRQuarterWiseReport_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.QuarterWiseReport, "Quarter wise Report");
         }
 
         private void mnuDeducteeQueryReport_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.DeducteeWiseQueryReport, "Deductee wise Query");
         }
 
         private void mnuAllDeductionSummary_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.AllDeductionsSummary, "All Deductions Summary");
         }
 
         private void mnuEmployeeList_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.EmloyeeList, "Employee List");
         }
 
         private void mnuDeducteeList_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.DeducteeList, "Deductee List");
         }
 
         private void mnuCompanyList_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CompanyList, "Company List");
         }
 
         private void mnuCompanyDetails_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CompanyDetails, "Company Details");
         }
 
         private void mnuFileGenerationLog_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.FileGenerationLog, "File Generation Log");
         }
 
         private void mnuRCForm1624Q_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CertForm1624Q, "Form 16 (24Q)");
         }
 
         private void mnuRCForm1624QPartB_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren())
                 return;
+            ShowReportDialog(J_Reports.CertForm1624QPartB, "Form 16 Part B (24Q)");
         }
 
         private void mnuMergePartAPartB_Click(object sender, EventArgs e)
@@ -975,47 +995,56 @@ namespace PRINONEX.FormSys
         {
             if (!CheckMdiChildren())
                 return;
+            ShowReportDialog(J_Reports.CorrectionStatement, "Correction Statement");
         }
 
         private void mnuRCorrectionLog_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren())
                 return;
+            ShowReportDialog(J_Reports.CorrectionLog, "Correction Log");
         }
 
         private void mnuCorForm16A26Q_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CorrectionCertForm16A26Q, "Corrected Form 16A (26Q)");
         }
 
         private void mnuCorForm16A27Q_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CorrectionCertForm16A27Q, "Corrected Form 16A (27Q)");
         }
 
         private void mnuCorForm16A27EQ_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CorrectionCertForm27D27EQ, "Corrected Form 27D (27EQ)");
         }
 
         private void mnuReturnReportsCorrection_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.ReturnReportCorrection, "Return Report (Correction)");
         }
 
         private void mnuQuarterlyCorrectionStatement_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.CorrectionStatementQuarterly, "Quarterly Correction Statement");
         }
 
         private void mnuReturnReports_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.ITRForm, "Return Reports (ITR Form)");
         }
 
         private void mnuDeducteeEntriesWithoutChallan_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren()) return;
+            ShowReportDialog(J_Reports.DeducteeEntriesWithoutChallan, "Deductee Entries without Challan");
         }
 
         private void mnuEmailSetup_Click(object sender, EventArgs e)
@@ -1105,6 +1134,20 @@ namespace PRINONEX.FormSys
 
             return true;
 
+        }
+
+        /// <summary>
+        /// Opens the report dialog set up for the report, as a child of the main window. The dialog works from the one
+        /// J_Var.J_pReportEnumIndex, so a report dialog already open is closed first.
+        /// </summary>
+        private void ShowReportDialog(J_Reports enmReport, string strFormText)
+        {
+            foreach (Form frmOpen in this.MdiChildren)
+                if (frmOpen is PRINONEX.FormRpt.RptDialog)
+                    frmOpen.Close();
+            PRINONEX.FormRpt.RptDialog frmRptDialog = new PRINONEX.FormRpt.RptDialog();
+            frmRptDialog.SetRptDialogOptions(enmReport, strFormText);
+            cmnService.J_ShowChildForm(frmRptDialog, this, strFormText);
         }
 
         /// <summary>
@@ -1507,17 +1550,45 @@ namespace PRINONEX.FormSys
             // mnuReports
             // 
             this.mnuReports.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            new System.Windows.Forms.ToolStripMenuItem("Employee List", null, this.mnuEmployeeList_Click) { Name = "mnuEmployeeList" },
+            new System.Windows.Forms.ToolStripMenuItem("Deductee List", null, this.mnuDeducteeList_Click) { Name = "mnuDeducteeList" },
+            new System.Windows.Forms.ToolStripMenuItem("Company List", null, this.mnuCompanyList_Click) { Name = "mnuCompanyList" },
+            new System.Windows.Forms.ToolStripMenuItem("Company Details", null, this.mnuCompanyDetails_Click) { Name = "mnuCompanyDetails" },
             this.mnuRTSep01,
+            new System.Windows.Forms.ToolStripMenuItem("Form 16A (26Q)", null, this.mnuForm16A26Q_Click) { Name = "mnuForm16A26Q" },
+            new System.Windows.Forms.ToolStripMenuItem("Form 16A (27Q)", null, this.mnuRCForm16A27Q_Click) { Name = "mnuRCForm16A27Q" },
+            new System.Windows.Forms.ToolStripMenuItem("Form 27D (27EQ)", null, this.mnuRCForm27D27EQ_Click) { Name = "mnuRCForm27D27EQ" },
+            new System.Windows.Forms.ToolStripMenuItem("Form 16 (24Q)", null, this.mnuRCForm1624Q_Click) { Name = "mnuRCForm1624Q" },
+            new System.Windows.Forms.ToolStripMenuItem("Form 16 Part B (24Q)", null, this.mnuRCForm1624QPartB_Click) { Name = "mnuRCForm1624QPartB" },
             this.toolStripSeparator10,
+            new System.Windows.Forms.ToolStripMenuItem("Party / Employee wise Detailed", null, this.mnuRPDetailed_Click) { Name = "mnuRPDetailed" },
+            new System.Windows.Forms.ToolStripMenuItem("Party / Employee wise Summary", null, this.mnuRPSummary_Click) { Name = "mnuRPSummary" },
+            new System.Windows.Forms.ToolStripMenuItem("Challan Report", null, this.mnuRChallanReport_Click) { Name = "mnuRChallanReport" },
+            new System.Windows.Forms.ToolStripMenuItem("Quarter wise Challan Report", null, this.mnuRQChallanReport_Click) { Name = "mnuRQChallanReport" },
+            new System.Windows.Forms.ToolStripMenuItem("Quarter wise Deductee Report", null, this.mnuRQDeducteeReport_Click) { Name = "mnuRQDeducteeReport" },
+            new System.Windows.Forms.ToolStripMenuItem("Quarter wise Report", null, this.mnuRQuarterWiseReport_Click) { Name = "mnuRQuarterWiseReport" },
             this.mnuRTSep02,
+            new System.Windows.Forms.ToolStripMenuItem("Challan wise Query", null, this.mnuChallanQueryReport_Click) { Name = "mnuChallanQueryReport" },
+            new System.Windows.Forms.ToolStripMenuItem("Deductee wise Query", null, this.mnuDeducteeQueryReport_Click) { Name = "mnuDeducteeQueryReport" },
+            new System.Windows.Forms.ToolStripMenuItem("Deductions Summary", null, this.mnuDeductionsSummary_Click) { Name = "mnuDeductionsSummary" },
+            new System.Windows.Forms.ToolStripMenuItem("All Deductions Summary", null, this.mnuAllDeductionSummary_Click) { Name = "mnuAllDeductionSummary" },
+            new System.Windows.Forms.ToolStripMenuItem("File Generation Log", null, this.mnuFileGenerationLog_Click) { Name = "mnuFileGenerationLog" },
             this.mnuRTSep05,
+            new System.Windows.Forms.ToolStripMenuItem("Correction Statement", null, this.mnuRCorrectionStatement_Click) { Name = "mnuRCorrectionStatement" },
+            new System.Windows.Forms.ToolStripMenuItem("Correction Log", null, this.mnuRCorrectionLog_Click) { Name = "mnuRCorrectionLog" },
+            new System.Windows.Forms.ToolStripMenuItem("Quarterly Correction Statement", null, this.mnuQuarterlyCorrectionStatement_Click) { Name = "mnuQuarterlyCorrectionStatement" },
+            new System.Windows.Forms.ToolStripMenuItem("Corrected Form 16A (26Q)", null, this.mnuCorForm16A26Q_Click) { Name = "mnuCorForm16A26Q" },
+            new System.Windows.Forms.ToolStripMenuItem("Corrected Form 16A (27Q)", null, this.mnuCorForm16A27Q_Click) { Name = "mnuCorForm16A27Q" },
+            new System.Windows.Forms.ToolStripMenuItem("Corrected Form 27D (27EQ)", null, this.mnuCorForm16A27EQ_Click) { Name = "mnuCorForm16A27EQ" },
+            new System.Windows.Forms.ToolStripMenuItem("Return Report (Correction)", null, this.mnuReturnReportsCorrection_Click) { Name = "mnuReturnReportsCorrection" },
             this.tlStrpDeducteeEntriesWithoutChallanReports,
+            new System.Windows.Forms.ToolStripMenuItem("Deductee Entries without Challan", null, this.mnuDeducteeEntriesWithoutChallan_Click) { Name = "mnuDeducteeEntriesWithoutChallan" },
             this.mnuRTSep03,
+            new System.Windows.Forms.ToolStripMenuItem("Return Reports (ITR Form)", null, this.mnuReturnReports_Click) { Name = "mnuReturnReports" },
             this.mnuRTSep04});
             this.mnuReports.Name = "mnuReports";
             this.mnuReports.Size = new System.Drawing.Size(63, 20);
             this.mnuReports.Text = "&Reports";
-            this.mnuReports.Visible = false;
             // 
             // mnuRTSep01
             // 
