@@ -108,6 +108,8 @@ namespace PRINONEX.Tests
             // The grid's ticks go to the machine's selection table, as after the program's start.
             PRINONEX.Classes.PRINONEX.T_MACHINE_ID = 1;
             Assert.True(new PRINONEX.Classes.PRINONEX().SET_TEMP_TABLES());
+            // No report set up: the combos' and the grid's handlers stand aside, as before SetRptDialogOptions.
+            J_Var.J_pReportEnumIndex = 0;
             using (RptDialog dlg = new RptDialog())
             {
                 ComboBox cmbYear = (ComboBox)dlg.Controls.Find("cmbCombo1", true)[0];

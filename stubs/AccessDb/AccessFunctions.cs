@@ -209,6 +209,12 @@ namespace AccessDb
             }
         }
 
+        [SqliteFunction(Name = "JET_ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
+        public class JetIsNull : SqliteFunction
+        {
+            public override object Invoke(object[] args) { return IsNull(args[0]) ? -1L : 0L; }
+        }
+
         [SqliteFunction(Name = "JET_LEFT", Arguments = 2, FuncType = FunctionType.Scalar)]
         public class Left : SqliteFunction
         {

@@ -90,9 +90,10 @@ namespace AccessDb
                         continue;
                     }
                 }
-                if ((t.Is("LEFT") || t.Is("RIGHT")) && Next(tokens, i)?.Text == "(")
+                if ((t.Is("LEFT") || t.Is("RIGHT") || t.Is("ISNULL")) && Next(tokens, i)?.Text == "(")
                 {
-                    // Left(text, n) and Right(text, n): SQLite reads these words as joins only.
+                    // Left(text, n), Right(text, n) and IsNull(x): SQLite reads these words as joins
+                    // and as the postfix ISNULL only.
                     output.Append("JET_" + t.Text.ToUpperInvariant());
                     continue;
                 }

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CrystalDecisions.Windows.Forms;
+using Microsoft.Win32;
+using PRINONEX.Classes;
+using PRINONEX.FormRpt;
+using PRINONEX.FormSys;
+using Xunit;
+
+namespace PRINONEX.Tests
+{
+    /// <summary>
+    /// The Reports menu (issue 12): each report run through the dialog as its menu item opens it, on a database
+    /// that the program started, with the TDS rows (which no AIR form writes) put in through SQL.
+    /// </summary>
+    [Collection("Database")]
+    public class ReportMenuTests : IDisposable
+    {
+        private readonly string strSubFolder = "reports-" + Guid.NewGuid().ToString("N");
+        private readonly string folder;
+        private readonly string company = "PRINONEXTest" + Guid.NewGuid().ToString("N");
+        private readonly string savedCompany = Classes.PRINONEX.T_pCompanyName;
+        private readonly DMLService dmlService;
+        private readonly mdiAIR frmMain;
+
+        public ReportMenuTests()
+        {
+            folder = Path.Combine(Application.StartupPath, strSubFolder);
+            Directory.CreateDirectory(folder);
+            J_Var.J_pDatabaseName = folder;
+            Classes.PRINONEX.T_pCompanyName = company;
+            PrinonexTests.FormsShownBy(() => typeof(Classes.PRINONEX).Assembly.GetType("PRINONEX.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            J_Var.J_pXmlConnectionFileName = strSubFolder + "/Connection.xml";
+            File.WriteAllText(Path.Combine(folder, "Connection.xml"), "<NewDataSet><Table><SERVERNAME>here</SERVERNAME><DATABASENAME>" + folder + "</DATABASENAME><SERVERPATH>" + folder + "</SERVERPATH></Table></NewDataSet>");
+
+            dmlService = new DMLService();
+            foreach (string strColumn in ("COMPANY_ID LONG|STATE_ID LONG|D_CATEGORY_ID LONG|D_STATE_ID LONG|P_STATE_ID LONG|MINISTRY_ID LONG|" + string.Join("|", "ADDRESS1 ADDRESS2 ADDRESS3 ADDRESS4 ADDRESS5 AIN_NO ALT_EMAIL ALT_PHONE ALT_STD BRANCH_DIV CIT_TDS_ADDRESS CIT_TDS_CITY CIT_TDS_PINCODE COMPANY_NAME DDO_CODE DDO_REG_NO DESIGNATION EMAIL FATHER_NAME GSTN MINISTRY_OTHER PAN_NO PAO_CODE PAO_REG_NO PERSON_NAME PHONE PIN_CODE P_ADDRESS1 P_ADDRESS2 P_ADDRESS3 P_ADDRESS4 P_ADDRESS5 P_ALT_EMAIL P_ALT_PHONE P_ALT_STD P_EMAIL P_MOBILE P_PAN P_PHONE P_PIN_CODE P_STD STD TAN_NO TAN_REG_NO".Split(' ').Select(c => c + " TEXT(75)"))).Split('|'))
+                Assert.True(dmlService.J_ExecSql("ALTER TABLE MST_TRANSACTING_PARTY ADD COLUMN " + strColumn), strColumn);
+            foreach (string strSQL in new[] {
+                "INSERT INTO MST_TRANSACTING_PARTY (COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, ADDRESS3, STATE_ID, P_STATE_ID, PIN_CODE, D_CATEGORY_ID, MINISTRY_ID) VALUES (1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 'MUMBAI', 19, 19, '400001', 1, 0)",
+                "INSERT INTO MST_CATEGORY (CATEGORY_ID, CATEGORY_CODE, CATEGORY_DESCRIPTION) VALUES (1, 'K', 'Company')",
+                "INSERT INTO MST_EMPLOYEE (EMPLOYEE_ID, COMPANY_ID, EMPLOYEE_NAME, EMPLOYEE_PAN, DESIGNATION, CATEGORY, EMPLOYEE_REF) VALUES (1, 1, 'ASHA RAO', 'ABCPR1234K', 'CLERK', 'W', 'E1')",
+                "INSERT INTO MST_DEDUCTEE (DEDUCTEE_ID, DEDUCTEE_NAME, DEDUCTEE_PAN, DEDUCTEE_CODE, ADDRESS1, STATE_ID, PIN_CODE) VALUES (1, 'BHARAT STEEL', 'AABCB1234C', '01', 'PUNE ROAD', 19, '411001')",
+                "INSERT INTO TRN_LAST_WORKED (ASST_ID, COMPANY_ID, FORM_NO, QTR) VALUES (17, 1, '26Q', 'Q1')",
+                "INSERT INTO MST_SECTION (SECTION_ID, SECTION_NO, SECTION_NAME, FORM_NAME, ASST_ID, VALID_UPTO_ASST_ID, CERTIFICATE_ALLOWED) VALUES (1, '194C', 'Contractors', '26Q', 1, 99, 1)",
+                "INSERT INTO MST_SECTION (SECTION_ID, SECTION_NO, SECTION_NAME, FORM_NAME, ASST_ID, VALID_UPTO_ASST_ID, CERTIFICATE_ALLOWED) VALUES (2, '192', 'Salary', '24Q', 1, 99, 1)",
+                "INSERT INTO TRN_BASIC_INFO (BASIC_INFO_ID, COMPANY_ID, COMPANY_NAME, ASST_ID, FORM_NO, QTR) VALUES (1, 1, 'ACME TRADERS', 17, '26Q', 'Q1')",
+                "INSERT INTO TRN_BASIC_INFO (BASIC_INFO_ID, COMPANY_ID, COMPANY_NAME, ASST_ID, FORM_NO, QTR) VALUES (2, 1, 'ACME TRADERS', 17, '24Q', 'Q4')",
+                "INSERT INTO TRN_COMPANY_INFO (BASIC_INFO_ID, COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, PIN_CODE) VALUES (1, 1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, '400001')",
+                "INSERT INTO TRN_CHALLAN (CHALLAN_ID, BASIC_INFO_ID, SL_NO, SECTION_ID, BSR_CODE, CHALLAN_NO, TRANSFER_VOUCHER_NO, DEPOSIT_DATE, BOOK_ENTRY, TDS, SURCHARGE, EDUCATION_CESS, INTEREST, OTHERS, TOT_TAX, MINOR_HEAD_ID) VALUES (1, 1, 1, 1, '0510001', '00042', '', #05/07/2021#, 0, 1000, 0, 0, 0, 0, 1000, 1)",
+                "INSERT INTO TRN_CHALLAN (CHALLAN_ID, BASIC_INFO_ID, SL_NO, SECTION_ID, BSR_CODE, CHALLAN_NO, TRANSFER_VOUCHER_NO, DEPOSIT_DATE, BOOK_ENTRY, TDS, SURCHARGE, EDUCATION_CESS, INTEREST, OTHERS, TOT_TAX, MINOR_HEAD_ID) VALUES (2, 2, 1, 2, '0510001', '00043', '', #03/07/2022#, 0, 5000, 0, 0, 0, 0, 5000, 1)",
+                "INSERT INTO TRN_DEDUCTEE_DETAILS (DEDUCTEE_DETAIL_ID, BASIC_INFO_ID, CHALLAN_ID, PARTY_ID, SECTION_ID, SL_NO, PAYMENT_DATE, DEDUCTED_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID, NON_DEDUCTION_FLAG) VALUES (1, 1, 1, 1, 1, 1, #04/20/2021#, #04/20/2021#, 100000, 1, 1000, 0, 0, 1000, 1000, 0, 0)",
+                "INSERT INTO TRN_DEDUCTEE_DETAILS (DEDUCTEE_DETAIL_ID, BASIC_INFO_ID, CHALLAN_ID, PARTY_ID, SECTION_ID, SL_NO, PAYMENT_DATE, DEDUCTED_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID, NON_DEDUCTION_FLAG) VALUES (2, 2, 2, 1, 2, 1, #02/28/2022#, #02/28/2022#, 600000, 0, 5000, 0, 0, 5000, 5000, 0, 0)",
+                "INSERT INTO TRN_SALARY_DETAILS (SALARY_DETAILS_ID, BASIC_INFO_ID, EMPLOYEE_ID, SL_NO, FROM_DATE, TO_DATE, TOTAL_INCOME, TOTAL_TDS_DEDUCTED, TAX_PAYABLE) VALUES (1, 2, 1, 1, #04/01/2021#, #03/31/2022#, 600000, 5000, 5000)" })
+                Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
+
+            J_Var.frmMain = frmMain = new mdiAIR();
+            frmMain.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            dmlService.Dispose();
+            if (J_Var.frmMain != null) J_Var.frmMain.Dispose();
+            J_Var.frmMain = null;
+            J_Var.J_pDatabaseName = "";
+            J_Var.J_pXmlConnectionFileName = "Connection.xml";
+            Classes.PRINONEX.T_pCompanyName = savedCompany;
+            Registry.CurrentUser.DeleteSubKeyTree(company, false);
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>Opens the report from the Reports menu, lets choose set the dialog, presses OK; gives the messages and the preview's text.</summary>
+        private string Run(string strMenuItem, Action<RptDialog> choose, out string[] arrMessages)
+        {
+            string strPreview = "";
+            arrMessages = ReportTests.Answering(() =>
+            {
+                ((ToolStripMenuItem)frmMain.MainMenuStrip.Items["mnuReports"]).DropDownItems[strMenuItem].PerformClick();
+                RptDialog dlg = frmMain.MdiChildren.OfType<RptDialog>().Single();
+                Application.DoEvents();
+                choose?.Invoke(dlg);
+                ((Button)dlg.Controls.Find("BtnOK", true)[0]).PerformClick();
+                Application.DoEvents();
+                foreach (Form frmPreview in frmMain.MdiChildren.Where(f => f.Name == "frmReportPreview"))
+                {
+                    strPreview += frmPreview.Controls.OfType<CrystalReportViewer>().Single().ReportText;
+                    frmPreview.Close();
+                }
+            });
+            File.AppendAllText("/tmp/runs.txt", "=== " + strMenuItem + ": " + string.Join(" / ", arrMessages) + "\n" + strPreview + "\n");
+            return strPreview;
+        }
+
+        private static void Pick(RptDialog dlg, string strCombo, string strText)
+        {
+            ComboBox cmb = (ComboBox)dlg.Controls.Find(strCombo, true)[0];
+            cmb.SelectedIndex = cmb.FindStringExact(strText);
+        }
+
+        private static void Check(RptDialog dlg, string strControl)
+        {
+            Control ctl = dlg.Controls.Find(strControl, true)[0];
+            if (ctl is RadioButton) ((RadioButton)ctl).Checked = true; else ((CheckBox)ctl).Checked = true;
+        }
+
+        [Fact]
+        public void EmployeeList()
+        {
+            string strShown = Run("mnuEmployeeList", d => Pick(d, "cmbCombo1", "ACME TRADERS [MUMA12345B]"), out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ACME TRADERS | MUMA12345B | 1 | ASHA RAO | ABCPR1234K | CLERK | W - Female | E1", strShown);
+        }
+
+        [Fact]
+        public void DeducteeList()
+        {
+            string strShown = Run("mnuDeducteeList", d => { Pick(d, "cmbCombo1", "ACME TRADERS [MUMA12345B]"); Check(d, "rbnSort1"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL", strShown);
+        }
+
+        [Fact]
+        public void CompanyList()
+        {
+            string strShown = Run("mnuCompanyList", null, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("MUMA12345B | AAACA1234A | ACME TRADERS | R SHAH", strShown);
+        }
+
+        [Fact]
+        public void CompanyDetails()
+        {
+            string strShown = Run("mnuCompanyDetails", d => Pick(d, "cmbCombo1", "ACME TRADERS [MUMA12345B]"), out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ACME TRADERS", strShown);
+        }
+    
+        private static void Tick(RptDialog dlg, string strGrid)
+        {
+            DataGridView grdv = (DataGridView)dlg.Controls.Find(strGrid, true)[0];
+            foreach (DataGridViewRow row in grdv.Rows) row.Cells[0].Value = true;
+        }
+
+        [Fact]
+        public void CertificateForm16A26QOnScreen()
+        {
+            string strShown = Run("mnuForm16A26Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q1"); Pick(d, "cmbCombo3", "ACME TRADERS [MUMA12345B]"); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL", strShown);
+        }
+    }
+}
