@@ -301,10 +301,10 @@ namespace PRINONEX.FormMst
         internal static void T_FillComboBox(DMLService dmlService, ComboBox cmbComboBox, string strSQL, params object[] Values)
         {
             DataTable dtbItems = dmlService.J_ExecSqlReturnDataSet(T_Command(dmlService, Values), strSQL).Tables[0];
-            cmbComboBox.DataSource = null;
+            cmbComboBox.Items.Clear();
             cmbComboBox.DisplayMember = dtbItems.Columns[1].ColumnName;
-            cmbComboBox.DataSource = dtbItems;
-            cmbComboBox.SelectedIndex = -1;
+            foreach (DataRowView drvItem in dtbItems.DefaultView)
+                cmbComboBox.Items.Add(drvItem);
         }
 
         internal static object T_ComboBoxValue(ComboBox cmbComboBox)

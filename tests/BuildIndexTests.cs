@@ -1,0 +1,47 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using PRINONEX.FormSys;
+using Xunit;
+
+namespace PRINONEX.Tests
+{
+    [Collection("Database")]
+    public class BuildIndexTests
+    {
+        private static long Value(string strSQL)
+        {
+            return Convert.ToInt64(FormsTestSupport.Scalar(strSQL));
+        }
+
+        [Fact]
+        public void RebuildRecomputesChallanTotalsAndClosesSerialGaps()
+        {
+            // One return with three challans: serials 1, 1, 3 (a repeat), stale totals; the first challan's deductee
+            // rows have serials 1, 2, 4 (a gap); the second challan has no deductee rows left.
+            FormsTestSupport.FreshDatabase();
+            FormsTestSupport.Exec("INSERT INTO TRN_BASIC_INFO (ASST_ID) SELECT MAX(ASST_ID) FROM MST_ASSESSMENT");
+            foreach (int intSlNo in new[] { 1, 1, 3 })
+                FormsTestSupport.Exec("INSERT INTO TRN_CHALLAN (BASIC_INFO_ID, SL_NO, CTRL_TDS, CTRL_SURCHARGE, CTRL_EDU_CESS, CTRL_TOT, CTRL_TOT_TAX) VALUES (1, " + intSlNo + ", 999, 999, 999, 999, 999)");
+            foreach (int intSlNo in new[] { 1, 2, 4 })
+                FormsTestSupport.Exec("INSERT INTO TRN_DEDUCTEE_DETAILS (BASIC_INFO_ID, CHALLAN_ID, SL_NO, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT) " +
+                                      "VALUES (1, 1, " + intSlNo + ", " + intSlNo * 100 + ", 10, 3, " + (intSlNo * 100 + 13) + ", " + (intSlNo * 100 + 13) + ")");
+
+            // The form starts its work when it is activated; under Xvfb no window manager activates it, so the test
+            // does, as soon as the dialog is shown.
+            SysBuildIndex frmBuildIndex = new SysBuildIndex();
+            frmBuildIndex.Shown += (s, e) => typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmBuildIndex, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { "Build Index Completed" }, FormsTestSupport.Answer(DialogResult.OK, () => frmBuildIndex.ShowDialog()));
+
+            Assert.Equal(700, Value("SELECT CTRL_TDS FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
+            Assert.Equal(30, Value("SELECT CTRL_SURCHARGE FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
+            Assert.Equal(9, Value("SELECT CTRL_EDU_CESS FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
+            Assert.Equal(739, Value("SELECT CTRL_TOT_TAX FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
+            Assert.Equal(739, Value("SELECT CTRL_TOT FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
+            Assert.Equal(0, Value("SELECT CTRL_TDS + CTRL_TOT FROM TRN_CHALLAN WHERE CHALLAN_ID = 2"));
+            for (int intChallan = 1; intChallan <= 3; intChallan++)
+                Assert.Equal(intChallan, Value("SELECT SL_NO FROM TRN_CHALLAN WHERE CHALLAN_ID = " + intChallan));
+            Assert.Equal(3, Value("SELECT SL_NO FROM TRN_DEDUCTEE_DETAILS WHERE TAX_AMOUNT = 400"));
+        }
+    }
+}
