@@ -295,12 +295,5 @@ namespace AccessDb
                 catch (FormatException) { return 0L; }
             }
         }
-
-        /// <summary>IsNull(x): -1 when x is Null.</summary>
-        [SqliteFunction(Name = "JET_ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
-        public class IsNullFunction : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return IsNull(args[0]) ? -1L : 0L; }
-        }
     }
 }

@@ -95,8 +95,6 @@ namespace AccessDb
                 {
                     // Left(text, n), Right(text, n), IsNull(x): SQLite reads these words as a join
                     // and an operator only.
-                    // Left(text, n), Right(text, n) and IsNull(x): SQLite reads these words as joins
-                    // and as the postfix ISNULL only.
                     output.Append("JET_" + t.Text.ToUpperInvariant());
                     continue;
                 }
