@@ -641,9 +641,11 @@ namespace PRINONEX.Classes
                 " + cmnService.J_GetDataType("VERIFIED_NAME", J_ColumnType.String, 255) + ")";
                         dmlService.J_ExecSql(strSQL);
                     }
-                    // These three names are only assigned here; their tables are created
-                    // elsewhere.
+                    // These names are only assigned here; their tables are created elsewhere
+                    // (the challan reports make theirs on first use).
                     tblTEMP_TRANSACTION_ENTRY = "TEMP_TRANSACTION_ENTRY_" + T_pProductSerial;
+                    tblTEMP_CHALLAN_DETAILS_REPORT = "TEMP_CHALLAN_DETAILS_REPORT_" + T_pProductSerial;
+                    tblTEMP_CHALLAN_DETAILS_REPORT_QUERY = "TEMP_CHALLAN_DETAILS_REPORT_QUERY_" + T_pProductSerial;
                     tblTEMP_ERR_VALIDATION_AIR = "TEMP_ERR_VALIDATION_AIR_" + T_pProductSerial;
                     tblTEMP_MST_TRANSACTING_PARTY = "TEMP_MST_TRANSACTING_PARTY_" + T_pProductSerial;
                     dmlService.J_Commit();

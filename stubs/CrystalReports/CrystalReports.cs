@@ -142,7 +142,7 @@ namespace CrystalDecisions.CrystalReports.Engine
                 lines.Add("");
                 lines.Add(string.Join(" | ", t.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
                 foreach (DataRow r in t.Rows)
-                    lines.Add(string.Join(" | ", r.ItemArray.Select(v => Convert.ToString(v))));
+                    lines.Add(string.Join(" | ", r.ItemArray.Select(v => v is DateTime ? ((DateTime)v).ToString("dd/MM/yyyy") : Convert.ToString(v))));
                 lines.Add("(" + t.Rows.Count + " rows)");
             }
             foreach (var kv in subreports)
