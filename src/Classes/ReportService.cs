@@ -98,31 +98,30 @@ namespace PRINONEX.Classes
 
         public void J_PopulateGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns)
         {
-            ComboBox cmbSearch = null;
-            J_FillGridView(grdvGrid, strSQL, arrColumns, ref cmbSearch, false);
+            J_FillGridView(grdvGrid, strSQL, arrColumns, null, false);
             J_pGridMultipleColumnStyle = false;
         }
 
-        public void J_PopulateGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns, ref ComboBox cmbSearch, bool blnCheckBox)
+        public void J_PopulateGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns, ref ComboBox cmbSearch, bool blnSearchColumns)
         {
-            J_FillGridView(grdvGrid, strSQL, arrColumns, ref cmbSearch, blnCheckBox);
+            J_FillGridView(grdvGrid, strSQL, arrColumns, cmbSearch, blnSearchColumns);
             J_pGridMultipleColumnStyle = false;
         }
 
-        public void J_PopulateGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns, ref ComboBox cmbSearch, bool blnCheckBox, J_Reports enmReport)
+        public void J_PopulateGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns, ref ComboBox cmbSearch, bool blnSearchColumns, J_Reports enmReport)
         {
-            J_FillGridView(grdvGrid, strSQL, arrColumns, ref cmbSearch, blnCheckBox);
+            J_FillGridView(grdvGrid, strSQL, arrColumns, cmbSearch, blnSearchColumns);
             J_pGridMultipleColumnStyle = true;
         }
 
         /// <summary>
-        /// Fills the grid with the query's rows; with blnCheckBox a tick column comes first. Each row of arrColumns
-        /// sets up the query column in the same place, in the order of J_GridColumnSetting: caption, width (0 hides it),
+        /// Fills the grid with the query's rows after a tick column (column 0; the query's first column, the id, is
+        /// column 1). Each row of arrColumns sets up the query column in the same place, in the order of J_GridColumnSetting: caption, width (0 hides it),
         /// "S" to search on it or a format, "R"/"Right" to align right, text for empty cells, "F" to hide it, "fill" to
-        /// take the spare width. The searchable
+        /// take the spare width. With blnSearchColumns the searchable
         /// captions go into cmbSearch, each with its column type as item data (1 text, 2 whole number, 3 date, 4 number).
         /// </summary>
-        private void J_FillGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns, ref ComboBox cmbSearch, bool blnCheckBox)
+        private void J_FillGridView(DataGridView grdvGrid, string strSQL, string[,] arrColumns, ComboBox cmbSearch, bool blnSearchColumns)
         {
             J_pGridDataSet = dmlService.J_ExecSqlReturnDataSet(strSQL);
             DataTable dtGrid = J_pGridDataSet.Tables[0];
@@ -130,17 +129,15 @@ namespace PRINONEX.Classes
             grdvGrid.DataSource = null;
             grdvGrid.Columns.Clear();
             grdvGrid.AutoGenerateColumns = true;
-            int intOffset = 0;
-            if (blnCheckBox)
-            {
-                DataGridViewCheckBoxColumn colSelect = new DataGridViewCheckBoxColumn();
-                colSelect.Name = "SELECT";
-                colSelect.HeaderText = "";
-                colSelect.Width = 30;
-                grdvGrid.Columns.Add(colSelect);
-                intOffset = 1;
-            }
+            DataGridViewCheckBoxColumn colSelect = new DataGridViewCheckBoxColumn();
+            colSelect.Name = "SELECT";
+            colSelect.HeaderText = "";
+            colSelect.Width = 30;
+            grdvGrid.Columns.Add(colSelect);
+            int intOffset = 1;
             grdvGrid.DataSource = dtGrid.DefaultView;
+            if (!blnSearchColumns)
+                cmbSearch = null;
             if (cmbSearch != null)
                 cmbSearch.Items.Clear();
 
