@@ -60,7 +60,7 @@ namespace PRINONEX.Tests
                 "INSERT INTO TRN_DEDUCTEE_DETAILS (DEDUCTEE_DETAIL_ID, BASIC_INFO_ID, CHALLAN_ID, PARTY_ID, SECTION_ID, SL_NO, PAYMENT_DATE, DEDUCTED_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID, NON_DEDUCTION_FLAG) VALUES (5, 1, 0, 1, 1, 2, #05/20/2021#, #05/20/2021#, 50000, 1, 500, 0, 0, 500, 500, 0, 0)",
                 "INSERT INTO TRN_FILE_GENERATION_LOG (FG_LOG_ID, BASIC_INFO_ID, DATE_TIME_OF_CREATION, MACHINE_NAME, INPUT_FILE_NAME, NO_OF_CHALLAN, NO_OF_DEDUCTEES, TOT_AMT_PAID, TOT_TDS, TYPE, CORR) VALUES (1, 1, #07/15/2021#, 'DESK1', 'MUMA12345B_26Q_Q1.txt', 1, 1, 100000, 1000, 'R', 0)",
                 "INSERT INTO COR_HDR_BATCH (BATCH_HEADER_ID, ASST_ID, FORM_NO, QTR, IMPORTED_DATE, TOTAL_CORRECTION, RECEIPT_NO, ORIGINAL_RRR_NO) VALUES (1, 17, '26Q', 'Q1', #08/01/2021#, 1, '123456789012345', '123456789012345')",
-                "INSERT INTO COR_TRN_COMPANY (TRN_COMPANY_ID, BATCH_HEADER_ID, HDR_COMPANY_ID, COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, MINISTRY_ID, PIN_CODE, FATHER_NAME) VALUES (1, 1, 1, 1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 1, 0, '400001', 'K SHAH')",
+                "INSERT INTO COR_TRN_COMPANY (TRN_COMPANY_ID, BATCH_HEADER_ID, HDR_COMPANY_ID, COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, MINISTRY_ID, PIN_CODE, FATHER_NAME, MODE) VALUES (1, 1, 1, 1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 1, 0, '400001', 'K SHAH', 'N')",
                 "INSERT INTO COR_TRN_CHALLAN (TRN_CHALLAN_ID, BATCH_HEADER_ID, SL_NO, SECTION_ID, BSR_CODE, CHALLAN_NO, TRANSFER_VOUCHER_NO, DEPOSIT_DATE, BOOK_ENTRY, TDS, SURCHARGE, EDUCATION_CESS, INTEREST, OTHERS, TOT_TAX, MODE) VALUES (1, 1, 1, 1, '0510001', '00042', '', #05/07/2021#, 0, 1000, 0, 0, 0, 0, 1000, 'U')",
                 "INSERT INTO COR_TRN_DEDUCTEE_DETAILS (TRN_DEDUCTEE_DETAIL_ID, BATCH_HEADER_ID, TRN_CHALLAN_ID, SECTION_ID, SL_NO, DEDUCTEE_CODE, DEDUCTEE_NAME, DEDUCTEE_PAN, PAYMENT_DATE, DEDUCTED_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID, MODE) VALUES (1, 1, 1, 1, 1, '01', 'BHARAT STEEL', 'AABCB1234C', #04/20/2021#, #04/20/2021#, 100000, 1, 1000, 0, 0, 1000, 1000, 0, 'U')",
                 "INSERT INTO TRN_CHALLAN (CHALLAN_ID, BASIC_INFO_ID, SL_NO, SECTION_ID, BSR_CODE, CHALLAN_NO, TRANSFER_VOUCHER_NO, DEPOSIT_DATE, BOOK_ENTRY, TDS, SURCHARGE, EDUCATION_CESS, INTEREST, OTHERS, TOT_TAX, MINOR_HEAD_ID) VALUES (1, 1, 1, 1, '0510001', '00042', '', #05/07/2021#, 0, 1000, 0, 0, 0, 0, 1000, 1)",
@@ -105,7 +105,6 @@ namespace PRINONEX.Tests
                     frmPreview.Close();
                 }
             });
-            File.AppendAllText("/tmp/runs.txt", "=== " + strMenuItem + ": " + string.Join(" / ", arrMessages) + "\n" + strPreview + "\n");
             return strPreview;
         }
 
@@ -157,7 +156,11 @@ namespace PRINONEX.Tests
         {
             Control ctl = dlg.Controls.Find(strControl, true)[0];
             if (ctl is CheckedListBox)
-                for (int i = 0; i < ((CheckedListBox)ctl).Items.Count; i++) ((CheckedListBox)ctl).SetItemChecked(i, true);
+                for (int i = 0; i < ((CheckedListBox)ctl).Items.Count; i++)
+                {
+                    ((CheckedListBox)ctl).SetItemChecked(i, true);
+                    ((CheckedListBox)ctl).SelectedIndex = i;
+                }
             else
                 foreach (DataGridViewRow row in ((DataGridView)ctl).Rows) row.Cells[0].Value = true;
         }
@@ -171,5 +174,133 @@ namespace PRINONEX.Tests
         }
     
         private const string Acme = "ACME TRADERS [MUMA12345B]";
+
+        [Fact]
+        public void PartyWiseDetail()
+        {
+            string strShown = Run("mnuRPDetailed", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "Party"); Check(d, "chkBox1"); Check(d, "rbnSort1"); Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL | AABCB1234C | 20/04/2021 | 194C | 100000", strShown);
+        }
+
+        [Fact]
+        public void PartyWiseSummary()
+        {
+            string strShown = Run("mnuRPSummary", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Check(d, "rbnSort1_1"); Check(d, "chkBox1"); Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("2021-22 | 1 | BHARAT STEEL | AABCB1234C | 194C | 100000 | 1000 | 1000", strShown);
+        }
+
+        [Fact]
+        public void ChallanReport()
+        {
+            string strShown = Run("mnuRChallanReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Tick(d, "clbListBox1"); Tick(d, "clbListBox2"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("2021-22 | 3 | 27Q | Q1 | 07/05/2021 | 1 | 194C", strShown);
+        }
+
+        [Fact]
+        public void QuarterWiseChallanReport()
+        {
+            string strShown = Run("mnuRQChallanReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Pick(d, "cmbCombo3", "26Q"); Pick(d, "cmbCombo4", "Q1"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("2021-22 | 1 | 26Q | Q1 | 07/05/2021", strShown);
+        }
+
+        [Fact]
+        public void QuarterWiseDeducteeReport()
+        {
+            string strShown = Run("mnuRQDeducteeReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Pick(d, "cmbCombo3", "26Q"); Pick(d, "cmbCombo4", "Q1"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL | AABCB1234C | 20/04/2021 | 194C | 100000", strShown);
+        }
+
+        [Fact]
+        public void QuarterWiseReport()
+        {
+            string strShown = Run("mnuRQuarterWiseReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Pick(d, "cmbCombo3", "26Q"); Pick(d, "cmbCombo4", "Q1"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("Form No. 26Q - Company Details", strShown);
+        }
+
+        [Fact]
+        public void ChallanWiseQuery()
+        {
+            string strShown = Run("mnuChallanQueryReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Tick(d, "clbListBox1"); Tick(d, "clbListBox2"); Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ACME TRADERS | MUMA12345B | 2021-22 | 1 | 26Q | Q1 | 07/05/2021", strShown);
+        }
+
+        [Fact]
+        public void DeducteeWiseQuery()
+        {
+            string strShown = Run("mnuDeducteeQueryReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "Party"); Check(d, "chkBox1"); Check(d, "rbnSort1"); Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL | AABCB1234C | 20/04/2021 | 194C | 100000", strShown);
+        }
+
+        [Fact]
+        public void DeductionsSummary()
+        {
+            string strShown = Run("mnuDeductionsSummary", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Tick(d, "clbListBox1"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ACME TRADERS | 2021-22 | MUMA12345B | 26Q | 194C | 100000 | 1000", strShown);
+        }
+
+        [Fact]
+        public void AllDeductionsSummary()
+        {
+            string strShown = Run("mnuAllDeductionSummary", d => { Pick(d, "cmbCombo1", "2021-22"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("MUMA12345B | 2021-22 | ACME TRADERS | 1 | 26Q | Q1", strShown);
+        }
+
+        [Fact]
+        public void CertificateForm16A27QOnScreen()
+        {
+            string strShown = Run("mnuRCForm16A27Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q1"); Pick(d, "cmbCombo3", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL", strShown);
+        }
+
+        [Fact]
+        public void CertificateForm27D27EQOnScreen()
+        {
+            string strShown = Run("mnuRCForm27D27EQ", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q1"); Pick(d, "cmbCombo3", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("BHARAT STEEL", strShown);
+        }
+
+        [Fact]
+        public void ReturnReport()
+        {
+            string strShown = Run("mnuReturnReports", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Pick(d, "cmbCombo3", "26Q"); Pick(d, "cmbCombo4", "Q1"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("[crSubRptChallanDetails]", strShown);
+        }
+
+        [Fact]
+        public void CorrectionStatement()
+        {
+            string strShown = Run("mnuRCorrectionStatement", d => { Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("Form No. 26Q - Correction Statement", strShown);
+        }
+
+        [Fact]
+        public void CorrectionLog()
+        {
+            string strShown = Run("mnuRCorrectionLog", d => { Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("1 | 1 | ACME TRADERS | MUMA12345B | 26Q | Q1", strShown);
+        }
+
+        [Fact]
+        public void ReturnReportOfACorrection()
+        {
+            string strShown = Run("mnuReturnReportsCorrection", d => { Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ACME TRADERS | MUMA12345B | AAACA1234A", strShown);
+        }
     }
 }
