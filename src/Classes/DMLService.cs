@@ -41,8 +41,9 @@ namespace PRINONEX.Classes
             // A relative database folder (the shipped connection file names ".") is the program's folder.
             string strFolder = Path.Combine(Application.StartupPath, J_Var.J_pDatabaseName);
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
-            J_pConnectionString = string.Format(settings.ConnectionString,
-                Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName), J_Var.J_pServerName, J_Var.J_pDatabaseName);
+            string strDatabaseFile = Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName);
+            if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess) J_Var.J_pDBPath = strDatabaseFile;
+            J_pConnectionString = string.Format(settings.ConnectionString, strDatabaseFile, J_Var.J_pServerName, J_Var.J_pDatabaseName);
 
             connection = factory.CreateConnection();
             connection.ConnectionString = J_pConnectionString;
@@ -123,8 +124,14 @@ namespace PRINONEX.Classes
 
         #region Execute
 
+        /// <summary>The callers of the bool members show nothing on false: the failure is shown here.</summary>
+        private static void J_ShowError(Exception ex)
+        {
+            MessageBox.Show(ex.Message, J_Var.J_pProjectName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         /// <summary>
-        /// Runs a statement. A failure rolls back the open transaction and gives false.
+        /// Runs a statement. A failure rolls back the open transaction, is shown, and gives false.
         /// </summary>
         public bool J_ExecSql(string strSQL)
         {
@@ -134,7 +141,7 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message);
+                J_ShowError(ex);
                 return false;
             }
         }
@@ -153,8 +160,8 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message + "\n" + strSQL);
                 J_Rollback();
+                J_ShowError(ex);
                 return false;
             }
         }
@@ -382,7 +389,7 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message + "\n" + strSQL);
+                J_ShowError(ex);
                 return false;
             }
         }

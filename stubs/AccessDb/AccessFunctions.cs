@@ -1,6 +1,7 @@
 // Stand-in for the MS Access (Jet) engine, part 3: the Access functions that the program's SQL
-// calls, as SQLite functions (own code). Dates come and go in AccessSql's stored form; text read as
-// a date is day first (dd/MM/yyyy), the Indian regional setting the program's SQL counts on.
+// calls, as SQLite functions (own code). Dates come and go in AccessSql's stored form; other text is
+// read as a date as Access reads it, by the regional settings (and else day first, dd/MM/yyyy, the
+// Indian setting that the program's SQL counts on).
 // True is -1, as in Access.
 using System;
 using System.Globalization;
@@ -35,8 +36,10 @@ namespace AccessDb
             if (value is long || value is double)
                 return DateTime.FromOADate(Convert.ToDouble(value, Inv));
             string text = Convert.ToString(value, Inv).Trim();
-            if (DateTime.TryParseExact(text, new[] { "yyyy-M-d H:m:s", "yyyy-M-d", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss", "d/M/yyyy", "d/M/yyyy H:m:s", "d-M-yyyy", "d/MMM/yyyy", "d-MMM-yyyy", "d MMM yyyy", "H:m:s" },
-                Inv, DateTimeStyles.None, out DateTime date))
+            // The stored form first, then the regional settings (as Access reads text), then day first.
+            if (DateTime.TryParseExact(text, new[] { "yyyy-M-d H:m:s", "yyyy-M-d", "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss" }, Inv, DateTimeStyles.None, out DateTime date)
+                || DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
+                || DateTime.TryParseExact(text, new[] { "d/M/yyyy", "d/M/yyyy H:m:s", "d-M-yyyy", "d/MMM/yyyy", "d-MMM-yyyy", "d MMM yyyy", "H:m:s" }, Inv, DateTimeStyles.None, out date))
                 return date;
             throw new FormatException("Type mismatch: '" + text + "' is not a date.");
         }
@@ -97,6 +100,8 @@ namespace AccessDb
                 string format = Convert.ToString(args[1], Inv);
                 if (IsDateFormat(format))
                     return ToDate(args[0]).Value.ToString(DateFormat(format), Inv);
+                if (args[0] is string && !double.TryParse((string)args[0], NumberStyles.Float, Inv, out _))
+                    return args[0];
                 return ToDouble(args[0]).ToString(format, Inv);
             }
         }
@@ -281,11 +286,14 @@ namespace AccessDb
             public override object Invoke(object[] args) { return IsNull(args[0]) ? null : (object)Math.Round(ToDouble(args[0]), 4); }
         }
 
-        /// <summary>IsNull(x): -1 when x is Null.</summary>
-        [SqliteFunction(Name = "ISNULL", Arguments = 1, FuncType = FunctionType.Scalar)]
-        public class IsNullFunction : SqliteFunction
+        [SqliteFunction(Name = "ISDATE", Arguments = 1, FuncType = FunctionType.Scalar)]
+        public class IsDate : SqliteFunction
         {
-            public override object Invoke(object[] args) { return IsNull(args[0]) ? -1L : 0L; }
+            public override object Invoke(object[] args)
+            {
+                try { return ToDate(args[0]) == null ? 0L : -1L; }
+                catch (FormatException) { return 0L; }
+            }
         }
     }
 }

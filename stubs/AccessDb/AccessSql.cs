@@ -1,7 +1,8 @@
 // Stand-in for the MS Access (Jet) engine, part 1: turns the Access SQL that the program sends into
 // SQLite's. Own code, grown from the statements the program emits: "text" and #date# literals, &
-// (and + beside a string) concatenation, TOP n, DELETE * FROM, identity columns (COUNTER /
-// AUTOINCREMENT) and the Access-only type words of its DDL.
+// (and + beside a string) concatenation, TOP n, DELETE * FROM, UPDATE ... INNER JOIN ... SET, the
+// functions whose names SQLite keeps for itself (Left, Right, IsNull), identity columns (COUNTER /
+// AUTOINCREMENT), functions as column defaults and the Access-only type words of its DDL.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -92,8 +93,8 @@ namespace AccessDb
                 }
                 if ((t.Is("LEFT") || t.Is("RIGHT") || t.Is("ISNULL")) && Next(tokens, i)?.Text == "(")
                 {
-                    // Left(text, n), Right(text, n) and IsNull(x): SQLite reads these words as joins
-                    // and as the postfix ISNULL only.
+                    // Left(text, n), Right(text, n), IsNull(x): SQLite reads these words as a join
+                    // and an operator only.
                     output.Append("JET_" + t.Text.ToUpperInvariant());
                     continue;
                 }
