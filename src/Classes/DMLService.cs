@@ -399,11 +399,13 @@ namespace PRINONEX.Classes
             return J_PopulateComboBox(Items, ref cmbComboBox, 1);
         }
 
+        /// <summary>As from a query: item 0 is a blank ("none chosen"); SelectedIndex n selects the n-th of Items.</summary>
         public bool J_PopulateComboBox(string[] Items, ref ComboBox cmbComboBox, int SelectedIndex)
         {
             cmbComboBox.Items.Clear();
+            cmbComboBox.Items.Add("");
             cmbComboBox.Items.AddRange(Items);
-            J_SelectComboBoxItem(cmbComboBox, SelectedIndex, J_ComboBoxSelectedIndex.YES);
+            J_SelectComboBoxItem(cmbComboBox, SelectedIndex + 1, J_ComboBoxSelectedIndex.YES);
             return true;
         }
 
