@@ -174,7 +174,7 @@ namespace AccessDb
         {
             inner.Connection = connection.Inner;
             inner.Transaction = transaction == null ? null : transaction.Inner;
-            inner.CommandText = AccessSql.Translate(CommandText);
+            inner.CommandText = AccessSql.Translate(CommandText, IsTextColumn);
             foreach (SqliteParameter parameter in inner.Parameters)
                 if (parameter.Value is DateTime)
                 {
@@ -182,6 +182,16 @@ namespace AccessDb
                     parameter.DbType = DbType.String;
                 }
             return inner;
+        }
+
+        /// <summary>Whether every table that has a column of this name holds it as text.</summary>
+        private bool IsTextColumn(string column)
+        {
+            using (var command = new SqliteCommand("SELECT MIN(p.type LIKE '%TEXT%' OR p.type LIKE '%CHAR%') FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table' AND p.name = @column COLLATE NOCASE", connection.Inner, transaction == null ? null : transaction.Inner))
+            {
+                command.Parameters.AddWithValue("@column", column);
+                return Convert.ToString(command.ExecuteScalar()) == "1";
+            }
         }
 
         public override int ExecuteNonQuery()

@@ -1,6 +1,7 @@
 // Stand-in for the MS Access (Jet) engine, part 1: turns the Access SQL that the program sends into
 // SQLite's. Own code, grown from the statements the program emits: "text" and #date# literals, &
-// (and + beside a string) concatenation, TOP n, DELETE * FROM, UPDATE ... INNER JOIN ... SET, the
+// (and + beside a string or between text columns) concatenation, numbers that a function's text is
+// compared with (IN lists), TOP n, DELETE * FROM, UPDATE ... INNER JOIN ... SET, the
 // functions whose names SQLite keeps for itself (Left, Right, IsNull), identity columns (COUNTER /
 // AUTOINCREMENT), functions as column defaults and the Access-only type words of its DDL.
 using System;
@@ -25,7 +26,7 @@ namespace AccessDb
             public bool Is(string word) { return Kind == Kind.Word && string.Equals(Text, word, StringComparison.OrdinalIgnoreCase); }
         }
 
-        public static string Translate(string sql)
+        public static string Translate(string sql, Func<string, bool> isTextColumn = null)
         {
             List<Token> tokens = RewriteUpdate(Tokenize(sql));
             bool ddl = false, statementStart = true;
@@ -34,14 +35,25 @@ namespace AccessDb
             // For each open TOP: the bracket depth its SELECT is at and the row count.
             var limits = new List<KeyValuePair<int, string>>();
             int depth = 0;
+            // The depth of an IN list whose left operand is a function's result: Jet compares such text with
+            // the list's numbers as numbers (Format(d,'MMYYYY') IN (052021)); here they go as text.
+            int textList = -1;
             for (int i = 0; i < tokens.Count; i++)
             {
                 Token t = tokens[i];
                 if (statementStart && t.Kind == Kind.Word) ddl = t.Is("CREATE") || t.Is("ALTER");
                 if (t.Kind != Kind.Space) statementStart = t.Text == ";";
                 if (t.Kind == Kind.Punct && t.Text == "(") depth++;
+                if (t.Kind == Kind.Punct && t.Text == "(" && PrevWord(tokens, i, "IN") && Prev(tokens, tokens.LastIndexOf(Prev(tokens, i)))?.Text == ")")
+                    textList = depth;
+                if (t.Kind == Kind.Number && depth == textList)
+                {
+                    output.Append("'" + t.Text + "'");
+                    continue;
+                }
                 if (t.Kind == Kind.Punct && (t.Text == ")" || t.Text == ";"))
                 {
+                    if (depth == textList) textList = -1;
                     // A SELECT's TOP becomes a LIMIT at the end of its scope: its closing bracket
                     // or the end of the statement.
                     for (int j = limits.Count - 1; j >= 0 && (t.Text == ";" || limits[j].Key == depth); j--)
@@ -69,7 +81,7 @@ namespace AccessDb
                     output.Append("||");
                     continue;
                 }
-                if (t.Kind == Kind.Punct && t.Text == "+" && (Prev(tokens, i)?.Kind == Kind.Str || Next(tokens, i)?.Kind == Kind.Str))
+                if (t.Kind == Kind.Punct && t.Text == "+" && (Prev(tokens, i)?.Kind == Kind.Str || Next(tokens, i)?.Kind == Kind.Str || TextColumns(tokens, i, isTextColumn)))
                 {
                     output.Append("||");
                     continue;
@@ -204,6 +216,17 @@ namespace AccessDb
         {
             int k = NextIndex(tokens, i);
             return k < 0 ? null : tokens[k];
+        }
+
+        // Jet's + joins text columns as well: both operands are names of columns that the schema holds as text.
+        private static bool TextColumns(List<Token> tokens, int i, Func<string, bool> isTextColumn)
+        {
+            Token left = Prev(tokens, i);
+            int k = NextIndex(tokens, i);
+            int dot = k < 0 ? -1 : NextIndex(tokens, k);
+            if (dot > 0 && tokens[dot].Text == ".") k = NextIndex(tokens, dot);
+            return isTextColumn != null && left != null && left.Kind == Kind.Word && k >= 0 && tokens[k].Kind == Kind.Word
+                && isTextColumn(left.Text) && isTextColumn(tokens[k].Text);
         }
 
         private static Token Prev(List<Token> tokens, int i)
