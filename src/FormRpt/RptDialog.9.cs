@@ -726,7 +726,7 @@ namespace PRINONEX.FormRpt
 						// Columns run ID, PAN, name, TAN to match the SELECT order below, with
 						// only the name column given "fill".
 						string[,] strFileGenParameters = {{"Company ID", "0", "", "R", "", "F", ""}, {"Company PAN", "100", "S", "", "", "T", ""}, {"Company Name", "500", "S", "", "", "T", "fill"}, {"Company TAN", "100", "S", "", "", "T", ""} };
-                        strSQL = "SELECT DISTINCT MST_TRANSACTING_PARTY.COMPANY_ID,       MST_TRANSACTING_PARTY.PAN_NO,       MST_TRANSACTING_PARTY.COMPANY_NAME,       MST_TRANSACTING_PARTY.TAN_NO FROM   TRN_BASIC_INFO,       MST_TRANSACTING_PARTY WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID AND    TRN_BASIC_INFO.QTR        IN (" + strFileGenQTR + ") AND    TRN_BASIC_INFO.FORM_NO    IN (" + strFileGenFormNo + ") ORDER BY  COMPANY_NAME";
+                        strSQL = "SELECT DISTINCT MST_TRANSACTING_PARTY.COMPANY_ID,       MST_TRANSACTING_PARTY.PAN_NO,       MST_TRANSACTING_PARTY.COMPANY_NAME,       MST_TRANSACTING_PARTY.TAN_NO FROM   TRN_BASIC_INFO,       MST_TRANSACTING_PARTY WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID AND    TRN_BASIC_INFO.QTR        IN (" + strFileGenQTR + ") AND    TRN_BASIC_INFO.FORM_NO    IN (" + strFileGenFormNo + ") ORDER BY  MST_TRANSACTING_PARTY.COMPANY_NAME";
 						
 						blnExitGrid=false;
 						this.grdvDescription.Visible=true;
