@@ -125,7 +125,7 @@ namespace PRINONEX.FormRpt
                     "                    COR_TRN_COMPANY.EMAIL                 AS EMAIL, " +
                     "                    COR_TRN_COMPANY.PERSON_NAME           AS PERSON_NAME, " +
                     "                    COR_TRN_COMPANY.DESIGNATION           AS DESIGNATION, " +
-                    "                    'TDMAN_FATHER'                        AS FATHER_NAME, " +
+                    "                    COR_TRN_COMPANY.FATHER_NAME           AS FATHER_NAME, " +
                     "                    " + cmnService.J_SQLDBFormat(strCaseCompareForChangeAddressOfRepresentativePerson, J_SQLColFormat.Case_End) + " AS P_ADDRESS_CHANGE, " +
                     "                    COR_TRN_COMPANY.P_ADDRESS1            AS P_ADDRESS1, " +
                     "                    COR_TRN_COMPANY.P_ADDRESS3            AS P_ADDRESS2, " +
