@@ -2417,6 +2417,7 @@ ORDER BY COMPANY_NAME ";
 
                     //Deducteewise Entries without Challan
                     case J_Reports.DeducteeEntriesWithoutChallan:
+                        this.blnTextGrid = true;
                         this.lblTitle.Text = strFormText;
                         this.grpCombo.Visible = true;
                         this.grpCombo.Location = new Point(11, 42);
