@@ -142,6 +142,8 @@ namespace PRINONEX.FormRpt
 				// The filter uses SECTION_NO, not SECTION_ID, because the list box holds section
 				// numbers.
 				if (sectionStr != "") strSQL += " AND  MST_SECTION.SECTION_NO            IN(" + sectionStr + ") ";
+				// Only the return that the four combos chose (its id from LOADgrdvDescription).
+				strSQL += " AND TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID = @P0 ";
 				// Rows are ordered by month text and then section id, so the report groups see
 				// months together.
 				strSQL += @" ORDER BY FORMAT(TRN_DEDUCTEE_DETAILS.PAYMENT_DATE,'MMYYYY'), 
@@ -165,7 +167,7 @@ namespace PRINONEX.FormRpt
 				// The wait cursor is reset before the preview opens, because the preview call does
 				// not return until it is shown.
 				this.Cursor = Cursors.Default;    
-				this.rptService.J_PreviewReport(ref this.rptcls, this, this.strSQL, arrFormulaField);
+				this.rptService.J_PreviewReport(ref this.rptcls, this, dmlService.J_ExecSqlReturnDataSet(FormMst.MstFiler.T_Command(dmlService, lngBasicInfoID), this.strSQL), arrFormulaField);
 			}
 			catch (Exception exp)
 			{       
