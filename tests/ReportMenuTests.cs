@@ -88,7 +88,7 @@ namespace PRINONEX.Tests
         }
 
         /// <summary>Opens the report from the Reports menu, lets choose set the dialog, presses OK; gives the messages and the preview's text.</summary>
-        private string Run(string strMenuItem, Action<RptDialog> choose, out string[] arrMessages)
+        internal string Run(string strMenuItem, Action<RptDialog> choose, out string[] arrMessages)
         {
             string strPreview = "";
             arrMessages = ReportTests.Answering(() =>
@@ -108,13 +108,13 @@ namespace PRINONEX.Tests
             return strPreview;
         }
 
-        private static void Pick(RptDialog dlg, string strCombo, string strText)
+        internal static void Pick(RptDialog dlg, string strCombo, string strText)
         {
             ComboBox cmb = (ComboBox)dlg.Controls.Find(strCombo, true)[0];
             cmb.SelectedIndex = cmb.FindStringExact(strText);
         }
 
-        private static void Check(RptDialog dlg, string strControl)
+        internal static void Check(RptDialog dlg, string strControl)
         {
             Control ctl = dlg.Controls.Find(strControl, true)[0];
             if (ctl is RadioButton) ((RadioButton)ctl).Checked = true; else ((CheckBox)ctl).Checked = true;
@@ -152,7 +152,7 @@ namespace PRINONEX.Tests
             Assert.Contains("ACME TRADERS", strShown);
         }
     
-        private static void Tick(RptDialog dlg, string strControl)
+        internal static void Tick(RptDialog dlg, string strControl)
         {
             Control ctl = dlg.Controls.Find(strControl, true)[0];
             if (ctl is CheckedListBox)
