@@ -276,7 +276,11 @@ namespace PRINONEX.Tests
         public void GenerateReturnsWritesTheReturnFile()
         {
             OpenReturn();
+            Save("ANIL MEHTA", "CDEPM3456H", "1100000");
             Save("RAMESH KUMAR", "ABCPK1234F", "1500000");
+            Get<DGControl.DGControl>("dgcViewTDEntries").CurrentRowIndex = 0;
+            Call("dgcViewDDOEntries_Click");
+            Call("BtnDelete_Click");
             Save("SUNITA RAO", "BCDPR2345G", "1200000");
             Call("BtnProceed_Click");
             Call("BtnGenerateReturns_Click");

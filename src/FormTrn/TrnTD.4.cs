@@ -330,11 +330,13 @@ namespace PRINONEX.FormTrn
                         long lngSlNo = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(dmlService.J_pCommand, "SELECT SL_NO FROM TRN_TD WHERE TD_ID = " + lngSearchId)));
 
                         // Closes the gap left by the deleted row: every later serial in the same
-                        // return moves down by one. For example, deleting serial 3 of 1..5 leaves
-                        // 1..4. lngSlNo must be read before this update, while the row still holds
-                        // its own number.
+                        // return moves down by one, and so does a JOINT_PARTY_SL_NO (the serial the
+                        // return file writes) above it. For example, deleting serial 3 of 1..5
+                        // leaves 1..4. lngSlNo must be read before this update, while the row still
+                        // holds its own number.
                         strSQL = "UPDATE TRN_TD SET " +
-                                 "    SL_NO         = SL_NO - 1 " +
+                                 "    SL_NO         = SL_NO - 1, " +
+                                 "    JOINT_PARTY_SL_NO = IIF(JOINT_PARTY_SL_NO > " + lngSlNo + ", JOINT_PARTY_SL_NO - 1, JOINT_PARTY_SL_NO) " +
                                  "WHERE  SL_NO         > " + lngSlNo + " " +
                                  "AND    BASIC_INFO_ID = " + lngBasicInfoID;
                         if (!dmlService.J_ExecSql(strSQL))
