@@ -25,6 +25,8 @@ namespace PRINONEX.Tests
         private readonly Timer dialogs = new Timer { Interval = 50 };
         private Func<string, DialogResult> answer = m => DialogResult.Yes;
         private readonly TrnTD frm;
+        private readonly string savedDatabase = J_Var.J_pDatabaseName;
+        private readonly string savedTempPath = Classes.PRINONEX.T_TempFileCreationPath;
 
         public TrnTDTests()
         {
@@ -58,6 +60,9 @@ namespace PRINONEX.Tests
             dialogs.Stop();
             frm.Dispose();
             dml.Dispose();
+            J_Var.J_pDatabaseName = savedDatabase;
+            Classes.PRINONEX.T_TempFileCreationPath = savedTempPath;
+            Directory.Delete(folder, true);
         }
 
         private T Get<T>(string name)
@@ -301,20 +306,6 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
-        public void BlankTemplateHoldsTheSheetsAndColumnsTheImportReads()
-        {
-            using (var package = new ExcelPackage(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BLANK EXCEL FILE FORMAT", "AIR_EXCEL_V1.XLSX"))))
-            {
-                var sheets = package.Workbook.Worksheets;
-                Assert.Equal(new[] { "TRANSACTION ENTRY", "TRANSACTION STATE", "TRANSACTION DISTRICT", "TRANSACTION CODE", "TRANSACTION MODE" }, sheets.Select(w => w.Name));
-                var entry = sheets["TRANSACTION ENTRY"];
-                Assert.Equal(new[] { "Serial No", "Party Name", "PAN", "Govt (0/1)", "Form 60/61 (0/1)", "Flat No", "Floor No", "Building Name", "Block", "Road", "City", "State", "District", "PIN", "Joint Party Sl No", "Transaction Date", "Transaction Mode", "Transaction Amount", "Transaction Code" },
-                             Enumerable.Range(1, entry.Dimension.End.Column).Select(c => Convert.ToString(entry.Cells[1, c].Value)));
-                Assert.Equal(1, entry.Dimension.End.Row);
-            }
-        }
-
-        [Fact]
         public void ValidateFieldsOtherRules()
         {
             OpenReturn();
@@ -347,6 +338,24 @@ namespace PRINONEX.Tests
             Get<Label>("lblSearchMode").Text = "Generate Text File";
             Assert.False(Validate());
             Assert.Equal("No Transaction Found !!", messages.Last());
+        }
+    }
+
+    /// <summary>The blank template that Create Blank Excel copies: the sheets and columns that the import reads.</summary>
+    public class TrnTDTemplateTests
+    {
+        [Fact]
+        public void BlankTemplateHoldsTheSheetsAndColumnsTheImportReads()
+        {
+            using (var package = new ExcelPackage(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BLANK EXCEL FILE FORMAT", "AIR_EXCEL_V1.XLSX"))))
+            {
+                var sheets = package.Workbook.Worksheets;
+                Assert.Equal(new[] { "TRANSACTION ENTRY", "TRANSACTION STATE", "TRANSACTION DISTRICT", "TRANSACTION CODE", "TRANSACTION MODE" }, sheets.Select(w => w.Name));
+                var entry = sheets["TRANSACTION ENTRY"];
+                Assert.Equal(new[] { "Serial No", "Party Name", "PAN", "Govt (0/1)", "Form 60/61 (0/1)", "Flat No", "Floor No", "Building Name", "Block", "Road", "City", "State", "District", "PIN", "Joint Party Sl No", "Transaction Date", "Transaction Mode", "Transaction Amount", "Transaction Code" },
+                             Enumerable.Range(1, entry.Dimension.End.Column).Select(c => Convert.ToString(entry.Cells[1, c].Value)));
+                Assert.Equal(1, entry.Dimension.End.Row);
+            }
         }
     }
 }
