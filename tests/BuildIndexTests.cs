@@ -43,5 +43,29 @@ namespace PRINONEX.Tests
                 Assert.Equal(intChallan, Value("SELECT SL_NO FROM TRN_CHALLAN WHERE CHALLAN_ID = " + intChallan));
             Assert.Equal(3, Value("SELECT SL_NO FROM TRN_DEDUCTEE_DETAILS WHERE TAX_AMOUNT = 400"));
         }
+    
+        [Fact]
+        public void CancelStopsTheRebuildAndTheButtonThenExits()
+        {
+            FormsTestSupport.FreshDatabase();
+            FormsTestSupport.Exec("INSERT INTO TRN_BASIC_INFO (ASST_ID) SELECT MAX(ASST_ID) FROM MST_ASSESSMENT");
+            FormsTestSupport.Exec("INSERT INTO TRN_CHALLAN (BASIC_INFO_ID, SL_NO) VALUES (1, 1)");
+            FormsTestSupport.Exec("INSERT INTO TRN_CHALLAN (BASIC_INFO_ID, SL_NO) VALUES (1, 1)");
+
+            // Cancel is clicked as soon as the work starts; once the form says so, the same button reads Exit.
+            SysBuildIndex frmBuildIndex = new SysBuildIndex();
+            Button BtnCancel = FormsTestSupport.Find<Button>(frmBuildIndex, "BtnCancel");
+            Timer tmrExit = new Timer { Interval = 100 };
+            tmrExit.Tick += (s, e) => { if (BtnCancel.Text == "E&xit") { tmrExit.Stop(); BtnCancel.PerformClick(); } };
+            frmBuildIndex.Shown += (s, e) =>
+            {
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmBuildIndex, new object[] { EventArgs.Empty });
+                BtnCancel.PerformClick();
+                tmrExit.Start();
+            };
+            Assert.Equal(new[] { "Build Index cancelled." }, FormsTestSupport.Answer(DialogResult.OK, () => frmBuildIndex.ShowDialog()));
+            Assert.True(frmBuildIndex.IsDisposed);
+            Assert.Equal(1, Value("SELECT MAX(SL_NO) FROM TRN_CHALLAN"));
+        }
     }
 }

@@ -80,11 +80,11 @@ namespace PRINONEX.FormSys
 
         private void BtnCancel_Click(object sender, EventArgs e)
         {
-            if (BtnCancel.Text.ToUpper() == "CANCEL")
+            if (BtnCancel.Text.ToUpper() == "&CANCEL")
             {
                 // CancelAsync only sets CancellationPending, and it needs
-                // WorkerSupportsCancellation, which the designer turns on. The SQL steps in DoWork
-                // keep running until DoWork returns.
+                // WorkerSupportsCancellation, which the designer turns on. DoWork reads it before
+                // each assessment year.
                 this.bgwWorkerBuildIndex.CancelAsync();
                 this.Cursor = Cursors.Default;
             }
@@ -130,6 +130,7 @@ namespace PRINONEX.FormSys
 
             foreach (DataRow drwDataRow1 in dataSet1.Tables[0].Rows)
             {
+                if (bgwWorkerBuildIndex.CancellationPending) { e.Cancel = true; return; }
                 System.Data.DataSet dataSetChallan = new System.Data.DataSet();
                 // The totals are grouped per voucher, within one assessment year. The join to
                 // MST_ASSESSMENT only drops basic info rows whose year is missing from the master
