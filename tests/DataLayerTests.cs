@@ -16,6 +16,9 @@ namespace PRINONEX.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "prinonex-data-" + Guid.NewGuid().ToString("N"));
         private readonly DMLService dmlService;
 
+        private readonly J_DatabaseType databaseType = J_Var.J_pDatabaseType;
+        private readonly string databaseName = J_Var.J_pDatabaseName, msAccessDatabaseName = J_Var.J_pMsAccessDatabaseName, dbPath = J_Var.J_pDBPath;
+
         public DataLayerTests()
         {
             Directory.CreateDirectory(folder);
@@ -29,6 +32,10 @@ namespace PRINONEX.Tests
         {
             dmlService.Dispose();
             Directory.Delete(folder, true);
+            J_Var.J_pDatabaseType = databaseType;
+            J_Var.J_pDatabaseName = databaseName;
+            J_Var.J_pMsAccessDatabaseName = msAccessDatabaseName;
+            J_Var.J_pDBPath = dbPath;
         }
 
         /// <summary>T_SystemMaintenance's TRN_TD and PAR_TRANSACTION_MODE, column types from CommonService.</summary>
@@ -52,6 +59,23 @@ namespace PRINONEX.Tests
                                 cmnService.J_GetDataType("TRANSACTION_MODE", J_ColumnType.String, 75) + ")";
             Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
             Assert.True(dmlService.J_ExecSql("INSERT INTO PAR_TRANSACTION_MODE(TRANSACTION_MODE_ID, TRANSACTION_MODE_DESC, TRANSACTION_MODE) VALUES(1, 'CASH', 'C')"));
+        }
+
+        /// <summary>Runs the action and closes the message boxes it shows; gives how many it showed.</summary>
+        private static int MessagesShownBy(Action action)
+        {
+            int shown = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                        if (form.Text == J_Var.J_pProjectName) { shown++; form.Close(); break; }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
 
         private long Count(string table)
@@ -104,6 +128,34 @@ namespace PRINONEX.Tests
         }
 
         [Fact]
+        public void ReturnLockStampsTheDatabaseClockAndHoldsOffAnotherMachine()
+        {
+            // PRINONEX.LockBasicInfoEntry: the single-user package's clock goes in as CDATE('<now in
+            // the regional format>') and the lock's age comes back through DATEDIFF('n', ...).
+            var prinoNex = new PRINONEX.Classes.PRINONEX();
+            long lngBasicInfoId = PRINONEX.Classes.PRINONEX.T_pBasicInfoId;
+            string strSerial = PRINONEX.Classes.PRINONEX.T_pProductSerial;
+            try
+            {
+                PRINONEX.Classes.PRINONEX.T_pBasicInfoId = 5;
+                PRINONEX.Classes.PRINONEX.T_pProductSerial = "1";
+                Assert.True(prinoNex.LockBasicInfoEntry("Transaction"));
+                DateTime locked = (DateTime)dmlService.J_ExecSqlReturnDataSet("SELECT LAST_UPDATED_TIME FROM TEMP_STACK_BASIC_INFO WHERE BASIC_INFO_ID = 5").Tables[0].Rows[0][0];
+                Assert.True(Math.Abs((DateTime.Now - locked).TotalMinutes) < 1);
+
+                PRINONEX.Classes.PRINONEX.T_pProductSerial = "2";
+                bool blnLocked = true;
+                Assert.Equal(1, MessagesShownBy(() => blnLocked = prinoNex.LockBasicInfoEntry("Transaction")));
+                Assert.False(blnLocked);
+            }
+            finally
+            {
+                PRINONEX.Classes.PRINONEX.T_pBasicInfoId = lngBasicInfoId;
+                PRINONEX.Classes.PRINONEX.T_pProductSerial = strSerial;
+            }
+        }
+
+        [Fact]
         public void AccessFunctionsJoinsAndConcatenationRunAsTheCodeWritesThem()
         {
             CreateTransactionTables();
@@ -139,6 +191,7 @@ namespace PRINONEX.Tests
             Assert.Equal("Apr", dmlService.J_ExecSqlReturnScalar("SELECT FORMAT(TRANSACTION_DATE,'mmm') FROM TRN_TD WHERE SL_NO = 4"));
             Assert.Equal("250000.00", dmlService.J_ExecSqlReturnScalar("SELECT CSTR(FORMAT(TRANSACTION_AMOUNT,'0.00')) FROM TRN_TD WHERE SL_NO = 4"));
             Assert.Equal(11L, dmlService.J_ExecSqlReturnScalar("SELECT DATEDIFF('m', TRANSACTION_DATE, #03/31/2022#) FROM TRN_TD WHERE SL_NO = 4"));
+            Assert.Equal(1L, dmlService.J_ExecSqlReturnScalar("SELECT COUNT(*) FROM TRN_TD WHERE ISNUMERIC(LEFT(TRANSACTING_PARTY_PAN, 1)) = 0 AND ISNUMERIC(MID(TRANSACTING_PARTY_PAN, 6, 4)) <> 0 AND ISNUMERIC(RIGHT(TRANSACTING_PARTY_PAN, 1)) = 0"));
             Assert.Equal("RAVI KUMAR [ABCPK1234F]", dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_NAME & ' [' & TRANSACTING_PARTY_PAN & ']' FROM TRN_TD WHERE SL_NO = 4"));
         }
 
@@ -153,11 +206,11 @@ namespace PRINONEX.Tests
             dmlService.J_Rollback();
             Assert.Equal(0L, Count("TRN_BACKUP"));
 
-            // A failing statement rolls back what the transaction did before it (T_SystemMaintenance's
-            // assessment-year shift), and the caller's commit then has nothing to commit.
+            // A failing statement is shown and rolls back what the transaction did before it
+            // (T_SystemMaintenance's assessment-year shift); the caller's commit has nothing to commit.
             dmlService.J_BeginTransaction();
             Assert.True(dmlService.J_ExecSql(strInsert));
-            Assert.False(dmlService.J_ExecSql("UPDATE NO_SUCH_TABLE SET ASST_ID = ASST_ID + 2 "));
+            Assert.Equal(1, MessagesShownBy(() => Assert.False(dmlService.J_ExecSql("UPDATE NO_SUCH_TABLE SET ASST_ID = ASST_ID + 2 "))));
             dmlService.J_Commit();
             Assert.Equal(0L, Count("TRN_BACKUP"));
 
@@ -165,6 +218,53 @@ namespace PRINONEX.Tests
             Assert.True(dmlService.J_ExecSql(strInsert));
             dmlService.J_Commit();
             Assert.Equal(1L, dmlService.J_ReturnNoOfRows("SELECT * FROM TRN_BACKUP WHERE BACKUP_FILE_NAME = 'B.mdb'", J_QueryType.DirectQuery));
+        }
+
+        [Fact]
+        public void TextFileImportMakesATableThatJoinedUpdatesResolve()
+        {
+            // TrnTD.6.cs ImportTextToTables: the Excel rows written as a ^-delimited text file.
+            File.WriteAllText(Path.Combine(folder, "schema.ini"), "[TransactionEntry.txt]\r\nColNameHeader=False\r\nFormat=Delimited(^)\r\nMaxScanRows=0\r\nCharacterSet=ANSI\r\n" +
+                "Col1=TEMP_TD_ID Integer\r\n                                    Col2=SERIAL_NO Char\r\n                                    Col3=STATE Char\r\n");
+            File.WriteAllText(Path.Combine(folder, "TransactionEntry.txt"), "1^1^KERALA^\r\n2^^^\r\n");
+            string tbl = "TEMP_TRANSACTION_ENTRY_1";
+            Assert.True(dmlService.J_ExecSql("SELECT * INTO [" + tbl + "] FROM [Text; DATABASE=" + folder + "].[" + "TransactionEntry" + ".txt]"));
+            Assert.Equal(2L, Count(tbl));
+            Assert.Equal(2L, dmlService.J_ExecSqlReturnScalar("SELECT TEMP_TD_ID FROM " + tbl + " WHERE SERIAL_NO IS NULL AND STATE IS NULL"));
+
+            // TrnTD.8.cs NEW_TRANSACTION_PARTY_MASTER_CREATED: state ids through Access's UPDATE ... INNER JOIN ... SET.
+            Assert.True(dmlService.J_ExecSql("CREATE TABLE MST_STATE (STATE_ID INTEGER, STATE_NAME TEXT(75), STATE_CODE TEXT(2))"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO MST_STATE (STATE_ID, STATE_CODE, STATE_NAME) VALUES (18, '18', 'KERALA')"));
+            Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer(tbl, "STATE_ID", "NUMBER", "", "NOT NULL", "0")));
+            string strSQL = "UPDATE " + tbl + "       " +
+                            "INNER JOIN MST_STATE            ON  " + tbl + ".STATE      = MST_STATE.STATE_NAME      " +
+                            "SET       " + tbl + ".STATE_ID   = MST_STATE.STATE_ID      " +
+                            "WHERE     " + tbl + ".STATE      <> ''";
+            Assert.True(dmlService.J_ExecSql(strSQL));
+            Assert.Equal(18, Convert.ToInt32(dmlService.J_ExecSqlReturnScalar("SELECT STATE_ID FROM " + tbl + " WHERE TEMP_TD_ID = 1")));
+            Assert.Equal(0, Convert.ToInt32(dmlService.J_ExecSqlReturnScalar("SELECT STATE_ID FROM " + tbl + " WHERE TEMP_TD_ID = 2")));
+        }
+
+        [Fact]
+        public void ComboBoxesTakeTheQueryRowsWithTheirIdsAndSelectByPosition()
+        {
+            // TrnTD.cs: the financial years, latest first, after the blank "none chosen" item; the first year selected.
+            var cmbFinancialYear = new System.Windows.Forms.ComboBox();
+            string strSQL = " SELECT ASST_ID, " + "        FA_YEAR " + " FROM   MST_ASSESSMENT " + " WHERE  VISIBILITY_FLAG = 0 " + " ORDER BY ASST_ID DESC";
+            Assert.True(dmlService.J_PopulateComboBox(strSQL, ref cmbFinancialYear, 1, J_ComboBoxSelectedIndex.YES));
+            Assert.Equal(18, cmbFinancialYear.Items.Count);
+            Assert.Equal("2021-22", cmbFinancialYear.Text);
+            Assert.Equal(17, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex));
+
+            // RptDialog.9.cs: an "ALL" entry first; RptDialog.3.cs: a fixed list with the 4th item selected.
+            Assert.True(dmlService.J_PopulateComboBox("SELECT ASST_ID, FA_YEAR FROM MST_ASSESSMENT WHERE ASST_ID > 15", ref cmbFinancialYear, "ALL"));
+            Assert.Equal(new object[] { "ALL", "2020-21", "2021-22" }, new System.Collections.ArrayList(cmbFinancialYear.Items).ToArray());
+            Assert.Equal(0, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, 0));
+            string[] arrItems1 = { "Q1", "Q2", "Q3", "Q4" };
+            dmlService.J_PopulateComboBox(arrItems1, ref cmbFinancialYear, 4);
+            Assert.Equal("Q4", cmbFinancialYear.Text);
+
+            Assert.Equal(1, MessagesShownBy(() => Assert.False(dmlService.J_PopulateComboBox("SELECT NO_SUCH_ID, FA_YEAR FROM MST_ASSESSMENT", ref cmbFinancialYear))));
         }
 
         [Fact]

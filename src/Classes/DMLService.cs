@@ -41,8 +41,9 @@ namespace PRINONEX.Classes
             // A relative database folder (the shipped connection file names ".") is the program's folder.
             string strFolder = Path.Combine(Application.StartupPath, J_Var.J_pDatabaseName);
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
-            J_pConnectionString = string.Format(settings.ConnectionString,
-                Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName), J_Var.J_pServerName, J_Var.J_pDatabaseName);
+            string strDatabaseFile = Path.Combine(strFolder, J_Var.J_pMsAccessDatabaseName);
+            if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess) J_Var.J_pDBPath = strDatabaseFile;
+            J_pConnectionString = string.Format(settings.ConnectionString, strDatabaseFile, J_Var.J_pServerName, J_Var.J_pDatabaseName);
 
             connection = factory.CreateConnection();
             connection.ConnectionString = J_pConnectionString;
@@ -123,8 +124,14 @@ namespace PRINONEX.Classes
 
         #region Execute
 
+        /// <summary>The callers of the bool members show nothing on false: the failure is shown here.</summary>
+        private static void J_ShowError(Exception ex)
+        {
+            MessageBox.Show(ex.Message, J_Var.J_pProjectName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         /// <summary>
-        /// Runs a statement. A failure rolls back the open transaction and gives false.
+        /// Runs a statement. A failure rolls back the open transaction, is shown, and gives false.
         /// </summary>
         public bool J_ExecSql(string strSQL)
         {
@@ -134,7 +141,7 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message);
+                J_ShowError(ex);
                 return false;
             }
         }
@@ -153,8 +160,8 @@ namespace PRINONEX.Classes
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message + "\n" + strSQL);
                 J_Rollback();
+                J_ShowError(ex);
                 return false;
             }
         }
@@ -349,17 +356,18 @@ namespace PRINONEX.Classes
 
         /// <summary>
         /// Fills a combo from a query: the first column is each item's ItemData, the second its
-        /// text. The overloads select the item at a 1-based position (J_ComboBoxSelectedIndex.YES)
-        /// or put a default text such as "ALL" (ItemData 0) first.
+        /// text. Item 0 is a blank (or a default text such as "ALL"), ItemData 0, which the forms
+        /// read as "none chosen" (SelectedIndex &lt;= 0); SelectedIndex n with
+        /// J_ComboBoxSelectedIndex.YES selects the n-th row of the query, 0 the blank.
         /// </summary>
         public bool J_PopulateComboBox(string strSQL, ref ComboBox cmbComboBox)
         {
-            return J_PopulateComboBox(strSQL, ref cmbComboBox, 1, J_ComboBoxSelectedIndex.YES);
+            return J_PopulateComboBox(strSQL, ref cmbComboBox, 0, J_ComboBoxSelectedIndex.YES);
         }
 
         public bool J_PopulateComboBox(string strSQL, ref ComboBox cmbComboBox, string DefaultText)
         {
-            return J_FillComboBox(strSQL, cmbComboBox, DefaultText, 1, J_ComboBoxSelectedIndex.YES);
+            return J_FillComboBox(strSQL, cmbComboBox, DefaultText, 0, J_ComboBoxSelectedIndex.YES);
         }
 
         public bool J_PopulateComboBox(string strSQL, ref ComboBox cmbComboBox, int SelectedIndex, J_ComboBoxSelectedIndex SetSelectedIndex)
@@ -372,16 +380,16 @@ namespace PRINONEX.Classes
             try
             {
                 cmbComboBox.Items.Clear();
-                if (DefaultText != null) VB6.Support.SetItemData(cmbComboBox, cmbComboBox.Items.Add(DefaultText), 0);
+                VB6.Support.SetItemData(cmbComboBox, cmbComboBox.Items.Add(DefaultText ?? ""), 0);
                 using (IDataReader reader = J_ExecSqlReturnReader(strSQL))
                     while (reader.Read())
                         VB6.Support.SetItemData(cmbComboBox, cmbComboBox.Items.Add(Convert.ToString(reader[reader.FieldCount > 1 ? 1 : 0])), Convert.ToInt32(reader[0]));
-                J_SelectComboBoxItem(cmbComboBox, SelectedIndex, SetSelectedIndex);
+                J_SelectComboBoxItem(cmbComboBox, SelectedIndex + 1, SetSelectedIndex);
                 return true;
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex.Message + "\n" + strSQL);
+                J_ShowError(ex);
                 return false;
             }
         }

@@ -1,9 +1,9 @@
 // Stand-in for the MS Access (Jet) engine, part 2: an ADO.NET provider (factory, connection,
 // command, transaction, data adapter) that keeps the database in SQLite through Mono.Data.Sqlite,
-// turning each statement's Access SQL into SQLite's (AccessSql) and giving SQLite the Access
-// functions the SQL calls (AccessFunctions). Connection string: "Data Source=<database file>";
-// a database file that does not exist is made blank from the schema file (Schema=<file>, relative
-// to the program's folder), as an installer's blank database would be.
+// turning each statement's Access SQL into SQLite's (AccessSql), giving SQLite the Access functions
+// the SQL calls (AccessFunctions) and Jet's text-file import (AccessText). Connection string:
+// "Data Source=<database file>"; a database file that does not exist is made blank from the schema
+// file (Schema=<file>, relative to the program's folder), as an installer's blank database would be.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -67,11 +67,24 @@ namespace AccessDb
             Inner.Open();
             if (blank)
             {
+                // The blank database is made whole or not at all.
                 string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting("Schema"));
-                using (DbCommand command = CreateCommand())
+                try
                 {
-                    command.CommandText = File.ReadAllText(schema);
-                    command.ExecuteNonQuery();
+                    using (DbTransaction transaction = BeginTransaction())
+                    using (DbCommand command = CreateCommand())
+                    {
+                        command.Transaction = transaction;
+                        command.CommandText = File.ReadAllText(schema);
+                        command.ExecuteNonQuery();
+                        transaction.Commit();
+                    }
+                }
+                catch
+                {
+                    Close();
+                    File.Delete(file);
+                    throw;
                 }
             }
         }
@@ -171,7 +184,10 @@ namespace AccessDb
             return inner;
         }
 
-        public override int ExecuteNonQuery() { return Ready().ExecuteNonQuery(); }
+        public override int ExecuteNonQuery()
+        {
+            return AccessText.TryImport(CommandText, connection.Inner, transaction == null ? null : transaction.Inner) ?? Ready().ExecuteNonQuery();
+        }
         public override object ExecuteScalar() { return Ready().ExecuteScalar(); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Ready().ExecuteReader(behavior); }
 
