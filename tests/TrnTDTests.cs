@@ -226,7 +226,7 @@ namespace PRINONEX.Tests
             Set("txtTPName", "RAM");
             ListBox help = Get<ListBox>("lstTPHelp");
             Assert.True(help.Visible);
-            Assert.Equal(1, help.Items.Count);
+            Assert.Single(help.Items);
             help.SelectedIndex = 0;
             Call("lstDDOHelp_Click");
 
