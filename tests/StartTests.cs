@@ -75,6 +75,7 @@ namespace PRINONEX.Tests
             Assert.True(dmlService.J_IsDatabaseObjectExist("MST_FILER"));
             Assert.True(dmlService.J_IsDatabaseObjectExist("TRN_TD"));
             Assert.True(dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM MST_STATE", J_QueryType.DirectQuery) > 0);
+            Assert.Equal(1, dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM MST_DISTRICT INNER JOIN MST_STATE ON MST_DISTRICT.STATE_ID = MST_STATE.STATE_ID WHERE STATE_NAME = 'GUJARAT' AND DISTRICT_NAME = 'Ahmedabad'", J_QueryType.DirectQuery));
             Assert.Equal(1, Classes.PRINONEX.T_MACHINE_ID);
             Assert.True(dmlService.J_IsDatabaseObjectExist("TEMP_REPORT_GRID_ITEMS_SELECTED_1"));
             dmlService.Dispose();

@@ -1397,6 +1397,10 @@ namespace PRINONEX.Classes
                     // The last row, id 607, sits apart from the state groups and uses STATE_ID 36.
                     strSQL = "INSERT INTO MST_DISTRICT(DISTRICT_ID,STATE_ID,DISTRICT_NAME,DISTRICT_CODE) VALUES('607','36','Overseas','990010')";
                     dmlService.J_ExecSql(strSQL);
+                    // The inserts give STATE_ID in another numbering of the states; each district's code
+                    // begins with the code of its state, which is that state's MST_STATE id.
+                    strSQL = "UPDATE MST_DISTRICT SET STATE_ID = " + cmnService.J_SQLDBFormat("LEFT(DISTRICT_CODE, 2)", J_SQLColFormat.ConvertToNumeric);
+                    dmlService.J_ExecSql(strSQL);
                 }
                 #endregion
 
