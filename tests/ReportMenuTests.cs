@@ -59,6 +59,7 @@ namespace PRINONEX.Tests
                 "INSERT INTO TRN_DEDUCTEE_DETAILS (DEDUCTEE_DETAIL_ID, BASIC_INFO_ID, CHALLAN_ID, PARTY_ID, SECTION_ID, SL_NO, PAYMENT_DATE, DEDUCTED_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID, NON_DEDUCTION_FLAG) VALUES (4, 4, 4, 1, 1, 1, #04/22/2021#, #04/22/2021#, 30000, 1, 300, 0, 0, 300, 300, 0, 0)",
                 "INSERT INTO TRN_DEDUCTEE_DETAILS (DEDUCTEE_DETAIL_ID, BASIC_INFO_ID, CHALLAN_ID, PARTY_ID, SECTION_ID, SL_NO, PAYMENT_DATE, DEDUCTED_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID, NON_DEDUCTION_FLAG) VALUES (5, 1, 0, 1, 1, 2, #05/20/2021#, #05/20/2021#, 50000, 1, 500, 0, 0, 500, 500, 0, 0)",
                 "INSERT INTO TRN_FILE_GENERATION_LOG (FG_LOG_ID, BASIC_INFO_ID, DATE_TIME_OF_CREATION, MACHINE_NAME, INPUT_FILE_NAME, NO_OF_CHALLAN, NO_OF_DEDUCTEES, TOT_AMT_PAID, TOT_TDS, TYPE, CORR) VALUES (1, 1, #07/15/2021#, 'DESK1', 'MUMA12345B_26Q_Q1.txt', 1, 1, 100000, 1000, 'R', 0)",
+                "INSERT INTO MST_CIT_DETAILS (CIT_ID, CIT_STATES, CIT_DESIGNATION, CIT_ADDRESS) VALUES (1, 'MAHARASHTRA, GOA', 'CIT (TDS)', 'MUMBAI')",
                 "INSERT INTO COR_HDR_BATCH (BATCH_HEADER_ID, ASST_ID, FORM_NO, QTR, IMPORTED_DATE, TOTAL_CORRECTION, RECEIPT_NO, ORIGINAL_RRR_NO) VALUES (1, 17, '26Q', 'Q1', #08/01/2021#, 1, '123456789012345', '123456789012345')",
                 "INSERT INTO COR_TRN_COMPANY (TRN_COMPANY_ID, BATCH_HEADER_ID, HDR_COMPANY_ID, COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, MINISTRY_ID, PIN_CODE, FATHER_NAME, MODE) VALUES (1, 1, 1, 1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 1, 0, '400001', 'K SHAH', 'N')",
                 "INSERT INTO COR_TRN_CHALLAN (TRN_CHALLAN_ID, BATCH_HEADER_ID, SL_NO, SECTION_ID, BSR_CODE, CHALLAN_NO, TRANSFER_VOUCHER_NO, DEPOSIT_DATE, BOOK_ENTRY, TDS, SURCHARGE, EDUCATION_CESS, INTEREST, OTHERS, TOT_TAX, MODE) VALUES (1, 1, 1, 1, '0510001', '00042', '', #05/07/2021#, 0, 1000, 0, 0, 0, 0, 1000, 'U')",
@@ -173,6 +174,13 @@ namespace PRINONEX.Tests
             Assert.Contains("BHARAT STEEL", strShown);
         }
     
+        /// <summary>A click on the row's tick cell, as the grid raises it.</summary>
+        private static void Click(RptDialog dlg, string strGrid)
+        {
+            DataGridView grdv = (DataGridView)dlg.Controls.Find(strGrid, true)[0];
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grdv, new object[] { new DataGridViewCellEventArgs(0, 0) });
+        }
+
         private const string Acme = "ACME TRADERS [MUMA12345B]";
 
         [Fact]
@@ -301,6 +309,15 @@ namespace PRINONEX.Tests
             string strShown = Run("mnuReturnReportsCorrection", d => { Tick(d, "grdvDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("ACME TRADERS | MUMA12345B | AAACA1234A", strShown);
+        }
+
+        [Fact]
+        public void QuarterlyCorrectionStatement()
+        {
+            string strShown = Run("mnuQuarterlyCorrectionStatement", d => Click(d, "grdvDescription"), out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("Form No. 26Q - Company Details", strShown);
+            Assert.Contains("From : 01/04/2021 To : 30/06/2021", strShown);
         }
     }
 }
