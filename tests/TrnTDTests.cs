@@ -25,6 +25,8 @@ namespace PRINONEX.Tests
         private readonly Timer dialogs = new Timer { Interval = 50 };
         private Func<string, DialogResult> answer = m => DialogResult.Yes;
         private readonly TrnTD frm;
+        private readonly string savedDatabase = J_Var.J_pDatabaseName;
+        private readonly string savedTempPath = Classes.PRINONEX.T_TempFileCreationPath;
 
         public TrnTDTests()
         {
@@ -58,6 +60,9 @@ namespace PRINONEX.Tests
             dialogs.Stop();
             frm.Dispose();
             dml.Dispose();
+            J_Var.J_pDatabaseName = savedDatabase;
+            Classes.PRINONEX.T_TempFileCreationPath = savedTempPath;
+            Directory.Delete(folder, true);
         }
 
         private T Get<T>(string name)
@@ -221,7 +226,7 @@ namespace PRINONEX.Tests
             Set("txtTPName", "RAM");
             ListBox help = Get<ListBox>("lstTPHelp");
             Assert.True(help.Visible);
-            Assert.Equal(1, help.Items.Count);
+            Assert.Single(help.Items);
             help.SelectedIndex = 0;
             Call("lstDDOHelp_Click");
 
@@ -276,7 +281,11 @@ namespace PRINONEX.Tests
         public void GenerateReturnsWritesTheReturnFile()
         {
             OpenReturn();
+            Save("ANIL MEHTA", "CDEPM3456H", "1100000");
             Save("RAMESH KUMAR", "ABCPK1234F", "1500000");
+            Get<DGControl.DGControl>("dgcViewTDEntries").CurrentRowIndex = 0;
+            Call("dgcViewDDOEntries_Click");
+            Call("BtnDelete_Click");
             Save("SUNITA RAO", "BCDPR2345G", "1200000");
             Call("BtnProceed_Click");
             Call("BtnGenerateReturns_Click");
@@ -294,20 +303,6 @@ namespace PRINONEX.Tests
                 "3^TD^1^1^1^^^15062016^RAMESH KUMAR^ABCPK1234F^NG^N^4^^^^LINK ROAD^HYDERABAD^020075^02^500050^C^1500000^001^CITY BANK^12^^^^MG ROAD^HYDERABAD^020075^02^500001^",
                 "4^TD^1^2^1^^^15062016^SUNITA RAO^BCDPR2345G^NG^N^4^^^^LINK ROAD^HYDERABAD^020075^02^500050^C^1200000^001^CITY BANK^12^^^^MG ROAD^HYDERABAD^020075^02^500001^",
             }, lines);
-        }
-
-        [Fact]
-        public void BlankTemplateHoldsTheSheetsAndColumnsTheImportReads()
-        {
-            using (var package = new ExcelPackage(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BLANK EXCEL FILE FORMAT", "AIR_EXCEL_V1.XLSX"))))
-            {
-                var sheets = package.Workbook.Worksheets;
-                Assert.Equal(new[] { "TRANSACTION ENTRY", "TRANSACTION STATE", "TRANSACTION DISTRICT", "TRANSACTION CODE", "TRANSACTION MODE" }, sheets.Select(w => w.Name));
-                var entry = sheets["TRANSACTION ENTRY"];
-                Assert.Equal(new[] { "Serial No", "Party Name", "PAN", "Govt (0/1)", "Form 60/61 (0/1)", "Flat No", "Floor No", "Building Name", "Block", "Road", "City", "State", "District", "PIN", "Joint Party Sl No", "Transaction Date", "Transaction Mode", "Transaction Amount", "Transaction Code" },
-                             Enumerable.Range(1, entry.Dimension.End.Column).Select(c => Convert.ToString(entry.Cells[1, c].Value)));
-                Assert.Equal(1, entry.Dimension.End.Row);
-            }
         }
 
         [Fact]
@@ -343,6 +338,24 @@ namespace PRINONEX.Tests
             Get<Label>("lblSearchMode").Text = "Generate Text File";
             Assert.False(Validate());
             Assert.Equal("No Transaction Found !!", messages.Last());
+        }
+    }
+
+    /// <summary>The blank template that Create Blank Excel copies: the sheets and columns that the import reads.</summary>
+    public class TrnTDTemplateTests
+    {
+        [Fact]
+        public void BlankTemplateHoldsTheSheetsAndColumnsTheImportReads()
+        {
+            using (var package = new ExcelPackage(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BLANK EXCEL FILE FORMAT", "AIR_EXCEL_V1.XLSX"))))
+            {
+                var sheets = package.Workbook.Worksheets;
+                Assert.Equal(new[] { "TRANSACTION ENTRY", "TRANSACTION STATE", "TRANSACTION DISTRICT", "TRANSACTION CODE", "TRANSACTION MODE" }, sheets.Select(w => w.Name));
+                var entry = sheets["TRANSACTION ENTRY"];
+                Assert.Equal(new[] { "Serial No", "Party Name", "PAN", "Govt (0/1)", "Form 60/61 (0/1)", "Flat No", "Floor No", "Building Name", "Block", "Road", "City", "State", "District", "PIN", "Joint Party Sl No", "Transaction Date", "Transaction Mode", "Transaction Amount", "Transaction Code" },
+                             Enumerable.Range(1, entry.Dimension.End.Column).Select(c => Convert.ToString(entry.Cells[1, c].Value)));
+                Assert.Equal(1, entry.Dimension.End.Row);
+            }
         }
     }
 }
