@@ -319,5 +319,24 @@ namespace PRINONEX.Tests
             Assert.Contains("Form No. 26Q - Company Details", strShown);
             Assert.Contains("From : 01/04/2021 To : 30/06/2021", strShown);
         }
+
+        [Fact]
+        public void CertificateForm16A26QAsPdf()
+        {
+            string strOutput = Path.Combine(folder, "Form16A");
+            Run("mnuForm16A26Q", d =>
+            {
+                Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q1"); Pick(d, "cmbCombo3", Acme); Tick(d, "grdvNewDescription");
+                Check(d, "rbnPrinter");
+                d.Controls.Find("txtOutputFolderPath", true)[0].Text = strOutput;
+            }, out string[] arrMessages);
+            // The dialog opens the output folder at the end (Process.Start), which has no file browser here.
+
+            string[] arrFiles = Directory.GetFiles(strOutput, "*.pdf");
+            Assert.Single(arrFiles);
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(arrFiles[0]);
+            Assert.Contains("| BHARAT STEEL | AABCB1234C", string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n)))));
+            reader.Close();
+        }
     }
 }

@@ -706,6 +706,7 @@ namespace PRINONEX.FormRpt
             this.rbnPrinter.Size = new Size(140, 20);
             this.rbnPrinter.Text = "Printer";
             this.rbnPrinter.Visible = false;
+            this.rbnPrinter.CheckedChanged += new EventHandler(this.rbnExport_CheckedChanged);
             this.grpPrint.Controls.Add(this.rbnPrinter);
             // rbnExport
             this.rbnExport.Name = "rbnExport";
