@@ -1,14 +1,11 @@
 using System;
-using System.Reflection;
-using System.Windows.Forms;
 using PRINONEX.Classes;
-using PRINONEX.FormRpt;
 using Xunit;
 
 namespace PRINONEX.Tests
 {
     /// <summary>
-    /// The quarterly correction statement, the correction certificates, deductee entries without challan and the
+    /// The correction certificates, deductee entries without challan and the
     /// file generation log (issue 12), each run through the dialog as its Reports menu item opens it, on the database
     /// of the reports menu tests with correction batches of 27Q and 27EQ added through SQL.
     /// </summary>
@@ -22,7 +19,6 @@ namespace PRINONEX.Tests
         {
             using (DMLService dmlService = new DMLService())
                 foreach (string strSQL in new[] {
-                    "INSERT INTO MST_CIT_DETAILS (CIT_ID, CIT_STATES, CIT_DESIGNATION, CIT_ADDRESS) VALUES (1, 'MAHARASHTRA, GOA', 'CIT (TDS)', 'AAYAKAR BHAVAN, MUMBAI')",
                     "INSERT INTO COR_HDR_BATCH (BATCH_HEADER_ID, ASST_ID, FORM_NO, QTR, IMPORTED_DATE, TOTAL_CORRECTION, RECEIPT_NO, ORIGINAL_RRR_NO) VALUES (2, 17, '27Q', 'Q1', #08/02/2021#, 1, '223456789012345', '223456789012345')",
                     "INSERT INTO COR_HDR_BATCH (BATCH_HEADER_ID, ASST_ID, FORM_NO, QTR, IMPORTED_DATE, TOTAL_CORRECTION, RECEIPT_NO, ORIGINAL_RRR_NO) VALUES (3, 17, '27EQ', 'Q1', #08/03/2021#, 1, '323456789012345', '323456789012345')",
                     "INSERT INTO COR_TRN_COMPANY (TRN_COMPANY_ID, BATCH_HEADER_ID, HDR_COMPANY_ID, COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, MINISTRY_ID, PIN_CODE, FATHER_NAME, MODE) VALUES (2, 2, 2, 1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 1, 0, '400001', 'K SHAH', 'N')",
@@ -43,32 +39,12 @@ namespace PRINONEX.Tests
             reports.Dispose();
         }
 
-        /// <summary>Clicks the tick box of a grid's row (the last: the oldest batch), as the user does.</summary>
-        private static void ClickRow(RptDialog dlg, string strGrid, bool blnLast = false)
-        {
-            DataGridView grd = (DataGridView)dlg.Controls.Find(strGrid, true)[0];
-            int intRow = blnLast ? grd.Rows.Count - 1 : 0;
-            grd.CurrentCell = grd.Rows[intRow].Cells[0];
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grd, new object[] { new DataGridViewCellEventArgs(0, intRow) });
-            Application.DoEvents();
-        }
-
-        [Fact]
-        public void QuarterlyCorrectionStatement()
-        {
-            string strShown = reports.Run("mnuQuarterlyCorrectionStatement", d => ClickRow(d, "grdvDescription", true), out string[] arrMessages);
-            Assert.Empty(arrMessages);
-            Assert.Contains("Form No. 26Q - Company Details", strShown);
-            Assert.Contains("From : 01/04/2021 To : 30/06/2021", strShown);
-            Assert.Contains("R SHAH | DIRECTOR | K SHAH", strShown);
-        }
-
         [Fact]
         public void CorrectedForm16A26Q()
         {
-            string strShown = reports.Run("mnuCorForm16A26Q", d => { ClickRow(d, "grdvDescription1"); ReportMenuTests.Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            string strShown = reports.Run("mnuCorForm16A26Q", d => { ReportMenuTests.Click(d, "grdvDescription1"); ReportMenuTests.Tick(d, "grdvDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
-            Assert.Contains("AAYAKAR BHAVAN, MUMBAI", strShown);
+            Assert.Contains("CIT (TDS)", strShown);
             Assert.Contains("BHARAT STEELAABCB1234C | 01 | BHARAT STEEL | AABCB1234C", strShown);
             Assert.Contains("BHARAT STEELAABCB1234C | 1 | Q1 | 123456789012345 | 1000 | 1000", strShown);
         }
@@ -76,7 +52,7 @@ namespace PRINONEX.Tests
         [Fact]
         public void CorrectedForm16A27Q()
         {
-            string strShown = reports.Run("mnuCorForm16A27Q", d => { ClickRow(d, "grdvDescription1"); ReportMenuTests.Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            string strShown = reports.Run("mnuCorForm16A27Q", d => { ReportMenuTests.Click(d, "grdvDescription1"); ReportMenuTests.Tick(d, "grdvDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("GLOBAL SHIPPINGAAGCG1234D | 02 | GLOBAL SHIPPING | AAGCG1234D", strShown);
             Assert.Contains("GLOBAL SHIPPINGAAGCG1234D | 1 | Q1 | 223456789012345 | 2000 | 2000", strShown);
@@ -85,7 +61,7 @@ namespace PRINONEX.Tests
         [Fact]
         public void CorrectedForm27D27EQ()
         {
-            string strShown = reports.Run("mnuCorForm16A27EQ", d => { ClickRow(d, "grdvDescription1"); ReportMenuTests.Tick(d, "grdvDescription"); }, out string[] arrMessages);
+            string strShown = reports.Run("mnuCorForm16A27EQ", d => { ReportMenuTests.Click(d, "grdvDescription1"); ReportMenuTests.Tick(d, "grdvDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("SCRAP DEALERSAAFCS1234E | 01 | SCRAP DEALERS | AAFCS1234E", strShown);
             Assert.Contains("SCRAP DEALERSAAFCS1234E | 1 | Q1 | 323456789012345 | 300 | 300", strShown);

@@ -175,7 +175,7 @@ namespace PRINONEX.Tests
         }
     
         /// <summary>A click on the row's tick cell, as the grid raises it.</summary>
-        private static void Click(RptDialog dlg, string strGrid)
+        internal static void Click(RptDialog dlg, string strGrid)
         {
             DataGridView grdv = (DataGridView)dlg.Controls.Find(strGrid, true)[0];
             typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grdv, new object[] { new DataGridViewCellEventArgs(0, 0) });
@@ -318,6 +318,7 @@ namespace PRINONEX.Tests
             Assert.Empty(arrMessages);
             Assert.Contains("Form No. 26Q - Company Details", strShown);
             Assert.Contains("From : 01/04/2021 To : 30/06/2021", strShown);
+            Assert.Contains("R SHAH | DIRECTOR | K SHAH", strShown);
         }
 
         [Fact]
