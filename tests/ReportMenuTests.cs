@@ -338,5 +338,21 @@ namespace PRINONEX.Tests
             Assert.Contains("| BHARAT STEEL | AABCB1234C", string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n)))));
             reader.Close();
         }
+
+        [Fact]
+        public void Form16Of24QOnScreen()
+        {
+            string strShown = Run("mnuRCForm1624Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ASHA RAO", strShown);
+        }
+
+        [Fact]
+        public void Form16PartBOnScreen()
+        {
+            string strShown = Run("mnuRCForm1624QPartB", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ASHA RAO", strShown);
+        }
     }
 }
