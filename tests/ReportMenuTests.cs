@@ -354,5 +354,25 @@ namespace PRINONEX.Tests
             Assert.Empty(arrMessages);
             Assert.Contains("ASHA RAO", strShown);
         }
+
+        [Fact]
+        public void TrialVersionGivesCertificatesForTheFirstQuarterOnly()
+        {
+            int intSavedVersionType = Classes.PRINONEX.T_pVersionType;
+            Classes.PRINONEX.T_pVersionType = 1;
+            try
+            {
+                string strShown = Run("mnuForm16A26Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q2"); Pick(d, "cmbCombo3", Acme); }, out string[] arrMessages);
+
+                Assert.Equal("", strShown);
+                FormTrn.TrnTrialMessageBox frmTrial = Application.OpenForms.OfType<FormTrn.TrnTrialMessageBox>().Single();
+                Assert.Equal("Certificates can only be generated for the first quarter using the Trial Version.", frmTrial.lblMessage2.Text);
+                frmTrial.Close();
+            }
+            finally
+            {
+                Classes.PRINONEX.T_pVersionType = intSavedVersionType;
+            }
+        }
     }
 }
