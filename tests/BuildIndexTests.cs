@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PRINONEX.FormSys;
@@ -14,6 +16,11 @@ namespace PRINONEX.Tests
             return Convert.ToInt64(FormsTestSupport.Scalar(strSQL));
         }
 
+        private static void Activate(Form frm)
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { EventArgs.Empty });
+        }
+
         [Fact]
         public void RebuildRecomputesChallanTotalsAndClosesSerialGaps()
         {
@@ -27,11 +34,21 @@ namespace PRINONEX.Tests
                 FormsTestSupport.Exec("INSERT INTO TRN_DEDUCTEE_DETAILS (BASIC_INFO_ID, CHALLAN_ID, SL_NO, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT) " +
                                       "VALUES (1, 1, " + intSlNo + ", " + intSlNo * 100 + ", 10, 3, " + (intSlNo * 100 + 13) + ", " + (intSlNo * 100 + 13) + ")");
 
-            // The form starts its work when it is activated; under Xvfb no window manager activates it, so the test
-            // does, as soon as the dialog is shown.
-            SysBuildIndex frmBuildIndex = new SysBuildIndex();
-            frmBuildIndex.Shown += (s, e) => typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmBuildIndex, new object[] { EventArgs.Empty });
-            Assert.Equal(new[] { "Build Index Completed" }, FormsTestSupport.Answer(DialogResult.OK, () => frmBuildIndex.ShowDialog()));
+            // From the main window's menu. The form starts its work when it is activated; under Xvfb no window manager
+            // activates it, so the test does, once it is open.
+            mdiAIR frmMain = new mdiAIR();
+            HashSet<Form> frmActivated = new HashSet<Form>();
+            Timer tmrActivate = new Timer { Interval = 50 };
+            tmrActivate.Tick += (s, e) =>
+            {
+                foreach (SysBuildIndex frm in Application.OpenForms.OfType<SysBuildIndex>().ToArray())
+                    if (frmActivated.Add(frm)) Activate(frm);
+            };
+            tmrActivate.Start();
+            Assert.Equal(new[] { "Do you want to start Bulid Index??", "Build Index Completed" },
+                FormsTestSupport.Answer(DialogResult.Yes, () => ((ToolStripMenuItem)frmMain.MainMenuStrip.Items["mnuUtilities"]).DropDownItems["mnuBuildIndex"].PerformClick()));
+            tmrActivate.Dispose();
+            frmMain.Dispose();
 
             Assert.Equal(700, Value("SELECT CTRL_TDS FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
             Assert.Equal(30, Value("SELECT CTRL_SURCHARGE FROM TRN_CHALLAN WHERE CHALLAN_ID = 1"));
@@ -59,7 +76,7 @@ namespace PRINONEX.Tests
             tmrExit.Tick += (s, e) => { if (BtnCancel.Text == "E&xit") { tmrExit.Stop(); BtnCancel.PerformClick(); } };
             frmBuildIndex.Shown += (s, e) =>
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmBuildIndex, new object[] { EventArgs.Empty });
+                Activate(frmBuildIndex);
                 BtnCancel.PerformClick();
                 tmrExit.Start();
             };

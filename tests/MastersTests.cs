@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using PRINONEX.Classes;
 using PRINONEX.FormMst;
+using PRINONEX.FormPar;
+using PRINONEX.FormSys;
 using Xunit;
 
 namespace PRINONEX.Tests
@@ -16,22 +18,15 @@ namespace PRINONEX.Tests
     /// </summary>
     internal static class FormsTestSupport
     {
-        /// <summary>
-        /// A new database in its own folder, made as the start makes it (T_SystemMaintenance). That reads the version
-        /// of the program file in the application folder, J_pProjectName + ".EXE": a copy in the folder stands for it.
-        /// </summary>
+        /// <summary>A new database in its own folder, made as the start makes it (T_SystemMaintenance).</summary>
         public static void FreshDatabase()
         {
             string strFolder = Path.Combine(Path.GetTempPath(), "prinonex-forms-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(strFolder);
-            File.Copy(typeof(Classes.PRINONEX).Assembly.Location, Path.Combine(strFolder, "PRINONEX.EXE"));
             J_Var.J_pDatabaseType = J_DatabaseType.MsAccess;
             J_Var.J_pDatabaseName = strFolder;
             J_Var.J_pMsAccessDatabaseName = "PRINONEX.mdb";
-            string strProjectName = J_Var.J_pProjectName;
-            J_Var.J_pProjectName = Path.Combine(strFolder, "PRINONEX");
-            try { Assert.True(new Classes.PRINONEX().T_SystemMaintenance()); }
-            finally { J_Var.J_pProjectName = strProjectName; }
+            Assert.True(new Classes.PRINONEX().T_SystemMaintenance());
         }
 
         public static object Scalar(string strSQL)
@@ -93,6 +88,8 @@ namespace PRINONEX.Tests
 
         public MastersTests()
         {
+            // Messages that earlier tests left in this thread's queue would end the first message box at once.
+            Application.DoEvents();
             FormsTestSupport.FreshDatabase();
         }
 
@@ -250,6 +247,22 @@ namespace PRINONEX.Tests
             FormsTestSupport.ClickRow(frm, "dgvParty", 0);
             Click(frm, "BtnDelete", DialogResult.Yes, "Transacting Party has transactions and cannot be deleted: tick Inactive and save instead");
             Assert.Equal(1L, Convert.ToInt64(FormsTestSupport.Scalar("SELECT COUNT(*) FROM MST_TRANSACTING_PARTY")));
+        }
+    
+        [Fact]
+        public void QuickLinksPerformTheMainWindowsMenuItems()
+        {
+            mdiAIR frmMain = new mdiAIR();
+            frmMain.Show();
+            MstQuickLinks frmLinks = new MstQuickLinks { MdiParent = frmMain };
+            frmLinks.Show();
+            Assert.Equal(new[] { "Filer", "Transacting Party", "Transaction", "Build Index" }, frmLinks.Controls.OfType<LinkLabel>().Select(l => l.Text));
+
+            LinkLabel lnkFiler = FormsTestSupport.Find<LinkLabel>(frmLinks, "lnkFiler");
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lnkFiler, new object[] { new LinkLabelLinkClickedEventArgs(lnkFiler.Links[0]) });
+            Assert.Contains(frmMain.MdiChildren, f => f is MstFiler && f.Text == "Filer");
+            foreach (Form frm in frmMain.MdiChildren) frm.Dispose();
+            frmMain.Dispose();
         }
     }
 }

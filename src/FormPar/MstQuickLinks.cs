@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using PRINONEX.Classes;
@@ -28,15 +29,25 @@ namespace PRINONEX.FormPar
             int intTop = 10;
             foreach (string strMenuItem in strMenuItems)
             {
-                ToolStripItem[] mnuItems = frmMain.MainMenuStrip.Items.Find(strMenuItem, true);
-                if (mnuItems.Length == 0) continue;
+                ToolStripMenuItem mnuItem = FindMenuItem(frmMain.MainMenuStrip.Items, strMenuItem);
+                if (mnuItem == null) continue;
 
-                ToolStripItem mnuItem = mnuItems[0];
                 LinkLabel lnkItem = new LinkLabel { Name = "lnk" + strMenuItem.Substring(3), Text = mnuItem.Text.Replace("&", ""), Location = new Point(12, intTop), AutoSize = true };
                 lnkItem.LinkClicked += (s, ev) => mnuItem.PerformClick();
                 this.Controls.Add(lnkItem);
                 intTop += 26;
             }
+        }
+
+        /// <summary>The menu item of that name at any depth of the menu (Mono's Items.Find looks at one level only).</summary>
+        private static ToolStripMenuItem FindMenuItem(ToolStripItemCollection mnuItems, string Name)
+        {
+            foreach (ToolStripMenuItem mnuItem in mnuItems.OfType<ToolStripMenuItem>())
+            {
+                ToolStripMenuItem mnuFound = mnuItem.Name == Name ? mnuItem : FindMenuItem(mnuItem.DropDownItems, Name);
+                if (mnuFound != null) return mnuFound;
+            }
+            return null;
         }
 
         private void InitializeComponent()

@@ -804,6 +804,7 @@ namespace PRINONEX.FormSys
             if (cmnService.J_UserMessage(strBuildIndex, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 Cursor = Cursors.WaitCursor;
+                new PRINONEX.FormSys.SysBuildIndex().ShowDialog();
                 Cursor = Cursors.Default;
             }
         }
@@ -1492,6 +1493,8 @@ namespace PRINONEX.FormSys
             this.mnuMaster,
             this.mnuTransactions,
             this.mnuReports,
+            new System.Windows.Forms.ToolStripMenuItem("&Utilities", null, new System.Windows.Forms.ToolStripItem[] {
+                new System.Windows.Forms.ToolStripMenuItem("Build Index", null, this.mnuBuildIndex_Click) { Name = "mnuBuildIndex" } }) { Name = "mnuUtilities" },
             this.mnuExit});
             this.menuStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
