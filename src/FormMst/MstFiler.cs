@@ -71,6 +71,7 @@ namespace PRINONEX.FormMst
             dgvFiler.DataSource = dmlService.J_ExecSqlReturnDataSet(strSQL).Tables[0];
             for (int i = 0; i < dgvFiler.Columns.Count; i++)
                 dgvFiler.Columns[i].Visible = i >= 1 && i <= 3;
+            dgvFiler.Columns[1].Width = 136;
         }
 
         private void ClearFields()
@@ -338,7 +339,7 @@ namespace PRINONEX.FormMst
 
             this.dgvFiler = new DataGridView { Name = "dgvFiler", Location = new Point(8, 8), Size = new Size(340, 470), ReadOnly = true,
                 AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false, RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect };
             this.dgvFiler.CellClick += new DataGridViewCellEventHandler(this.dgvFiler_CellClick);
             this.Controls.Add(this.dgvFiler);
 

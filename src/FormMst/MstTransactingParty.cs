@@ -63,6 +63,7 @@ namespace PRINONEX.FormMst
             dgvParty.DataSource = dmlService.J_ExecSqlReturnDataSet(strSQL).Tables[0];
             for (int i = 0; i < dgvParty.Columns.Count; i++)
                 dgvParty.Columns[i].Visible = i == 1 || i == 2;
+            dgvParty.Columns[1].Width = 220;
         }
 
         private void ClearFields()
@@ -215,7 +216,7 @@ namespace PRINONEX.FormMst
 
             this.dgvParty = new DataGridView { Name = "dgvParty", Location = new Point(8, 8), Size = new Size(340, 395), ReadOnly = true,
                 AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false, RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect };
             this.dgvParty.CellClick += new DataGridViewCellEventHandler(this.dgvParty_CellClick);
             this.Controls.Add(this.dgvParty);
 

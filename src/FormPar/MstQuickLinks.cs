@@ -52,7 +52,7 @@ namespace PRINONEX.FormPar
 
         private void InitializeComponent()
         {
-            this.ClientSize = new Size(180, 120);
+            this.ClientSize = new Size(180, 130);
             this.ControlBox = false;
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.StartPosition = FormStartPosition.Manual;

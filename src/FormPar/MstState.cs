@@ -22,6 +22,9 @@ namespace PRINONEX.FormPar
         private void MstState_Load(object sender, EventArgs e)
         {
             dgvState.DataSource = dmlService.J_ExecSqlReturnDataSet("SELECT STATE_ID AS [Id], STATE_NAME AS [State], STATE_CODE AS [Code] FROM MST_STATE ORDER BY STATE_ID").Tables[0];
+            dgvState.Columns[0].Width = 40;
+            dgvState.Columns[1].Width = 280;
+            dgvState.Columns[2].Width = 60;
         }
 
         private void MstState_FormClosed(object sender, FormClosedEventArgs e)
@@ -32,7 +35,7 @@ namespace PRINONEX.FormPar
         private void InitializeComponent()
         {
             this.dgvState = new DataGridView { Name = "dgvState", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+                AllowUserToDeleteRows = false, RowHeadersVisible = false };
             this.Controls.Add(this.dgvState);
             this.ClientSize = new Size(420, 400);
             this.Name = "MstState";
