@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace PRINONEX.FormUtl
 {
     /// <summary>
-    /// Import Data from JSetds Database: only a handler that no menu item reaches opens it (mdiAIR). Imports the masters and returns of a database of the sister TDS product. The job's steps are not
-    /// in the code, so the form is the plain window that its caller shows as an MDI child.
+    /// Import Data from JSetds Database: only a handler that no menu item reaches opens it (mdiAIR). Imports the
+    /// masters and returns of a database of the sister TDS product. The job's steps are not in the code, so the form is
+    /// the plain window that its caller shows as an MDI child.
     /// </summary>
     public class UtlImportfromJSDB : Form
     {

@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace PRINONEX.FormUtl
 {
     /// <summary>
-    /// Import Data: only a handler that no menu item reaches opens it (mdiAIR). Imports the masters of the previous year's database. The job's steps are not
-    /// in the code, so the form is the plain window that its caller shows as an MDI child.
+    /// Import Data: only a handler that no menu item reaches opens it (mdiAIR). Imports the masters of the previous
+    /// year's database. The job's steps are not in the code, so the form is the plain window that its caller shows as
+    /// an MDI child.
     /// </summary>
     public class UtlImportfromPrevYearDB : Form
     {

@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace PRINONEX.FormUtl
 {
     /// <summary>
-    /// Rename PDF Files: only a handler that no menu item reaches opens it (mdiAIR). Renames the PDF certificates of a folder. The job's steps are not
-    /// in the code, so the form is the plain window that its caller shows as an MDI child.
+    /// Rename PDF Files: only a handler that no menu item reaches opens it (mdiAIR). Renames the PDF certificates of a
+    /// folder. The job's steps are not in the code, so the form is the plain window that its caller shows as an MDI
+    /// child.
     /// </summary>
     public class UtlRenamePDFFiles : Form
     {
