@@ -339,5 +339,41 @@ namespace PRINONEX.Tests
             Assert.Contains("| BHARAT STEEL | AABCB1234C", string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n)))));
             reader.Close();
         }
+
+        [Fact]
+        public void Form16Of24QOnScreen()
+        {
+            string strShown = Run("mnuRCForm1624Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ASHA RAO", strShown);
+        }
+
+        [Fact]
+        public void Form16PartBOnScreen()
+        {
+            string strShown = Run("mnuRCForm1624QPartB", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("ASHA RAO", strShown);
+        }
+
+        [Fact]
+        public void TrialVersionGivesCertificatesForTheFirstQuarterOnly()
+        {
+            int intSavedVersionType = Classes.PRINONEX.T_pVersionType;
+            Classes.PRINONEX.T_pVersionType = 1;
+            try
+            {
+                string strShown = Run("mnuForm16A26Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q2"); Pick(d, "cmbCombo3", Acme); }, out string[] arrMessages);
+
+                Assert.Equal("", strShown);
+                FormTrn.TrnTrialMessageBox frmTrial = Application.OpenForms.OfType<FormTrn.TrnTrialMessageBox>().Single();
+                Assert.Equal("Certificates can only be generated for the first quarter using the Trial Version.", frmTrial.lblMessage2.Text);
+                frmTrial.Close();
+            }
+            finally
+            {
+                Classes.PRINONEX.T_pVersionType = intSavedVersionType;
+            }
+        }
     }
 }
