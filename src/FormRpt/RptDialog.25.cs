@@ -302,7 +302,7 @@ namespace PRINONEX.FormRpt
                             "                'Deductor Type'," +
                             "                NEW_MST_CATEGORY.CATEGORY_DESCRIPTION," +
                             "                LAST_MST_CATEGORY.CATEGORY_DESCRIPTION" +
-                            "        FROM ((COR_TRN_COMPANY INNER JOIN  COR_HDR_COMPANY" +
+                            "        FROM (((COR_TRN_COMPANY INNER JOIN  COR_HDR_COMPANY" +
                             "                 ON COR_HDR_COMPANY.HDR_COMPANY_ID = COR_TRN_COMPANY.HDR_COMPANY_ID)" +
                             "                 LEFT JOIN  MST_CATEGORY  AS NEW_MST_CATEGORY" +
                             "                 ON COR_TRN_COMPANY.D_CATEGORY_ID = NEW_MST_CATEGORY.CATEGORY_ID)" +
