@@ -5,7 +5,7 @@ using Xunit;
 namespace PRINONEX.Tests
 {
     /// <summary>
-    /// The correction certificates, deductee entries without challan and the
+    /// The correction certificates, the correction log's deductor changes, deductee entries without challan and the
     /// file generation log (issue 12), each run through the dialog as its Reports menu item opens it, on the database
     /// of the reports menu tests with correction batches of 27Q and 27EQ added through SQL.
     /// </summary>
@@ -65,6 +65,23 @@ namespace PRINONEX.Tests
             Assert.Empty(arrMessages);
             Assert.Contains("SCRAP DEALERSAAFCS1234E | 01 | SCRAP DEALERS | AAFCS1234E", strShown);
             Assert.Contains("SCRAP DEALERSAAFCS1234E | 1 | Q1 | 323456789012345 | 300 | 300", strShown);
+        }
+
+        [Fact]
+        public void CorrectionLogListsTheChangedDeductorDetails()
+        {
+            using (DMLService dmlService = new DMLService())
+                foreach (string strSQL in new[] {
+                    "INSERT INTO MST_CATEGORY (CATEGORY_ID, CATEGORY_CODE, CATEGORY_DESCRIPTION) VALUES (2, 'F', 'Firm')",
+                    "UPDATE COR_TRN_COMPANY SET BATCH_UPDATION_INDICATOR = 1 WHERE BATCH_HEADER_ID = 3",
+                    "INSERT INTO COR_HDR_COMPANY (HDR_COMPANY_ID, BATCH_HEADER_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, PIN_CODE) VALUES (3, 3, 'ACME TRADING', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 2, '400001')" })
+                    Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
+
+            // The newest batch (27EQ) is the grid's first row.
+            string strShown = reports.Run("mnuRCorrectionLog", d => ReportMenuTests.Click(d, "grdvDescription"), out string[] arrMessages);
+            Assert.Empty(arrMessages);
+            Assert.Contains("| 3 | Company Name | ACME TRADERS | ACME TRADING", strShown);
+            Assert.Contains("| 3 | Deductor Type | Company | Firm", strShown);
         }
 
         [Fact]
