@@ -7,7 +7,7 @@ namespace PRINONEX.Tests
     /// <summary>
     /// The correction certificates, the correction log's deductor changes, deductee entries without challan and the
     /// file generation log (issue 12), each run through the dialog as its Reports menu item opens it, on the database
-    /// of the reports menu tests with correction batches of 27Q and 27EQ added through SQL.
+    /// of the reports menu tests with the tax offices and correction batches of 27Q and 27EQ added through SQL.
     /// </summary>
     [Collection("Database")]
     public class CorrectionReportsTests : IDisposable
@@ -19,6 +19,8 @@ namespace PRINONEX.Tests
         {
             using (DMLService dmlService = new DMLService())
                 foreach (string strSQL in new[] {
+                    // The tax office master that the certificates read (a shipped master: no AIR form writes it).
+                    "INSERT INTO MST_CIT_DETAILS (CIT_ID, CIT_STATES, CIT_DESIGNATION, CIT_ADDRESS) VALUES (1, 'MAHARASHTRA, GOA', 'CIT (TDS)', 'MUMBAI')",
                     "INSERT INTO COR_HDR_BATCH (BATCH_HEADER_ID, ASST_ID, FORM_NO, QTR, IMPORTED_DATE, TOTAL_CORRECTION, RECEIPT_NO, ORIGINAL_RRR_NO) VALUES (2, 17, '27Q', 'Q1', #08/02/2021#, 1, '223456789012345', '223456789012345')",
                     "INSERT INTO COR_HDR_BATCH (BATCH_HEADER_ID, ASST_ID, FORM_NO, QTR, IMPORTED_DATE, TOTAL_CORRECTION, RECEIPT_NO, ORIGINAL_RRR_NO) VALUES (3, 17, '27EQ', 'Q1', #08/03/2021#, 1, '323456789012345', '323456789012345')",
                     "INSERT INTO COR_TRN_COMPANY (TRN_COMPANY_ID, BATCH_HEADER_ID, HDR_COMPANY_ID, COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, MINISTRY_ID, PIN_CODE, FATHER_NAME, MODE) VALUES (2, 2, 2, 1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 1, 0, '400001', 'K SHAH', 'N')",
