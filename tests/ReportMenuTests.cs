@@ -373,5 +373,30 @@ namespace PRINONEX.Tests
                 Classes.PRINONEX.T_pVersionType = intSavedVersionType;
             }
         }
+
+        [Fact]
+        public void Form16PartBAsPdfGoesAfterTheEmployeesPartA()
+        {
+            string strPartA = Path.Combine(folder, "PartA");
+            string strOutput = Path.Combine(folder, "Form16-PartB");
+            Directory.CreateDirectory(strPartA);
+            CrystalDecisions.CrystalReports.Engine.ReportClass rptPartA = new PRINONEX.Reports.Certificates.crCertForm1624Q();
+            ((CrystalDecisions.CrystalReports.Engine.TextObject)rptPartA.ReportDefinition.Sections[2].ReportObjects["txtTitle"]).Text = "FORM 16 PART A FROM TRACES";
+            rptPartA.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Path.Combine(strPartA, "ABCPR1234K_2021-22.pdf"));
+
+            Run("mnuRCForm1624QPartB", d =>
+            {
+                Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription");
+                Check(d, "rbnPrinter");
+                d.Controls.Find("txtOutputFolderPath", true)[0].Text = strOutput;
+                d.Controls.Find("txtCertificatePath", true)[0].Text = strPartA;
+            }, out string[] arrMessages);
+
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(Directory.GetFiles(strOutput, "*.pdf").Single());
+            string[] arrPages = Enumerable.Range(1, reader.NumberOfPages).Select(n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n))).ToArray();
+            reader.Close();
+            Assert.Contains("FORM 16 PART A FROM TRACES", arrPages[0]);
+            Assert.Contains("ASHA RAO", string.Concat(arrPages.Skip(1)));
+        }
     }
 }
