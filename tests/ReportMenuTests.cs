@@ -38,8 +38,6 @@ namespace PRINONEX.Tests
             File.WriteAllText(Path.Combine(folder, "Connection.xml"), "<NewDataSet><Table><SERVERNAME>here</SERVERNAME><DATABASENAME>" + folder + "</DATABASENAME><SERVERPATH>" + folder + "</SERVERPATH></Table></NewDataSet>");
 
             dmlService = new DMLService();
-            foreach (string strColumn in ("COMPANY_ID LONG|STATE_ID LONG|D_CATEGORY_ID LONG|D_STATE_ID LONG|P_STATE_ID LONG|MINISTRY_ID LONG|" + string.Join("|", "ADDRESS1 ADDRESS2 ADDRESS3 ADDRESS4 ADDRESS5 AIN_NO ALT_EMAIL ALT_PHONE ALT_STD BRANCH_DIV CIT_TDS_ADDRESS CIT_TDS_CITY CIT_TDS_PINCODE COMPANY_NAME DDO_CODE DDO_REG_NO DESIGNATION EMAIL FATHER_NAME GSTN MINISTRY_OTHER PAN_NO PAO_CODE PAO_REG_NO PERSON_NAME PHONE PIN_CODE P_ADDRESS1 P_ADDRESS2 P_ADDRESS3 P_ADDRESS4 P_ADDRESS5 P_ALT_EMAIL P_ALT_PHONE P_ALT_STD P_EMAIL P_MOBILE P_PAN P_PHONE P_PIN_CODE P_STD STD TAN_NO TAN_REG_NO".Split(' ').Select(c => c + " TEXT(75)"))).Split('|'))
-                Assert.True(dmlService.J_ExecSql("ALTER TABLE MST_TRANSACTING_PARTY ADD COLUMN " + strColumn), strColumn);
             foreach (string strSQL in new[] {
                 "INSERT INTO MST_TRANSACTING_PARTY (COMPANY_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, ADDRESS3, STATE_ID, P_STATE_ID, PIN_CODE, D_CATEGORY_ID, MINISTRY_ID) VALUES (1, 'ACME TRADERS', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 'MUMBAI', 19, 19, '400001', 1, 0)",
                 "INSERT INTO MST_CATEGORY (CATEGORY_ID, CATEGORY_CODE, CATEGORY_DESCRIPTION) VALUES (1, 'K', 'Company')",
@@ -373,6 +371,31 @@ namespace PRINONEX.Tests
             {
                 Classes.PRINONEX.T_pVersionType = intSavedVersionType;
             }
+        }
+
+        [Fact]
+        public void Form16PartBAsPdfGoesAfterTheEmployeesPartA()
+        {
+            string strPartA = Path.Combine(folder, "PartA");
+            string strOutput = Path.Combine(folder, "Form16-PartB");
+            Directory.CreateDirectory(strPartA);
+            CrystalDecisions.CrystalReports.Engine.ReportClass rptPartA = new PRINONEX.Reports.Certificates.crCertForm1624Q();
+            ((CrystalDecisions.CrystalReports.Engine.TextObject)rptPartA.ReportDefinition.Sections[2].ReportObjects["txtTitle"]).Text = "FORM 16 PART A FROM TRACES";
+            rptPartA.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Path.Combine(strPartA, "ABCPR1234K_2021-22.pdf"));
+
+            Run("mnuRCForm1624QPartB", d =>
+            {
+                Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription");
+                Check(d, "rbnPrinter");
+                d.Controls.Find("txtOutputFolderPath", true)[0].Text = strOutput;
+                d.Controls.Find("txtCertificatePath", true)[0].Text = strPartA;
+            }, out string[] arrMessages);
+
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(Directory.GetFiles(strOutput, "*.pdf").Single());
+            string[] arrPages = Enumerable.Range(1, reader.NumberOfPages).Select(n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n))).ToArray();
+            reader.Close();
+            Assert.Contains("FORM 16 PART A FROM TRACES", arrPages[0]);
+            Assert.Contains("ASHA RAO", string.Concat(arrPages.Skip(1)));
         }
     }
 }
