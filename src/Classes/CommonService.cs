@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -375,19 +374,6 @@ namespace PRINONEX.Classes
         public void J_WriteLine(ref StreamWriter Writer, string Line)
         {
             Writer.WriteLine(Line);
-        }
-
-        /// <summary>
-        /// True when a running process's name contains ProcessName.
-        /// </summary>
-        public bool J_IsProcessOpen(string ProcessName)
-        {
-            foreach (Process clsProcess in Process.GetProcesses())
-            {
-                if (clsProcess.ProcessName.Contains(ProcessName))
-                    return true;
-            }
-            return false;
         }
 
         /// <summary>
