@@ -33,9 +33,7 @@ namespace PRINONEX.Tests
             Directory.CreateDirectory(folder);
             J_Var.J_pDatabaseName = folder;
             Classes.PRINONEX.T_pCompanyName = company;
-            PrinonexTests.FormsShownBy(() => typeof(Classes.PRINONEX).Assembly.GetType("PRINONEX.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
-            J_Var.J_pXmlConnectionFileName = strSubFolder + "/Connection.xml";
-            File.WriteAllText(Path.Combine(folder, "Connection.xml"), "<NewDataSet><Table><SERVERNAME>here</SERVERNAME><DATABASENAME>" + folder + "</DATABASENAME><SERVERPATH>" + folder + "</SERVERPATH></Table></NewDataSet>");
+            StartTests.StartBehindTheGate(strSubFolder, folder);
 
             dmlService = new DMLService();
             foreach (string strSQL in new[] {

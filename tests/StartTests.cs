@@ -45,6 +45,15 @@ namespace PRINONEX.Tests
             typeof(Classes.PRINONEX).Assembly.GetType("PRINONEX.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
         }
 
+        /// <summary>Runs Main on the database in folder (under the program's folder as strSubFolder), closing the gate's forms,
+        /// and points the connection file at that folder, as the main window reads it.</summary>
+        internal static void StartBehindTheGate(string strSubFolder, string folder)
+        {
+            PrinonexTests.FormsShownBy(RunMain);
+            J_Var.J_pXmlConnectionFileName = strSubFolder + "/Connection.xml";
+            File.WriteAllText(Path.Combine(folder, "Connection.xml"), "<NewDataSet><Table><SERVERNAME>here</SERVERNAME><DATABASENAME>" + folder + "</DATABASENAME><SERVERPATH>" + folder + "</SERVERPATH></Table></NewDataSet>");
+        }
+
         /// <summary>Answers the next message box with the given button, while action runs; returns whether one was shown.</summary>
         private static bool AnswerMessageBox(string strButton, Action action)
         {
@@ -88,9 +97,7 @@ namespace PRINONEX.Tests
         [Fact]
         public void MainWindowLoadsOnTheStartedDatabaseAndExitAsks()
         {
-            PrinonexTests.FormsShownBy(RunMain);
-            J_Var.J_pXmlConnectionFileName = strSubFolder + "/Connection.xml";
-            File.WriteAllText(Path.Combine(folder, "Connection.xml"), "<NewDataSet><Table><SERVERNAME>here</SERVERNAME><DATABASENAME>" + folder + "</DATABASENAME><SERVERPATH>" + folder + "</SERVERPATH></Table></NewDataSet>");
+            StartBehindTheGate(strSubFolder, folder);
 
             // As the launcher does, but shown modeless so that the test goes on.
             J_Var.frmMain = new mdiAIR();
