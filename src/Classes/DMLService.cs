@@ -52,6 +52,24 @@ namespace PRINONEX.Classes
             transaction = null;
         }
 
+        /// <summary>
+        /// The service's own command with Values as its parameters @P0, @P1 ... in order, for the J_ExecSql
+        /// overloads that take a command: new SQL takes its values this way.
+        /// </summary>
+        public IDbCommand J_ParameterCommand(params object[] Values)
+        {
+            IDbCommand cmd = J_pCommand;
+            cmd.Parameters.Clear();
+            foreach (object Value in Values)
+            {
+                IDbDataParameter parameter = cmd.CreateParameter();
+                parameter.ParameterName = "@P" + cmd.Parameters.Count;
+                parameter.Value = Value ?? DBNull.Value;
+                cmd.Parameters.Add(parameter);
+            }
+            return cmd;
+        }
+
         private IDbCommand J_NewCommand(string strSQL)
         {
             J_OpenConnection();

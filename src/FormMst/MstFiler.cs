@@ -130,7 +130,7 @@ namespace PRINONEX.FormMst
                 txtRPName.Text.Trim(), txtRPFatherName.Text.Trim(), txtRPDesig.Text.Trim(), chkInactive.Checked ? 1 : 0, lngFilerId };
 
             strSQL = lngFilerId == 0 ? T_InsertSQL("MST_FILER", strColumns) : T_UpdateSQL("MST_FILER", strColumns, "FILER_ID");
-            if (!dmlService.J_ExecSql(T_Command(dmlService, Values), strSQL))
+            if (!dmlService.J_ExecSql(dmlService.J_ParameterCommand(Values), strSQL))
             {
                 cmnService.J_UserMessage("Filer could not be saved");
                 return;
@@ -151,7 +151,7 @@ namespace PRINONEX.FormMst
             // The returns keep their own copy of the filer in TRN_FILER_INFO: a filer with returns is made inactive
             // instead, so that the transaction form no longer lists it.
             strSQL = "SELECT COUNT(*) FROM TRN_FILER_INFO WHERE FILER_ID = @P0";
-            if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(T_Command(dmlService, lngFilerId), strSQL)) > 0)
+            if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(dmlService.J_ParameterCommand(lngFilerId), strSQL)) > 0)
             {
                 cmnService.J_UserMessage("Filer has returns and cannot be deleted: tick Inactive and save instead");
                 return;
@@ -161,7 +161,7 @@ namespace PRINONEX.FormMst
                 return;
 
             strSQL = "DELETE FROM MST_FILER WHERE FILER_ID = @P0";
-            if (!dmlService.J_ExecSql(T_Command(dmlService, lngFilerId), strSQL))
+            if (!dmlService.J_ExecSql(dmlService.J_ParameterCommand(lngFilerId), strSQL))
             {
                 cmnService.J_UserMessage("Filer could not be deleted");
                 return;
@@ -269,24 +269,6 @@ namespace PRINONEX.FormMst
 
         #region Parameterised SQL and list combos (shared with MstTransactingParty)
 
-        /// <summary>
-        /// The data service's own command with Values as its parameters @P0, @P1 ... in order. DMLService runs SQL
-        /// text only, so the values are put on its command here and the command is handed to its J_ExecSql overloads.
-        /// </summary>
-        internal static IDbCommand T_Command(DMLService dmlService, params object[] Values)
-        {
-            IDbCommand command = dmlService.J_pCommand;
-            command.Parameters.Clear();
-            foreach (object Value in Values)
-            {
-                IDbDataParameter parameter = command.CreateParameter();
-                parameter.ParameterName = "@P" + command.Parameters.Count;
-                parameter.Value = Value ?? DBNull.Value;
-                command.Parameters.Add(parameter);
-            }
-            return command;
-        }
-
         internal static string T_InsertSQL(string TableName, string[] Columns)
         {
             return "INSERT INTO " + TableName + " (" + string.Join(", ", Columns) + ") VALUES (" + string.Join(", ", Columns.Select((c, i) => "@P" + i)) + ")";
@@ -301,7 +283,7 @@ namespace PRINONEX.FormMst
         /// <summary>Fills a combo with the rows of a query: the first column is the id, the second the text.</summary>
         internal static void T_FillComboBox(DMLService dmlService, ComboBox cmbComboBox, string strSQL, params object[] Values)
         {
-            DataTable dtbItems = dmlService.J_ExecSqlReturnDataSet(T_Command(dmlService, Values), strSQL).Tables[0];
+            DataTable dtbItems = dmlService.J_ExecSqlReturnDataSet(dmlService.J_ParameterCommand(Values), strSQL).Tables[0];
             cmbComboBox.Items.Clear();
             cmbComboBox.DisplayMember = dtbItems.Columns[1].ColumnName;
             foreach (DataRowView drvItem in dtbItems.DefaultView)

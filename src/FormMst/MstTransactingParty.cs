@@ -119,7 +119,7 @@ namespace PRINONEX.FormMst
                 chkInactive.Checked ? 1 : 0, lngPartyId };
 
             strSQL = lngPartyId == 0 ? MstFiler.T_InsertSQL("MST_TRANSACTING_PARTY", strColumns) : MstFiler.T_UpdateSQL("MST_TRANSACTING_PARTY", strColumns, "TRANSACTING_PARTY_ID");
-            if (!dmlService.J_ExecSql(MstFiler.T_Command(dmlService, Values), strSQL))
+            if (!dmlService.J_ExecSql(dmlService.J_ParameterCommand(Values), strSQL))
             {
                 cmnService.J_UserMessage("Transacting Party could not be saved");
                 return;
@@ -140,7 +140,7 @@ namespace PRINONEX.FormMst
             // The transaction form reads its entries with an inner join to the party: a party with entries is made
             // inactive instead, so that the lookup no longer offers it.
             strSQL = "SELECT COUNT(*) FROM TRN_TD WHERE TRANSACTING_PARTY_ID = @P0";
-            if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(MstFiler.T_Command(dmlService, lngPartyId), strSQL)) > 0)
+            if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(dmlService.J_ParameterCommand(lngPartyId), strSQL)) > 0)
             {
                 cmnService.J_UserMessage("Transacting Party has transactions and cannot be deleted: tick Inactive and save instead");
                 return;
@@ -150,7 +150,7 @@ namespace PRINONEX.FormMst
                 return;
 
             strSQL = "DELETE FROM MST_TRANSACTING_PARTY WHERE TRANSACTING_PARTY_ID = @P0";
-            if (!dmlService.J_ExecSql(MstFiler.T_Command(dmlService, lngPartyId), strSQL))
+            if (!dmlService.J_ExecSql(dmlService.J_ParameterCommand(lngPartyId), strSQL))
             {
                 cmnService.J_UserMessage("Transacting Party could not be deleted");
                 return;
@@ -190,7 +190,7 @@ namespace PRINONEX.FormMst
 
             // As in the transaction form, one PAN belongs to one party.
             strSQL = "SELECT COUNT(*) FROM MST_TRANSACTING_PARTY WHERE TRANSACTING_PARTY_PAN = @P0 AND TRANSACTING_PARTY_ID <> @P1";
-            if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(MstFiler.T_Command(dmlService, txtTPPAN.Text.Trim().ToUpper(), lngPartyId), strSQL)) > 0)
+            if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(dmlService.J_ParameterCommand(txtTPPAN.Text.Trim().ToUpper(), lngPartyId), strSQL)) > 0)
             {
                 cmnService.J_UserMessage("Transacting Party with same [PAN] exists");
                 txtTPPAN.Select();

@@ -167,7 +167,7 @@ namespace PRINONEX.FormRpt
 				// The wait cursor is reset before the preview opens, because the preview call does
 				// not return until it is shown.
 				this.Cursor = Cursors.Default;    
-				this.rptService.J_PreviewReport(ref this.rptcls, this, dmlService.J_ExecSqlReturnDataSet(FormMst.MstFiler.T_Command(dmlService, lngBasicInfoID), this.strSQL), arrFormulaField);
+				this.rptService.J_PreviewReport(ref this.rptcls, this, dmlService.J_ExecSqlReturnDataSet(dmlService.J_ParameterCommand(lngBasicInfoID), this.strSQL), arrFormulaField);
 			}
 			catch (Exception exp)
 			{       
