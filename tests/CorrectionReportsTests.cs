@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using PRINONEX.Classes;
 using Xunit;
 
@@ -76,7 +77,10 @@ namespace PRINONEX.Tests
                 foreach (string strSQL in new[] {
                     "INSERT INTO MST_CATEGORY (CATEGORY_ID, CATEGORY_CODE, CATEGORY_DESCRIPTION) VALUES (2, 'F', 'Firm')",
                     "UPDATE COR_TRN_COMPANY SET BATCH_UPDATION_INDICATOR = 1 WHERE BATCH_HEADER_ID = 3",
-                    "INSERT INTO COR_HDR_COMPANY (HDR_COMPANY_ID, BATCH_HEADER_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, PIN_CODE) VALUES (3, 3, 'ACME TRADING', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 2, '400001')" })
+                    "INSERT INTO COR_HDR_COMPANY (HDR_COMPANY_ID, BATCH_HEADER_ID, COMPANY_NAME, TAN_NO, PAN_NO, PERSON_NAME, DESIGNATION, ADDRESS1, STATE_ID, P_STATE_ID, D_CATEGORY_ID, PIN_CODE) VALUES (3, 3, 'ACME TRADING', 'MUMA12345B', 'AAACA1234A', 'R SHAH', 'DIRECTOR', 'NARIMAN POINT', 19, 19, 2, '400001')",
+                    // The deductee as first filed: a changed tax and a changed surcharge.
+                    "INSERT INTO COR_HDR_DEDUCTEE_DETAILS (HDR_DEDUCTEE_DETAIL_ID, DEDUCTEE_CODE, DEDUCTEE_NAME, DEDUCTEE_PAN, PAYMENT_DATE, PAYMENT_AMOUNT, RATE, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT, REASON_ID) VALUES (1, '01', 'SCRAP DEALERS', 'AAFCS1234E', #04/22/2021#, 30000, 1, 250, 50, 0, 300, 300, 0)",
+                    "UPDATE COR_TRN_DEDUCTEE_DETAILS SET HDR_DEDUCTEE_DETAIL_ID = 1 WHERE TRN_DEDUCTEE_DETAIL_ID = 3" })
                     Assert.True(dmlService.J_ExecSql(strSQL), strSQL);
 
             // The newest batch (27EQ) is the grid's first row.
@@ -84,6 +88,20 @@ namespace PRINONEX.Tests
             Assert.Empty(arrMessages);
             Assert.Contains("| 3 | Company Name | ACME TRADERS | ACME TRADING", strShown);
             Assert.Contains("| 3 | Deductor Type | Company | Firm", strShown);
+            Assert.Single(strShown.Split('\n'), l => l.Contains("Tax Amount"));
+            Assert.Single(strShown.Split('\n'), l => l.Contains("Surcharge"));
+        }
+
+        [Fact]
+        public void CorrectionGridFillsWithACancelledBatchBelowOthers()
+        {
+            using (DMLService dmlService = new DMLService())
+                Assert.True(dmlService.J_ExecSql("UPDATE COR_TRN_COMPANY SET MODE = 'Y' WHERE BATCH_HEADER_ID = 1"));
+
+            string[] arrTotals = null;
+            reports.Run("mnuRCorrectionStatement", d => arrTotals = ((System.Windows.Forms.DataGridView)d.Controls.Find("grdvDescription", true)[0]).Rows
+                .Cast<System.Windows.Forms.DataGridViewRow>().Select(r => System.Convert.ToString(r.Cells["TOTAL_CORRECTION"].Value)).ToArray(), out string[] arrMessages);
+            Assert.Equal(new[] { "1", "1", "Cancelled" }, arrTotals);
         }
 
         [Fact]

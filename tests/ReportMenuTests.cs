@@ -205,7 +205,8 @@ namespace PRINONEX.Tests
         [Fact]
         public void QuarterWiseChallanReport()
         {
-            string strShown = Run("mnuRQChallanReport", d => { Pick(d, "cmbCombo1", Acme); Pick(d, "cmbCombo2", "2021-22"); Pick(d, "cmbCombo3", "26Q"); Pick(d, "cmbCombo4", "Q1"); }, out string[] arrMessages);
+            // The dialog opens on the last-worked company, year, form and quarter, and takes them as shown.
+            string strShown = Run("mnuRQChallanReport", null, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("2021-22 | 1 | 26Q | Q1 | 07/05/2021", strShown);
         }
@@ -349,6 +350,13 @@ namespace PRINONEX.Tests
             string strShown = Run("mnuRCForm1624QPartB", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("ASHA RAO", strShown);
+            Assert.DoesNotContain("NIL", strShown);
+            Assert.DoesNotContain("REBATE_US_87A_AMOUNT", strShown);
+
+            // The options: 'NIL' for the blank sub-totals, and the Tax Relief u/s 87A.
+            strShown = Run("mnuRCForm1624QPartB", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", Acme); Tick(d, "grdvNewDescription"); Check(d, "chkBox1"); Check(d, "chkBox2"); }, out arrMessages);
+            Assert.Contains("| NIL |", strShown);
+            Assert.Contains("REBATE_US_87A_AMOUNT", strShown);
         }
 
         [Fact]

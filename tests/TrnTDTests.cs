@@ -309,6 +309,8 @@ namespace PRINONEX.Tests
         public void ValidateFieldsOtherRules()
         {
             OpenReturn();
+            Fill("RAMESH KUMAR", "ABCPK1234F", "300000", "002");
+            Assert.True(Validate());
             Fill("RAMESH KUMAR", "ABCPK1234F", "3500000", "006");
             Assert.False(Validate());
             Assert.Equal("Transaction Code : '006' is invalid for Filer status : 'Banks'", messages.Last());

@@ -1582,9 +1582,9 @@ namespace PRINONEX.FormRpt
                                  "      SELECT  COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID," +
                                  "              COR_TRN_CHALLAN.SL_NO," +
                                  "              COR_TRN_DEDUCTEE_DETAILS.SL_NO," +
-                                 "              'Tax Amount'," +
-                                 "              CONVERT(VARCHAR, CAST(COR_TRN_DEDUCTEE_DETAILS.TAX_AMOUNT AS MONEY))," +
-                                 "              CONVERT(VARCHAR, CAST(COR_HDR_DEDUCTEE_DETAILS.TAX_AMOUNT AS MONEY))" +
+                                 "              'Surcharge'," +
+                                 "              CONVERT(VARCHAR, CAST(COR_TRN_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT AS MONEY))," +
+                                 "              CONVERT(VARCHAR, CAST(COR_HDR_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT AS MONEY))" +
                                  "       FROM    COR_TRN_DEDUCTEE_DETAILS," +
                                  "              COR_TRN_CHALLAN," +
                                  "              COR_HDR_DEDUCTEE_DETAILS" +
@@ -1592,15 +1592,15 @@ namespace PRINONEX.FormRpt
                                  "      AND     COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID          = COR_TRN_CHALLAN.TRN_CHALLAN_ID" +
                                  "      AND     COR_TRN_DEDUCTEE_DETAILS.MODE                    = 'U'" +
                                  "      AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID         = " + grdvDescription.Rows[grdvDescription.CurrentCell.RowIndex].Cells[1].Value.ToString() +
-                                 "      AND     COR_TRN_DEDUCTEE_DETAILS.TAX_AMOUNT           <> COR_HDR_DEDUCTEE_DETAILS.TAX_AMOUNT";
+                                 "      AND     COR_TRN_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT           <> COR_HDR_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT";
                     else if (cls.J_Var.J_pDatabaseType == cls.J_DatabaseType.MsAccess)
                         strSQL = "INSERT INTO " + strTmpTable + "(BATCH_HEADER_ID,CHALLAN_ID,DEDUCTEE_SL_NO,FIELD,NEW_VALUE,OLD_VALUE)" +
                                  "      SELECT  COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID," +
                                  "              COR_TRN_CHALLAN.SL_NO," +
                                  "              COR_TRN_DEDUCTEE_DETAILS.SL_NO," +
-                                 "              'Tax Amount'," +
-                                 "              CSTR(FORMAT(COR_TRN_DEDUCTEE_DETAILS.TAX_AMOUNT,'0.00'))," +
-                                 "              CSTR(FORMAT(COR_HDR_DEDUCTEE_DETAILS.TAX_AMOUNT,'0.00'))" +
+                                 "              'Surcharge'," +
+                                 "              CSTR(FORMAT(COR_TRN_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT,'0.00'))," +
+                                 "              CSTR(FORMAT(COR_HDR_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT,'0.00'))" +
                                  "       FROM    COR_TRN_DEDUCTEE_DETAILS," +
                                  "              COR_TRN_CHALLAN," +
                                  "              COR_HDR_DEDUCTEE_DETAILS" +
@@ -1608,7 +1608,7 @@ namespace PRINONEX.FormRpt
                                  "      AND     COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID          = COR_TRN_CHALLAN.TRN_CHALLAN_ID" +
                                  "      AND     COR_TRN_DEDUCTEE_DETAILS.MODE                    = 'U'" +
                                  "      AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID         = " + grdvDescription.Rows[grdvDescription.CurrentCell.RowIndex].Cells[1].Value.ToString() +
-                                 "      AND     COR_TRN_DEDUCTEE_DETAILS.TAX_AMOUNT           <> COR_HDR_DEDUCTEE_DETAILS.TAX_AMOUNT";
+                                 "      AND     COR_TRN_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT           <> COR_HDR_DEDUCTEE_DETAILS.SURCHARGE_AMOUNT";
                     dmlService.J_ExecSql(strSQL);
                     #endregion
 
@@ -1690,7 +1690,7 @@ namespace PRINONEX.FormRpt
                                  "      SELECT  COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID," +
                                  "              COR_TRN_CHALLAN.SL_NO," +
                                  "              COR_TRN_DEDUCTEE_DETAILS.SL_NO," +
-                                 "              'Tax Deducted Amount'," +
+                                 "              'Tax Deposited Amount'," +
                                  "              CONVERT(VARCHAR, CAST(COR_TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT AS MONEY))," +
                                  "              CONVERT(VARCHAR, CAST(COR_HDR_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT AS MONEY))" +
                                  "       FROM    COR_TRN_DEDUCTEE_DETAILS," +
@@ -1706,7 +1706,7 @@ namespace PRINONEX.FormRpt
                                  "      SELECT  COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID," +
                                  "              COR_TRN_CHALLAN.SL_NO," +
                                  "              COR_TRN_DEDUCTEE_DETAILS.SL_NO," +
-                                 "              'Tax Deducted Amount'," +
+                                 "              'Tax Deposited Amount'," +
                                  "              CSTR(FORMAT(COR_TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT,'0.00'))," +
                                  "              CSTR(FORMAT(COR_HDR_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT,'0.00'))" +
                                  "       FROM    COR_TRN_DEDUCTEE_DETAILS," +

@@ -41,10 +41,9 @@ namespace PRINONEX.FormRpt
 
                 //Retrieve last worked company
                 this.intLastWorkedCompanyID = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_ID FROM TRN_LAST_WORKED")));
-                // The name read here is the bare COMPANY_NAME. Every company combo is filled with
-                // a 'NAME [TAN]' display string, so any preselection by this text depends on how
-                // Text matching treats that display value.
-                this.strLastWorkedCompanyName = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME FROM MST_TRANSACTING_PARTY WHERE COMPANY_ID = " + intLastWorkedCompanyID));
+                // The name is read as 'NAME [TAN]', the display string every company combo is
+                // filled with, so that setting a combo's Text to it selects the company.
+                this.strLastWorkedCompanyName = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME + ' [' + TAN_NO + ']' FROM MST_TRANSACTING_PARTY WHERE COMPANY_ID = " + intLastWorkedCompanyID));
 
                 //Retrieving last worked form number
                 this.strLastWorkedFormNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FORM_NO FROM TRN_LAST_WORKED"));

@@ -557,6 +557,8 @@ namespace PRINONEX.FormRpt
 						J_objDataSetDeductedSummary = dmlService.J_ExecSqlReturnDataSet(J_strSubreport);
 						rptcls.OpenSubreport("crSubRptDeductedSummary").SetDataSource(J_objDataSetDeductedSummary.Tables[0]);
 						J_objDataSetDeducteeDetails = dmlService.J_ExecSqlReturnDataSet(J_strSubReperotQuery);				
+						if (J_Var.J_pReportEnumIndex == (int)J_Reports.CertForm1624QPartB)
+							ApplyForm16PartBOptions(J_objDataSetDeducteeDetails.Tables[0]);
 						rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(J_objDataSetDeducteeDetails.Tables[0]);
 						J_objDataSetAnnextureA = dmlService.J_ExecSqlReturnDataSet(J_strAnnextureAQuery);
 						rptcls.OpenSubreport("crSubRptAnnextureA").SetDataSource(J_objDataSetAnnextureA.Tables[0]);
@@ -1059,6 +1061,8 @@ namespace PRINONEX.FormRpt
 					J_objDataSetDeductedSummary = dmlService.J_ExecSqlReturnDataSet(J_strSubreport);
 					rptcls.OpenSubreport("crSubRptDeductedSummary").SetDataSource(J_objDataSetDeductedSummary.Tables[0]);
 					J_objDataSetDeducteeDetails = dmlService.J_ExecSqlReturnDataSet(J_strSubReperotQuery);				
+					if (J_Var.J_pReportEnumIndex == (int)J_Reports.CertForm1624QPartB)
+						ApplyForm16PartBOptions(J_objDataSetDeducteeDetails.Tables[0]);
 					rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(J_objDataSetDeducteeDetails.Tables[0]);
 					J_objDataSetAnnextureA = dmlService.J_ExecSqlReturnDataSet(J_strAnnextureAQuery);
 					rptcls.OpenSubreport("crSubRptAnnextureA").SetDataSource(J_objDataSetAnnextureA.Tables[0]);
@@ -1086,6 +1090,28 @@ namespace PRINONEX.FormRpt
 		/// </summary>
 		void PrintCertForm1624QPartB() {
 			PrintCertForm1624Q();
+		}
+
+		/// <summary>
+		/// Part B's two options on the salary details it prints: with chkBox1 a blank or zero sub-total reads 'NIL';
+		/// the Tax Relief u/s 87A is printed only with chkBox2.
+		/// </summary>
+		void ApplyForm16PartBOptions(System.Data.DataTable J_objSalaryDetails) {
+			if (!chkBox2.Checked && J_objSalaryDetails.Columns.Contains("REBATE_US_87A_AMOUNT"))
+				J_objSalaryDetails.Columns.Remove("REBATE_US_87A_AMOUNT");
+			if (!chkBox1.Checked)
+				return;
+			foreach (System.Data.DataColumn J_objColumn in new System.Collections.ArrayList(J_objSalaryDetails.Columns)) {
+				if (!System.Text.RegularExpressions.Regex.IsMatch(J_objColumn.ColumnName, "_TOTAL[0-9]*$|TOTAL(_[A-Z0-9]+)*_AMOUNT[0-9]*$"))
+					continue;
+				System.Data.DataColumn J_objText = J_objSalaryDetails.Columns.Add(J_objColumn.ColumnName + "_NIL", typeof(string));
+				foreach (System.Data.DataRow J_objRow in J_objSalaryDetails.Rows)
+					J_objRow[J_objText] = cmnService.J_ReturnDoubleValue(System.Convert.ToString(J_objRow[J_objColumn])) == 0 ? "NIL" : System.Convert.ToString(J_objRow[J_objColumn]);
+				int J_intOrdinal = J_objColumn.Ordinal;
+				J_objSalaryDetails.Columns.Remove(J_objColumn);
+				J_objText.ColumnName = J_objColumn.ColumnName;
+				J_objText.SetOrdinal(J_intOrdinal);
+			}
 		}
 
 		/// <summary>

@@ -155,7 +155,7 @@ namespace PRINONEX.FormRpt
             // grpCombo
             this.grpCombo.Name = "grpCombo";
             this.grpCombo.Location = new Point(11, 42);
-            this.grpCombo.Size = new Size(300, 130);
+            this.grpCombo.Size = new Size(300, 165);
             this.grpCombo.Visible = false;
             this.grpCombo.Enter += new EventHandler(this.grpCombo_Enter);
             this.Panel2.Controls.Add(this.grpCombo);

@@ -350,31 +350,31 @@ namespace PRINONEX.FormRpt
                             }
                         }                        
                         break;
-                    // In the quarter-wise reports cmbCombo1 is the year and cmbCombo2 the company.
+                    // In the quarter-wise reports cmbCombo1 is the company and cmbCombo2 the year.
                     // cmbCombo3 holds the form number and cmbCombo4 the quarter, and these two are
                     // checked only for blank text.
                     case J_Reports.QuarterWiseChallanReport:
                         if (cmbCombo1.Text == "")
                         {
-                            cmnService.J_UserMessage("Financial Year - Cannot be Blank");
+                            cmnService.J_UserMessage("Company - Cannot be Blank");
                             cmbCombo1.Select();
                             return false;
                         }
                         if (cmbCombo1.SelectedIndex <= 0)
                         {
-                            cmnService.J_UserMessage("Financial Year - Invalid");
+                            cmnService.J_UserMessage("Company - Invalid");
                             cmbCombo1.Select();
                             return false;
                         }
                         if (cmbCombo2.Text == "")
                         {
-                            cmnService.J_UserMessage("Company - Cannot be Blank");
+                            cmnService.J_UserMessage("Financial Year - Cannot be Blank");
                             cmbCombo2.Select();
                             return false;
                         }
                         if (cmbCombo2.SelectedIndex <= 0)
                         {
-                            cmnService.J_UserMessage("Company - Invalid");
+                            cmnService.J_UserMessage("Financial Year - Invalid");
                             cmbCombo2.Select();
                             return false;
                         }
@@ -394,25 +394,25 @@ namespace PRINONEX.FormRpt
                     case J_Reports.QuarterWiseDeducteeReport:
                         if (cmbCombo1.Text == "")
                         {
-                            cmnService.J_UserMessage("Financial Year - Cannot be Blank");
+                            cmnService.J_UserMessage("Company - Cannot be Blank");
                             cmbCombo1.Select();
                             return false;
                         }
                         if (cmbCombo1.SelectedIndex <= 0)
                         {
-                            cmnService.J_UserMessage("Financial Year - Invalid");
+                            cmnService.J_UserMessage("Company - Invalid");
                             cmbCombo1.Select();
                             return false;
                         }
                         if (cmbCombo2.Text == "")
                         {
-                            cmnService.J_UserMessage("Company - Cannot be Blank");
+                            cmnService.J_UserMessage("Financial Year - Cannot be Blank");
                             cmbCombo2.Select();
                             return false;
                         }
                         if (cmbCombo2.SelectedIndex <= 0)
                         {
-                            cmnService.J_UserMessage("Company - Invalid");
+                            cmnService.J_UserMessage("Financial Year - Invalid");
                             cmbCombo2.Select();
                             return false;
                         }

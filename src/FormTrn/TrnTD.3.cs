@@ -749,9 +749,9 @@ namespace PRINONEX.FormTrn
                         }
 
                         //'*******Filer and Transaction Code Validation
-                        if (lblCodeFilerStatusBank.Text == "1")
+                        if (lblFilerStatusCode.Text == "B")
                         {
-                            if (lblFilerStatusCode.Text != "B")
+                            if (lblCodeFilerStatusBank.Text != "1")
                             {
                                 cmnService.J_UserMessage("Transaction Code : '" + cmbTPCode.Text + "' is invalid for Filer status : '" + lblFilerStatus.Text + "'");
                                 cmbTPCode.Select();
@@ -759,9 +759,9 @@ namespace PRINONEX.FormTrn
                             }
                         }
 
-                        if (lblCodeFilerStatusCompany.Text == "1")
+                        if (lblFilerStatusCode.Text == "C")
                         {
-                            if (lblFilerStatusCode.Text != "C")
+                            if (lblCodeFilerStatusCompany.Text != "1")
                             {
                                 cmnService.J_UserMessage("Transaction Code : '" + cmbTPCode.Text + "' is invalid for Filer status : '" + lblFilerStatus.Text + "'");
                                 cmbTPCode.Select();
@@ -769,9 +769,9 @@ namespace PRINONEX.FormTrn
                             }
                         }
 
-                        if (lblCodeFilerStatusGovt.Text == "1")
+                        if (lblFilerStatusCode.Text == "G")
                         {
-                            if (lblFilerStatusCode.Text != "G")
+                            if (lblCodeFilerStatusGovt.Text != "1")
                             {
                                 cmnService.J_UserMessage("Transaction Code : '" + cmbTPCode.Text + "' is invalid for Filer status : '" + lblFilerStatus.Text + "'");
                                 cmbTPCode.Select();
@@ -779,9 +779,9 @@ namespace PRINONEX.FormTrn
                             }
                         }
 
-                        if (lblCodeFilerStatusOthers.Text == "1")
+                        if (lblFilerStatusCode.Text != "B" && lblFilerStatusCode.Text != "C" && lblFilerStatusCode.Text != "G")
                         {
-                            if (lblFilerStatusCode.Text != "O")
+                            if (lblCodeFilerStatusOthers.Text != "1")
                             {
                                 cmnService.J_UserMessage("Transaction Code : '" + cmbTPCode.Text + "' is invalid for Filer status : '" + lblFilerStatus.Text + "'");
                                 cmbTPCode.Select();

@@ -5,10 +5,12 @@
 // "Data Source=<database file>"; a database file that does not exist is made blank from the schema
 // file (Schema=<file>, relative to the program's folder), as an installer's blank database would be.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Mono.Data.Sqlite;
 
 namespace AccessDb
@@ -199,7 +201,46 @@ namespace AccessDb
             return AccessText.TryImport(CommandText, connection.Inner, transaction == null ? null : transaction.Inner) ?? Ready().ExecuteNonQuery();
         }
         public override object ExecuteScalar() { return Ready().ExecuteScalar(); }
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Ready().ExecuteReader(behavior); }
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            SqliteDataReader reader = Ready().ExecuteReader(behavior);
+            if ((behavior & CommandBehavior.SchemaOnly) != 0 || Enumerable.Range(0, reader.FieldCount).All(i => reader.GetDataTypeName(i) != ""))
+                return reader;
+            using (reader)
+                return Typed(reader).CreateDataReader();
+        }
+
+        /// <summary>
+        /// Reads a result that has expression columns, which SQLite types row by row: as in Jet, such a column takes
+        /// the type of all its values, and one that mixes text and numbers is text.
+        /// </summary>
+        private static DataTable Typed(SqliteDataReader reader)
+        {
+            var table = new DataTable();
+            var declared = new List<Type>();
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                string name = reader.GetName(i) == "" ? "Column" : reader.GetName(i);
+                for (int n = 1; table.Columns.Contains(name); n++) name = reader.GetName(i) + n;
+                table.Columns.Add(name, reader.GetFieldType(i));
+                declared.Add(reader.GetDataTypeName(i) == "" ? null : reader.GetFieldType(i));
+            }
+            var rows = new List<object[]>();
+            while (reader.Read())
+            {
+                var values = new object[reader.FieldCount];
+                reader.GetValues(values);
+                rows.Add(values);
+            }
+            for (int i = 0; i < table.Columns.Count; i++)
+            {
+                var types = rows.Select(r => r[i]).Where(v => !(v is DBNull)).Select(v => v.GetType()).Distinct().ToList();
+                if (declared[i] == null && types.Count > 0)
+                    table.Columns[i].DataType = types.Count == 1 ? types[0] : types.Contains(typeof(string)) ? typeof(string) : typeof(double);
+            }
+            foreach (object[] values in rows) table.Rows.Add(values);
+            return table;
+        }
 
         protected override void Dispose(bool disposing)
         {
