@@ -351,7 +351,7 @@ namespace PRINONEX.FormRpt
             this.grpMonth.Controls.Add(this.label10);
             // grpSort
             this.grpSort.Name = "grpSort";
-            this.grpSort.Location = new Point(11, 135);
+            this.grpSort.Location = new Point(650, 135);
             this.grpSort.Size = new Size(210, 121);
             this.grpSort.Text = "Sort On";
             this.grpSort.Visible = false;
