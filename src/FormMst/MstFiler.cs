@@ -148,8 +148,8 @@ namespace PRINONEX.FormMst
                 return;
             }
 
-            // The returns keep their own copy of the filer in TRN_FILER_INFO: a filer with returns is made inactive
-            // instead, so that the transaction form no longer lists it.
+            // The returns keep their own copy of the filer in TRN_FILER_INFO: a filer with returns is not deleted; the
+            // form asks for Inactive to be ticked and saved, so that the transaction form no longer lists it.
             strSQL = "SELECT COUNT(*) FROM TRN_FILER_INFO WHERE FILER_ID = @P0";
             if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(dmlService.J_ParameterCommand(lngFilerId), strSQL)) > 0)
             {

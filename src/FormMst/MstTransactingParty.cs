@@ -137,8 +137,8 @@ namespace PRINONEX.FormMst
                 return;
             }
 
-            // The transaction form reads its entries with an inner join to the party: a party with entries is made
-            // inactive instead, so that the lookup no longer offers it.
+            // The transaction form reads its entries with an inner join to the party: a party with entries is not
+            // deleted; the form asks for Inactive to be ticked and saved, so that the lookup no longer offers it.
             strSQL = "SELECT COUNT(*) FROM TRN_TD WHERE TRANSACTING_PARTY_ID = @P0";
             if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(dmlService.J_ParameterCommand(lngPartyId), strSQL)) > 0)
             {
