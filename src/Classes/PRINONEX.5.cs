@@ -235,8 +235,8 @@ namespace PRINONEX.Classes
                                      "TRN_CHALLAN.SL_NO                                      AS CHALLAN_SL_NO," +
                                      "TRN_DEDUCTEE_DETAILS.DEDUCTEE_DETAIL_ID, " +
                                      "TRN_DEDUCTEE_DETAILS.SL_NO                             AS DEDUCTEE_SL_NO,  " +
-                                     "MST_DEDUCTEE.DEDUCTEE_NAME,  " +
-                                     "MST_DEDUCTEE.DEDUCTEE_PAN,   " +
+                                     DeducteeName + ",  " +
+                                     strPan + ",   " +
                                      "TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT," +
                                      "TRN_DEDUCTEE_DETAILS.TAX_AMOUNT," +
                                      "TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT," +
@@ -256,10 +256,10 @@ namespace PRINONEX.Classes
                           "FROM      TRN_DEDUCTEE_DETAILS,                         "+
                                      "TRN_CHALLAN, " +
                                      "TRN_BASIC_INFO, " +
-                                     "MST_DEDUCTEE," +
+                                     (FormNo == "24Q" ? "MST_EMPLOYEE," : "MST_DEDUCTEE,") +
                                      "MST_TRANSACTING_PARTY, " +
                                      "MST_ASSESSMENT " +
-                          "WHERE      TRN_DEDUCTEE_DETAILS.PARTY_ID      = MST_DEDUCTEE.DEDUCTEE_ID  " +
+                          "WHERE      TRN_DEDUCTEE_DETAILS.PARTY_ID      = " + DeducteeId + "  " +
                           "AND        TRN_DEDUCTEE_DETAILS.CHALLAN_ID    = TRN_CHALLAN.CHALLAN_ID " +
                           "AND        TRN_CHALLAN.BASIC_INFO_ID          = TRN_BASIC_INFO.BASIC_INFO_ID  " +
                           "AND        TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID " +
