@@ -177,7 +177,8 @@ namespace PRINONEX.Classes
                 strSQL = @"SELECT COUNT(BASIC_INFO_ID) FROM TEMP_STACK_BASIC_INFO
                            WHERE  BATCH_ID          = " + T_pBasicInfoId + @"
                            AND    USER_SERIAL       <> '" + EscapeSql(T_pProductSerial) + @"' 
-                           AND    CORRECTION_RETURN = " + intCorrRet;
+                           AND    CORRECTION_RETURN = " + intCorrRet + @"
+                           AND    MODULE_NAME       ='" + EscapeSql(strModule) + @"'";
             }
             if (cmnService.J_NullToZero(dmlService.J_ExecSqlReturnScalar(dmlService.J_pCommand, strSQL)) > 0)
             {
@@ -188,7 +189,7 @@ namespace PRINONEX.Classes
                                     LAST_UPDATED_TIME, 
                                     LOGIN_TIME 
                            FROM     TEMP_STACK_BASIC_INFO
-                           WHERE    BATCH_ID = " + T_pBasicInfoId + " AND CORRECTION_RETURN = " + intCorrRet + @" AND    MODULE_NAME       ='" + EscapeSql(strModule) + @"'";
+                           WHERE    (BATCH_ID = " + T_pBasicInfoId + " OR " + T_pBasicInfoId + " = 0) AND CORRECTION_RETURN = " + intCorrRet + @" AND    MODULE_NAME       ='" + EscapeSql(strModule) + @"'";
                 dr = dmlService.J_ExecSqlReturnReader(dmlService.J_pCommand, strSQL);
                 if (dr == null) return false;
                 while (dr.Read())
@@ -204,12 +205,12 @@ namespace PRINONEX.Classes
                 if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
                     strSQL = @"SELECT DATEDIFF(N,LAST_UPDATED_TIME," + GetServerDateTime() + @")
                                FROM   TEMP_STACK_BASIC_INFO
-                               WHERE  BATCH_ID          = " + T_pBasicInfoId + @" 
+                               WHERE  (BATCH_ID          = " + T_pBasicInfoId + " OR " + T_pBasicInfoId + @" = 0) 
                                AND    CORRECTION_RETURN = " + intCorrRet + " AND MODULE_NAME ='" + EscapeSql(strModule) + @"'";
                 else if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess)
                     strSQL = @"SELECT DATEDIFF('n',LAST_UPDATED_TIME,CDATE(" + GetServerDateTime() + @"))
                                FROM   TEMP_STACK_BASIC_INFO
-                               WHERE  BATCH_ID          = " + T_pBasicInfoId + @" 
+                               WHERE  (BATCH_ID          = " + T_pBasicInfoId + " OR " + T_pBasicInfoId + @" = 0) 
                                AND    CORRECTION_RETURN = " + intCorrRet + " AND MODULE_NAME ='" + EscapeSql(strModule) + @"'";
                 // Same staleness rule as the single-return overload: the age in minutes must
                 // exceed 2 * T_pLockInterval before the user is offered a takeover.
