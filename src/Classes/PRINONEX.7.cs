@@ -363,9 +363,11 @@ namespace PRINONEX.Classes
                 if (T_PackageType == 2)//For server
                 {
                     if (GetServerName() != "")
-                        lctdt = cmnService.J_DateOperator() + RemoteDateTime(GetServerName()) + cmnService.J_DateOperator();
+                        lctdt = RemoteDateTime(GetServerName());
                     if (lctdt == "")
                         lctdt = "null";
+                    else
+                        lctdt = cmnService.J_DateOperator() + lctdt + cmnService.J_DateOperator();
                 }
                 else if (T_PackageType == 1)//For single user version for Access
                 {
