@@ -167,6 +167,7 @@ namespace PRINONEX.Classes
                 using (ZipOutputStream ZIP_OutputStream = new ZipOutputStream(File.Create(OutputFilePath)))
                 {
                     ZIP_OutputStream.SetLevel(CompressionLevel);
+                    ZIP_OutputStream.Password = Password;
 
                     byte[] Buffer = new byte[4096];
                     // Only the file name is stored, so the archive carries no directory path from
@@ -199,6 +200,7 @@ namespace PRINONEX.Classes
             }
             catch (Exception)
             {
+                throw;
             }
         }
         public string GetDotNetVersion()
