@@ -321,6 +321,9 @@ namespace PRINONEX.Tests
         public void CertificateForm16A26QAsPdf()
         {
             string strOutput = Path.Combine(folder, "Form16A");
+            // The chosen folder exists and holds another file: the file stays.
+            Directory.CreateDirectory(strOutput);
+            File.WriteAllText(Path.Combine(strOutput, "earlier.txt"), "");
             Run("mnuForm16A26Q", d =>
             {
                 Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q1"); Pick(d, "cmbCombo3", Acme); Tick(d, "grdvNewDescription");
@@ -331,6 +334,7 @@ namespace PRINONEX.Tests
 
             string[] arrFiles = Directory.GetFiles(strOutput, "*.pdf");
             Assert.Single(arrFiles);
+            Assert.True(File.Exists(Path.Combine(strOutput, "earlier.txt")));
             iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(arrFiles[0]);
             Assert.Contains("| BHARAT STEEL | AABCB1234C", string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n)))));
             reader.Close();

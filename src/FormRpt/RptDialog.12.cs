@@ -118,17 +118,17 @@ namespace PRINONEX.FormRpt
                     else
                         strOutputFolderPathDest = Path.Combine(txtOutputFolderPath.Text, "Temp");
 
-                    // When the output folder already exists, the user must confirm before it is
+                    // When the staging folder already exists, the user must confirm before it is
                     // removed with everything in it (recursive delete). Answering No returns
                     // before any file or folder is written.
-                    if (Directory.Exists(txtOutputFolderPath.Text))
+                    if (Directory.Exists(strOutputFolderPathDest))
                     {
 
                         if (cmnService.J_UserMessage("A folder with same name already exists\nDo you want to replace it ?", MessageBoxButtons.YesNo) == DialogResult.No)
                         {
                             return;
                         }
-                        Directory.Delete(txtOutputFolderPath.Text, true);
+                        Directory.Delete(strOutputFolderPathDest, true);
                     }
 
                     // The total used in the progress text is the number of payee ids to export.
@@ -137,7 +137,7 @@ namespace PRINONEX.FormRpt
                     lblExportPDFStatus.Text = "";
                     string strRecordProcessed = "PDF(S) Processed...";
                     // Directory.CreateDirectory creates every missing level of the staging path,
-                    // including the output folder just deleted above.
+                    // including the output folder if it does not exist yet.
                     Directory.CreateDirectory(strOutputFolderPathDest);
 
                     // One report is built and exported per payee id. Each query below filters with
@@ -466,8 +466,8 @@ namespace PRINONEX.FormRpt
                         int i = 0;
                         // This loop picks a destination name that does not collide with a file
                         // already in the output folder. If "ABCDEFGHIJ.pdf" exists, the name
-                        // becomes "ABCDEFGHIJ_1", then "ABCDEFGHIJ_2", and so on. Substring(0, 10)
-                        // cuts back to the base each time, so the suffix is replaced rather than
+                        // becomes "ABCDEFGHIJ_1", then "ABCDEFGHIJ_2", and so on. J_Left of the
+                        // payee's name rebuilds the base each time, so the suffix is replaced rather than
                         // appended, giving "_2" and never "_1_2". The counter i restarts at zero
                         // for every payee.
                         do
@@ -475,7 +475,7 @@ namespace PRINONEX.FormRpt
                             if (cmnService.J_IsFileExist(Path.Combine(txtOutputFolderPath.Text, strFileName) + ".pdf") == true)
                             {
                                 i = i + 1;
-                                strFileName = (strFileName.Substring(0, 10) + "_" + i);
+                                strFileName = (cmnService.J_Left(strSelectedGridItemsArrWithSearch[j], 10) + "_" + i);
                             }
                         } while (cmnService.J_IsFileExist(Path.Combine(txtOutputFolderPath.Text, strFileName) + ".pdf") == true);
 
