@@ -53,8 +53,8 @@ namespace PRINONEX.FormRpt
                         strSelectedGridItemsWithSearch = strSelectedGridItemsWithSearch + Convert.ToString(objcertRpt.Tables[0].Rows[index]["ITEM_ID"]) + ",";
                         arrItemID[index] = Convert.ToString(objcertRpt.Tables[0].Rows[index]["ITEM_ID"]);
                         // Names are cut to ten characters here. The suffix logic further down
-                        // takes Substring(0, 10) of this value when it builds a numbered file
-                        // name.
+                        // takes at most the first ten characters of this value when it builds a
+                        // numbered file name.
                         arrItem[index] = cmnService.J_Left(Convert.ToString(objcertRpt.Tables[0].Rows[index]["ITEM_NAME"]), 10);
                     }
                     // This assumes the temp table returned at least one row. With zero rows the
@@ -113,23 +113,23 @@ namespace PRINONEX.FormRpt
 
                     else
                         strRptOutputFolderPath = System.IO.Path.Combine(txtOutputFolderPath.Text, "Temp");
-                    // This checks the user's chosen output folder itself, not the temp subfolder.
-                    // When it exists and the user answers Yes, the whole folder and everything in
-                    // it is removed recursively before the export starts. Answering No leaves the
-                    // method without writing anything.
-                    if (System.IO.Directory.Exists(txtOutputFolderPath.Text))
+                    // This checks the temp subfolder inside the chosen output folder, not the
+                    // output folder itself. When it exists and the user answers Yes, the temp
+                    // folder and everything in it is removed recursively before the export starts.
+                    // Answering No leaves the method without writing anything.
+                    if (System.IO.Directory.Exists(strRptOutputFolderPath))
                     {
                         if (cmnService.J_UserMessage("A folder with same name already exists\nDo you want to replace it ?", MessageBoxButtons.YesNo)
                             == System.Windows.Forms.DialogResult.No) return;
 
-                        System.IO.Directory.Delete(txtOutputFolderPath.Text, true);
+                        System.IO.Directory.Delete(strRptOutputFolderPath, true);
                     }
                     lngCertCount = arrItemID.Length;
                     lblExportPDFStatus.Text = "";
                     string strCertProcessedMsg = "PDF(S) Processed...";
 
 
-                    // The temp folder is created after the possible delete of the output folder.
+                    // The temp folder is created after the possible delete of an old temp folder.
                     // CreateDirectory also creates the output folder and any missing parents, so
                     // the later copies into txtOutputFolderPath have a target.
                     System.IO.Directory.CreateDirectory(strRptOutputFolderPath);
@@ -505,13 +505,12 @@ namespace PRINONEX.FormRpt
                             {
                                 intConvert = intConvert + 1;
 
-                                // The suffix is built from the first ten characters of the current
-                                // name, so a name that already carries "_1" is cut back to its
-                                // base before "_2" is added. The name therefore grows as base_1,
-                                // base_2 and so on instead of base_1_2. This relies on arrItem
-                                // holding names cut to ten characters by J_Left, or grid values of
-                                // at least that length.
-                                strOutputFileName = strOutputFileName.Substring(0, 10) + "_" + intConvert;
+                                // The suffix is built from at most the first ten characters of the
+                                // base name in arrItem, so a name that already carries "_1" is
+                                // replaced by its base before "_2" is added. The name therefore
+                                // grows as base_1, base_2 and so on instead of base_1_2. Names
+                                // shorter than ten characters are used whole.
+                                strOutputFileName = cmnService.J_Left(arrItem[intCert], 10) + "_" + intConvert;
                             }
                         } while (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, strOutputFileName) + ".pdf"));
                         // The file is copied out of the temp folder and the temp copy is then
