@@ -69,9 +69,8 @@ namespace PRINONEX.FormRpt
                           array[intRecNo] =  Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_ID"]);
                           
                         // The file name is the first 10 characters of the item name. The clash
-                        // handling further down takes Substring(0, 10) of this name, so a name
-                        // shorter than 10 characters will throw when it clashes with an existing
-                        // file.
+                        // handling further down takes at most the first 10 characters of this
+                        // name.
                         array1[intRecNo] =  cmnService.J_Left(Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_NAME"]),10);
                        
                       }
@@ -127,20 +126,20 @@ namespace PRINONEX.FormRpt
     						singleInputFile = Path.Combine(txtOutputFolderPath.Text,factoryFolder);
     					else
     						singleInputFile = Path.Combine(txtOutputFolderPath.Text,"Temp");
-                        // Confirming here deletes the whole output folder recursively, including
-                        // any files the user kept there. Declining aborts the export.
-                        if (Directory.Exists(txtOutputFolderPath.Text) == true)
+                        // Confirming here deletes an existing temporary folder recursively; the
+                        // rest of the output folder is left alone. Declining aborts the export.
+                        if (Directory.Exists(singleInputFile) == true)
         				{
         					if (cmnService.J_UserMessage("A folder with same name already exists" + "\n" + "Do you want to replace it ?" , MessageBoxButtons.YesNo) == DialogResult.No)
         						return;
-        					Directory.Delete(txtOutputFolderPath.Text, true);
+        					Directory.Delete(singleInputFile, true);
         				} 
                         // Used only as the denominator of the progress label.
                         lngTotNoSelectedItemPDFProcess = array.Length;
                         lblExportPDFStatus.Text = "";
                         string pdfprocesses="PDF(S) Processed...";
-                        // Created after the delete above, because the temporary folder lives
-                        // inside the output folder and would otherwise be removed with it.
+                        // Created after the delete above, which removes any earlier temporary
+                        // folder.
                         // CreateDirectory also creates the output folder itself.
                         Directory.CreateDirectory(singleInputFile);
                         // Each iteration builds and exports the report for exactly one payee id,
@@ -149,7 +148,7 @@ namespace PRINONEX.FormRpt
                         {
                             // exportingFileName is changed by the clash loop below, so it is
                             // reloaded from array1 for every payee.
-                            exportingFileName = array1[intIndexValue];
+                            exportingFileName = string.Join("_", array1[intIndexValue].Split(Path.GetInvalidFileNameChars()));
                             
                             // Main report data: one row per payee, challan and section, with tax
                             // deposited summed per group. The ORDER BY sets the order in which the
@@ -469,6 +468,7 @@ namespace PRINONEX.FormRpt
                         long fileCount = 0;
                         
                         string strOutputPDFFileName=Path.Combine(txtOutputFolderPath.Text,exportingFileName)+".pdf";
+                        string baseFileName = exportingFileName;
                         // Adds _1, _2 and so on until an unused name is found. The base is always
                         // the first 10 characters, so "ABCDEFGHIJ" is tried as ABCDEFGHIJ, then
                         // ABCDEFGHIJ_1, then ABCDEFGHIJ_2.
@@ -478,7 +478,7 @@ namespace PRINONEX.FormRpt
                             {
                                 fileCount=fileCount+1;
 
-                                exportingFileName=exportingFileName.Substring(0, 10) + "_" + fileCount;
+                                exportingFileName=baseFileName.Substring(0, Math.Min(10, baseFileName.Length)) + "_" + fileCount;
                                 strOutputPDFFileName =Path.Combine(txtOutputFolderPath.Text,exportingFileName)+".pdf";
                             }
                             else
