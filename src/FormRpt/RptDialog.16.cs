@@ -124,8 +124,8 @@ namespace PRINONEX.FormRpt
                         // then January to March, which is the order of a year that starts in
                         // April.
                         string[,] strPeriodOrderSec = { { strPeriodOrderOne + " > 3", "F", "0", "T" }, { strPeriodOrderOne + " <= 3", "F", "1", "T" } };
-                        // Rows sort by deductee name, then year order, then section number.
-                        strPeriodOrder = " ORDER BY MST_DEDUCTEE.DEDUCTEE_NAME, " + cmnService.J_SQLDBFormat(strPeriodOrderSec, J_SQLColFormat.Case_End) + ", MST_SECTION.SECTION_NO";
+                        // Rows sort by deductee name, then year order, then month, then section number.
+                        strPeriodOrder = " ORDER BY MST_DEDUCTEE.DEDUCTEE_NAME, " + cmnService.J_SQLDBFormat(strPeriodOrderSec, J_SQLColFormat.Case_End) + ", " + strPeriodOrderOne + ", MST_SECTION.SECTION_NO";
                         // The header shows the month names exactly as chosen in the two combos.
                         rpttxtobj.Text = "From : " + cmbCombo3.Text + " To : " + cmbCombo4.Text; //For CrystalReport
 
@@ -332,7 +332,10 @@ namespace PRINONEX.FormRpt
                         }
 
                         //Modified on 26.07.2013 .Problem:- The TDS summary report have wrong order: month wise
-                        strPeriodOrder = " ORDER BY MST_EMPLOYEE.EMPLOYEE_NAME,IIF(Month(TRN_DEDUCTEE_DETAILS.PAYMENT_DATE)>3, 0, 1), MONTH(TRN_DEDUCTEE_DETAILS.PAYMENT_DATE)";
+                        if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
+                            strPeriodOrder = " ORDER BY MST_EMPLOYEE.EMPLOYEE_NAME, CASE WHEN DATEPART(M, CAST(CONVERT(CHAR(10), TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, 101) AS DATETIME)) > 3 THEN 0 ELSE 1 END, DATEPART(M, CAST(CONVERT(CHAR(10), TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, 101) AS DATETIME))";
+                        else
+                            strPeriodOrder = " ORDER BY MST_EMPLOYEE.EMPLOYEE_NAME,IIF(Month(TRN_DEDUCTEE_DETAILS.PAYMENT_DATE)>3, 0, 1), MONTH(TRN_DEDUCTEE_DETAILS.PAYMENT_DATE)";
                         //end of Modified on 26.07.2013
                         rpttxtobj.Text = "From : " + cmbCombo3.Text + " To : " + cmbCombo4.Text; //For CrystalReport
 
