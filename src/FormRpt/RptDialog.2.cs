@@ -387,8 +387,8 @@ namespace PRINONEX.FormRpt
 
                             grdvRow.Cells[0].Value = false;
 
-                            //don't raise event grdvDescription_CellValueChanged() because we insert/delete in event 
-                            blnExitGrid = false;
+                            //raise event grdvDescription_CellValueChanged() again for later ticks
+                            blnExitGrid = true;
                         }
                         // The label text is reset only when rows are being unticked.
                         strSelectedLabel = "";
@@ -461,7 +461,10 @@ namespace PRINONEX.FormRpt
                         {
                             if (grdvRow.Cells[1].Value == null == false)
                             {
-                                dmlService.J_ExecSql("DELETE FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(grdvRow.Cells[1].Value))); ;
+                                if (blnTextGrid == false)
+                                    dmlService.J_ExecSql("DELETE FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(grdvRow.Cells[1].Value))); 
+                                else
+                                    dmlService.J_ExecSql("DELETE FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_NAME ='" + cmnService.J_ReplaceQuote(Convert.ToString(grdvRow.Cells[1].Value)) + " - " + cmnService.J_ReplaceQuote(Convert.ToString(grdvRow.Cells[2].Value)) + "'");
                             }
                         }
 
