@@ -68,13 +68,13 @@ namespace PRINONEX.FormRpt
                                 "COR_TRN_CHALLAN.CHALLAN_NO              AS CHALLAN_NO,        " +
                                 "COR_TRN_CHALLAN.TRANSFER_VOUCHER_NO     AS TRANSFER_VOUCHER_NO,        ''       AS PARTY_ID,        " +
                                 "SUM(COR_TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT) AS DEDUCTEE_TOTAL,        " +
-                                "COR_TRN_CHALLAN.BOOK_ENTRY              AS BOOK_ENTRY FROM   (((((((COR_TRN_COMPANY INNER JOIN MST_STATE               " +
+                                "COR_TRN_CHALLAN.BOOK_ENTRY              AS BOOK_ENTRY FROM   (((((COR_TRN_COMPANY INNER JOIN MST_STATE               " +
                                 "ON COR_TRN_COMPANY.STATE_ID       = MST_STATE.STATE_ID)         INNER JOIN COR_HDR_BATCH              " +
                                 "ON COR_TRN_COMPANY.BATCH_HEADER_ID = COR_HDR_BATCH.BATCH_HEADER_ID)         INNER JOIN MST_ASSESSMENT              " +
                                 "ON COR_HDR_BATCH.ASST_ID           = MST_ASSESSMENT.ASST_ID)         INNER JOIN COR_TRN_CHALLAN              " +
                                 "ON COR_HDR_BATCH.BATCH_HEADER_ID   = COR_TRN_CHALLAN.BATCH_HEADER_ID)         INNER JOIN COR_TRN_DEDUCTEE_DETAILS              " +
-                                "ON COR_TRN_CHALLAN.TRN_CHALLAN_ID  = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID)         LEFT JOIN  MST_STATE AS MST_STATE_D             " +
-                                "ON MST_DEDUCTEE.STATE_ID         = MST_STATE_D.STATE_ID) WHERE  COR_HDR_BATCH.BATCH_HEADER_ID          = " +
+                                "ON COR_TRN_CHALLAN.TRN_CHALLAN_ID  = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID)         " +
+                                "WHERE  COR_HDR_BATCH.BATCH_HEADER_ID          = " +
                                 lngBasicInfoID +
                                 " GROUP BY COR_TRN_COMPANY.COMPANY_ID,       COR_TRN_COMPANY.COMPANY_NAME,       COR_TRN_COMPANY.TAN_NO,       " +
                                 "COR_TRN_COMPANY.PAN_NO,       COR_TRN_COMPANY.ADDRESS1,       COR_TRN_COMPANY.ADDRESS2,       COR_TRN_COMPANY.ADDRESS3,       " +
@@ -82,14 +82,12 @@ namespace PRINONEX.FormRpt
                                 "COR_TRN_COMPANY.PIN_CODE,       COR_TRN_COMPANY.PHONE,       COR_TRN_COMPANY.STD,       COR_TRN_COMPANY.EMAIL,       " +
                                 "COR_TRN_COMPANY.CIT_TDS_ADDRESS,       COR_TRN_COMPANY.CIT_TDS_CITY,       COR_TRN_COMPANY.CIT_TDS_PINCODE,       " +
                                 "COR_TRN_COMPANY.PERSON_NAME,       COR_TRN_COMPANY.FATHER_NAME,       COR_TRN_COMPANY.DESIGNATION,       " +
-                                "MST_ASSESSMENT.ASST_YEAR,       MST_ASSESSMENT.START_DATE,       MST_ASSESSMENT.END_DATE,       MST_DEDUCTEE.DEDUCTEE_ID,       " +
-                                "MST_DEDUCTEE.DEDUCTEE_CODE,       MST_DEDUCTEE.DEDUCTEE_NAME,       MST_DEDUCTEE.DEDUCTEE_PAN,       MST_DEDUCTEE.ADDRESS1,       " +
-                                "MST_DEDUCTEE.ADDRESS2,       MST_DEDUCTEE.ADDRESS3,       MST_DEDUCTEE.ADDRESS4,       MST_DEDUCTEE.ADDRESS5,       " +
-                                "MST_DEDUCTEE.STATE_ID,       MST_STATE_D.STATE_NAME,       MST_DEDUCTEE.PIN_CODE,       MST_DEDUCTEE.MOBILE_NO,       " +
-                                "MST_DEDUCTEE.EMAIL,       TRN_CHALLAN.CHALLAN_ID,       " +
-                                "TRN_CHALLAN.SECTION_ID,       TRN_CHALLAN.DEPOSIT_DATE,       TRN_CHALLAN.BSR_CODE,       TRN_CHALLAN.CHALLAN_NO,       " +
-                                "TRN_CHALLAN.TRANSFER_VOUCHER_NO,       TRN_DEDUCTEE_DETAILS.PARTY_ID,       TRN_CHALLAN.BOOK_ENTRY " +
-                                "ORDER BY MST_DEDUCTEE.DEDUCTEE_NAME, MST_DEDUCTEE.DEDUCTEE_ID,       TRN_CHALLAN.SECTION_ID,TRN_CHALLAN.DEPOSIT_DATE       " ;
+                                "MST_ASSESSMENT.ASST_YEAR,       MST_ASSESSMENT.START_DATE,       MST_ASSESSMENT.END_DATE,       " +
+                                "COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_CODE,       COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME,       COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_PAN,       " +
+                                "COR_TRN_CHALLAN.TRN_CHALLAN_ID,       " +
+                                "COR_TRN_CHALLAN.SECTION_ID,       COR_TRN_CHALLAN.DEPOSIT_DATE,       COR_TRN_CHALLAN.BSR_CODE,       COR_TRN_CHALLAN.CHALLAN_NO,       " +
+                                "COR_TRN_CHALLAN.TRANSFER_VOUCHER_NO,       COR_TRN_CHALLAN.BOOK_ENTRY " +
+                                "ORDER BY COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME, COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_CODE,       COR_TRN_CHALLAN.SECTION_ID,COR_TRN_CHALLAN.DEPOSIT_DATE       " ;
 
 
                 // Payment lines for the deductees selected in grdvDescription, ordered by payment
