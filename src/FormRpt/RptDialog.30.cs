@@ -203,7 +203,7 @@ namespace PRINONEX.FormRpt
             if (strDeducteeName != "")
                 strSQL = strSQL + " AND COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME LIKE '" + EscapeSqlLiteral(strDeducteeName) + "%'";
 
-            if (strDeducteePAN != "" && strDeducteeName != "")
+            if (strDeducteePAN != "")
                 strSQL = strSQL + " AND COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_PAN LIKE '" + EscapeSqlLiteral(strDeducteePAN) + "%'";
 
             // Rows are grouped by challan serial, then by deductee serial within each challan.
@@ -297,7 +297,7 @@ namespace PRINONEX.FormRpt
             if (strDeducteeName != "")
                 strSQL = strSQL + " AND " + tableName + "." + nameCol + " LIKE '" + EscapeSqlLiteral(strDeducteeName) + "%'";
 
-            if (strDeducteePAN != "" && strDeducteeName != "")
+            if (strDeducteePAN != "")
                 strSQL = strSQL + " AND " + tableName + "." + panCol + " LIKE '" + EscapeSqlLiteral(strDeducteePAN) + "%'";
 
             strSQL += " ORDER BY TRN_CHALLAN.SL_NO, TRN_DEDUCTEE_DETAILS.SL_NO ";
