@@ -51,7 +51,7 @@ namespace PRINONEX.FormRpt
                                 "                                   COR_TRN_CHALLAN\r\n" +
                                 "                           WHERE   COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID = COR_TRN_CHALLAN.TRN_CHALLAN_ID\r\n" +
                                 "                           AND     COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n" +
-                                "                           AND     COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE  > COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE\r\n" +
+                                "                           AND     CONVERT(DATETIME, COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, 103)  > CONVERT(DATETIME, COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, 103)\r\n" +
                                 "                           AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BasicInfoID + " ";
             else if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess)
 
