@@ -618,8 +618,9 @@ namespace PRINONEX.FormRpt
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                cmnService.J_UserMessage(ex.Message);
             }
 
         }
