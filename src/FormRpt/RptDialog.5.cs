@@ -19,7 +19,7 @@ namespace PRINONEX.FormRpt
 				{
 				    case (RptIndex.ErrorMsg):
 					    {                       
-						    if (cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) == "")
+						    if (cmnService.J_GenerateDataGridViewSelectedId(grdvNewDescription) == "")
 						    {
 							    grpCheckedListBox1.Visible = false;
 						    }
@@ -235,7 +235,7 @@ namespace PRINONEX.FormRpt
                                 // delete below updates the temp table instead.
                                 blnExitGrid = false;
                                 dgvRow.Cells[0].Value = false;
-                                blnExitGrid = false;
+                                blnExitGrid = true;
                             }
                             strSelectedLabel = "";
                         }
@@ -303,7 +303,10 @@ namespace PRINONEX.FormRpt
                                 {
                                     if (dgvRow.Cells[1].Value != null)
                                     {
-                                        strSQL = "DELETE FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(dgvRow.Cells[1].Value)) + "";
+                                        if (blnTextGrid == false)
+                                            strSQL = "DELETE FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(dgvRow.Cells[1].Value)) + "";
+                                        else
+                                            strSQL = "DELETE FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_NAME ='" + cmnService.J_ReplaceQuote(Convert.ToString(dgvRow.Cells[1].Value)) + " - " + cmnService.J_ReplaceQuote(Convert.ToString(dgvRow.Cells[2].Value)) + "'";
                                         dmlService.J_ExecSql(strSQL);
                                     }
                                 }
@@ -368,7 +371,10 @@ namespace PRINONEX.FormRpt
 						{
 						    if (dgvRow.Cells[1].Value != null)
 						    {
-						        strSQL = "SELECT * FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(dgvRow.Cells[1].Value)) + "";
+						        if (blnTextGrid == false)
+						            strSQL = "SELECT * FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(dgvRow.Cells[1].Value)) + "";
+						        else
+						            strSQL = "SELECT * FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_NAME ='" + cmnService.J_ReplaceQuote(Convert.ToString(dgvRow.Cells[1].Value)) + " - " + cmnService.J_ReplaceQuote(Convert.ToString(dgvRow.Cells[2].Value)) + "'";
 						        if (dmlService.J_ReturnNoOfRows(strSQL,J_QueryType.DirectQuery) > 0)
 						        {
 						            // Re-ticks an item already in the temp table after the grid is
