@@ -91,11 +91,11 @@ namespace PRINONEX.FormRpt
 							System.IO.Directory.Delete(J_strExportPath, true);
 						}
 					} else {
-						if ( System.IO.Directory.Exists(txtOutputFolderPath.Text)) { //== Check Folder Delete ==
+						if ( System.IO.Directory.Exists(J_strExportPDFFolder)) { //== Check Folder Delete ==
 							if (cmnService.J_UserMessage("A folder with same name already exists\nDo you want to replace it ?", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) {
 								return;
 							}
-							System.IO.Directory.Delete(txtOutputFolderPath.Text, true);
+							System.IO.Directory.Delete(J_strExportPDFFolder, true);
 						}
 					}
 					#endregion
@@ -575,6 +575,11 @@ namespace PRINONEX.FormRpt
 							iTextSharp.text.pdf.PdfReader J_objPDF = new iTextSharp.text.pdf.PdfReader(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"));
 							int J_lngPages = J_objPDF.NumberOfPages;
 							if (rbnExport.Checked) {
+								int J_intSuffixCounter = 0;
+								while (cmnService.J_IsFileExist(System.IO.Path.Combine(J_strExportPath, J_strEmployeeID) + ".pdf")) {
+									J_intSuffixCounter++;
+									J_strEmployeeID = J_strEmployeeID.Substring(0, System.Math.Min(10, J_strEmployeeID.Length)) + "_" + J_intSuffixCounter;
+								}
 								if (!Create_Signature(J_objPDFSign, System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"), System.IO.Path.Combine(J_strExportPath, J_strEmployeeID) + ".pdf", txtSignaturePassword.Text, 400, 10, 100, 50, J_lngPages)) {
 									System.IO.File.Delete(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId) + ".pdf");
 									System.IO.Directory.Delete(J_strExportPDFFolder);
