@@ -371,12 +371,11 @@ namespace PRINONEX.FormSys
 
         private void tmrWait_Tick(System.Object sender, System.EventArgs e)
         {
-            tmrWait.Enabled = false;
-
             //Check for connectivity
             if (tmrWait.Enabled)
             {
-                
+                tmrWait.Enabled = false;
+
                 if (stbMessage.Items[0].Text != "")
                 {
                     tmrWait.Interval = 10000;
@@ -390,6 +389,7 @@ namespace PRINONEX.FormSys
                 if (dmlService.J_ReturnServerDate() == "")
                     cmnService.J_PanelMessage(J_PanelIndex.e00_DisplayText, "Connection Failed .......");
 
+                tmrWait.Enabled = true;
             }
         }
 
@@ -1172,7 +1172,7 @@ namespace PRINONEX.FormSys
                     // The icon files are optional. When one is missing the old image stays, but
                     // Tag still records which state was detected.
                     if (File.Exists(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage)))
-                        sbBranchName.Image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage));
+                        SetBranchImage(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage));
 
                     sbBranchName.Tag = strDatabaseConnectedImage;
 
@@ -1182,7 +1182,7 @@ namespace PRINONEX.FormSys
                 else
                 {
                     if (File.Exists(System.IO.Path.Combine(Application.StartupPath, strDatabaseNotConnectedImage)))
-                        sbBranchName.Image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, strDatabaseNotConnectedImage));
+                        SetBranchImage(System.IO.Path.Combine(Application.StartupPath, strDatabaseNotConnectedImage));
 
                     sbBranchName.Tag = strDatabaseNotConnectedImage;
 
@@ -1199,7 +1199,7 @@ namespace PRINONEX.FormSys
                 if (File.Exists(System.IO.Path.Combine(strDatabaseExists, J_Var.J_pMsAccessDatabaseName)))
                 {
                     if (File.Exists(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage)))
-                        sbBranchName.Image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage));
+                        SetBranchImage(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage));
 
                     sbBranchName.Tag = strDatabaseConnectedImage;
 
@@ -1217,7 +1217,7 @@ namespace PRINONEX.FormSys
                 else
                 {
                     if (File.Exists(System.IO.Path.Combine(Application.StartupPath, strDatabaseNotConnectedImage)))
-                        sbBranchName.Image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, strDatabaseNotConnectedImage));
+                        SetBranchImage(System.IO.Path.Combine(Application.StartupPath, strDatabaseNotConnectedImage));
 
                     sbBranchName.Tag = strDatabaseNotConnectedImage;
 
@@ -1233,6 +1233,17 @@ namespace PRINONEX.FormSys
                     }
                 }
             }
+        }
+
+        private void SetBranchImage(string strImagePath)
+        {
+            Image imgOld = sbBranchName.Image;
+            using (Bitmap bmpFile = new Bitmap(strImagePath))
+            {
+                sbBranchName.Image = new Bitmap(bmpFile);
+            }
+            if (imgOld != null)
+                imgOld.Dispose();
         }
 
         private void LoadToolTips()
