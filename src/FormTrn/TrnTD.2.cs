@@ -489,8 +489,13 @@ namespace PRINONEX.FormTrn
 						return;
 					}
 				}
-				catch (System.Exception)
+				catch (System.Exception ex)
 				{
+					this.Cursor = System.Windows.Forms.Cursors.Default;
+					prgBar.Value = 0;
+					if (con != null)
+						con.Close();
+					cmnService.J_UserMessage(ex.Message, System.Windows.Forms.MessageBoxIcon.Hand);
 				}
 			}
 
@@ -576,10 +581,11 @@ namespace PRINONEX.FormTrn
                     LoadGrid(lngBasicInfoID);
 					txtTPName.Select();
 				}
-				catch (System.Exception)
+				catch (System.Exception ex)
 				{
 					this.Cursor = System.Windows.Forms.Cursors.Default;
 					this.Refresh();
+					cmnService.J_UserMessage("Import failed\n" + ex.Message, System.Windows.Forms.MessageBoxIcon.Hand);
 				}
 			}
 
