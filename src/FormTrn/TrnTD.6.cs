@@ -322,7 +322,7 @@ namespace PRINONEX.FormTrn
                 file.Close();
 
                 strTmpTblName = PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY;
-                strTextFile = "TransactionEntry";
+                strTextFile = System.IO.Path.GetFileNameWithoutExtension(strTemporaryfileTD);
                 PrinoNex.T_ReplaceDoubleQuotesinFile(strTemporaryfileTD, true);
                 ImportTextToTables(strTmpTblName, strTextFile, strTemporaryfileTD, false);
                 // The text file is deleted only after the import has returned. schema.ini stays in
