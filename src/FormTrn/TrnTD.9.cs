@@ -40,15 +40,16 @@ namespace PRINONEX.FormTrn
 					                                        {"Floor","60","","","","",""},
 					                                        {"Building","60","","","","",""},
 					                                        {"Block","60","","","","",""},
+					                                        {"Road","60","","","","",""},
 					                                        {"City","60","S","","","",""},
 					                                        {"State","60","S","","","",""},
 					                                        {"District","60","S","","","",""},
 					                                        {"PIN","60","S","","","",""},
 					                                        {"Joint Sl No","100","S","","","",""},
 					                                        {"Date","60","dd/MM/yyyy","","","",""},
-					                                        {"Mode","60","","","","",""},
 					                                        {"Amount","90","0.00","R","","","T"},
-                                                            {"Code","50","S","","","",""}
+					                                        {"Code","50","S","","","",""},
+                                                            {"Mode","60","","","","",""}
                                                                                             };
                      this.strQuery = "SELECT " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".TEMP_TD_ID   AS TEMP_TD_ID, " + 
 					                    PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".SERIAL_NO     AS SERIAL_NO, " + 
