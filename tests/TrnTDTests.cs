@@ -139,6 +139,8 @@ namespace PRINONEX.Tests
             Assert.Equal("CITY BANK", Get<ComboBox>("cmbFiler").Items[1].ToString());
 
             OpenReturn();
+            // A click on the entries grid while it holds no rows changes nothing.
+            Call("dgcViewDDOEntries_Click");
 
             Assert.Equal("Entry Mode", Get<Label>("lblSearchMode").Text);
             Assert.Equal("Add Mode", Get<Label>("lblMode").Text);

@@ -748,6 +748,8 @@ namespace PRINONEX.FormTrn
 
         private void dgcViewDDOEntries_Click(object sender, EventArgs e)
         {
+            if (dgcViewTDEntries.CurrentRowIndex == -1) return;
+
             // In Edit Mode a click does not change lngSearchId, so the record being edited stays
             // the target even if another row is clicked.
             if (lblMode.Text != "Edit Mode")

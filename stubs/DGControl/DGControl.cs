@@ -7,5 +7,12 @@ namespace DGControl
         {
             base.Select(row);
         }
+
+        /// <summary>-1 while the grid shows no rows, as .NET's DataGrid gives (Mono's keeps 0).</summary>
+        public new int CurrentRowIndex
+        {
+            get { return ListManager == null || ListManager.Count == 0 ? -1 : base.CurrentRowIndex; }
+            set { base.CurrentRowIndex = value; }
+        }
     }
 }
