@@ -146,6 +146,7 @@ namespace PRINONEX.FormRpt
                     {
                         // File names are taken by position j, which moves in step with the foreach
                         // over ids.
+                        strSelectedGridItemsArrWithSearch[j] = string.Join("_", strSelectedGridItemsArrWithSearch[j].Split(Path.GetInvalidFileNameChars()));
                         strFileName = strSelectedGridItemsArrWithSearch[j];
                         // This is the main report query. Every non-aggregated column is listed in
                         // GROUP BY so SUM(TAX_DEPOSITED_AMOUNT) totals per challan and section for

@@ -141,6 +141,7 @@ namespace PRINONEX.FormRpt
                     {
                         // This is the base name of the final PDF in the output folder. It may gain
                         // a numeric suffix below if a file with this name already exists.
+                        arrItem[intCert] = string.Join("_", arrItem[intCert].Split(System.IO.Path.GetInvalidFileNameChars()));
                         strOutputFileName = arrItem[intCert];
 
                         // The main report source has one row per payee, challan, section, deposit
