@@ -274,7 +274,7 @@ namespace PRINONEX.FormRpt
                                    "TRN_BASIC_INFO,"+tableName+" WHERE   TRN_DEDUCTEE_DETAILS.PARTY_ID   = " + tableName + "."+areaPartyId+"  AND     TRN_DEDUCTEE_DETAILS.CHALLAN_ID = TRN_CHALLAN.CHALLAN_ID \r\n" +
                               "AND     TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID       = TRN_BASIC_INFO.BASIC_INFO_ID \r\n" +
                               "AND      TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n" +
-                              "AND      TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE  > TRN_DEDUCTEE_DETAILS.PAYMENT_DATE\r\n" +
+                              "AND      CONVERT(DATETIME, TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, 103)  > CONVERT(DATETIME, TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, 103)\r\n" +
                               "AND     TRN_BASIC_INFO.BASIC_INFO_ID    = " + BasicInfoID + " ";
             else if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess)
                 strSQL = "SELECT  TRN_CHALLAN.SL_NO          AS CHALLAN_SL_NO,\r\n" +
