@@ -534,7 +534,10 @@ namespace PRINONEX.FormRpt
                     {
                         if (grdvRow.Cells[1].Value == null == false)
                         {
-                            strSQL = "SELECT * FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(grdvRow.Cells[1].Value));
+                            if (blnTextGrid == false)
+                                strSQL = "SELECT * FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(grdvRow.Cells[1].Value));
+                            else
+                                strSQL = "SELECT * FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_NAME ='" + cmnService.J_ReplaceQuote(Convert.ToString(grdvRow.Cells[1].Value)) + " - " + cmnService.J_ReplaceQuote(Convert.ToString(grdvRow.Cells[2].Value)) + "'";
                             if (dmlService.J_ReturnNoOfRows(strSQL, J_QueryType.DirectQuery) > 0)
                             {
                                 // blnExitGrid is cleared around the tick so CellValueChanged
