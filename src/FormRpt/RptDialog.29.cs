@@ -220,9 +220,9 @@ namespace PRINONEX.FormRpt
                 rptService.J_PreviewReport(ref rptcls, PRINONEX.Classes.PRINONEX.T_pCurrentForm, strSQL, strTextObjects);
 
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-
+                cmnService.J_UserMessage(ex.Message);
             }
         }
         /// <summary>
@@ -257,9 +257,9 @@ namespace PRINONEX.FormRpt
                 rptService.J_PreviewReport(ref rptcls, PRINONEX.Classes.PRINONEX.T_pCurrentForm, strSQL, strTextObjects);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                cmnService.J_UserMessage(ex.Message);
             }
         }
         /// <summary>
@@ -311,9 +311,9 @@ namespace PRINONEX.FormRpt
                 rptService.J_PreviewReport(ref rptcls, PRINONEX.Classes.PRINONEX.T_pCurrentForm, strSQL, strTextObjects);
 
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-
+                cmnService.J_UserMessage(ex.Message);
             }
         }
     }

@@ -151,7 +151,7 @@ namespace PRINONEX.FormRpt
 
 				CrystalDecisions.CrystalReports.Engine.TextObject lblText;
 				// All three report classes must have txtQuarter and txtFAYear in section index 2,
-				// or the cast or lookup throws and the catch ends the method without a preview.
+				// or the cast or lookup throws and the catch shows why, with no preview.
 				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) ((CrystalDecisions.CrystalReports.Engine.ReportDocument) this.rptcls).ReportDefinition.Sections[2].ReportObjects["txtQuarter" ];
 				lblText.Text = this.cmbCombo4.Text;
 
@@ -170,8 +170,9 @@ namespace PRINONEX.FormRpt
 				this.rptService.J_PreviewReport(ref this.rptcls, this, dmlService.J_ExecSqlReturnDataSet(dmlService.J_ParameterCommand(lngBasicInfoID), this.strSQL), arrFormulaField);
 			}
 			catch (Exception exp)
-			{       
-            }
+			{
+				cmnService.J_UserMessage(exp.Message);
+			}
 		}
 
 		/// <summary>
@@ -289,8 +290,9 @@ namespace PRINONEX.FormRpt
 				this.rptService.J_PreviewReport(ref this.rptcls, this, this.strQueryString, arrFormulaField);
 			}
 			catch (Exception exp)
-			{       
-            }
+			{
+				cmnService.J_UserMessage(exp.Message);
+			}
 		}
         
 		/// <summary>
