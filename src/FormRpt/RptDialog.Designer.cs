@@ -84,7 +84,7 @@ namespace PRINONEX.FormRpt
 						} else {
 							J_strExportPath = txtOutputFolderPath.Text;
 						}
-						if ( System.IO.Directory.Exists(J_strExportPath)) {
+						if (J_strExportPath != txtOutputFolderPath.Text && System.IO.Directory.Exists(J_strExportPath)) {
 							if (cmnService.J_UserMessage("A folder with same name already exists\nDo you want to replace it ?", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) {
 								return;
 							}
