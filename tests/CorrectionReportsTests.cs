@@ -7,7 +7,7 @@ namespace PRINONEX.Tests
 {
     /// <summary>
     /// The correction certificates, the correction log's deductor changes, deductee entries without challan and the
-    /// file generation log (issue 12), each run through the dialog as its Reports menu item opens it, on the database
+    /// file generation log, each run through the dialog as its Reports menu item opens it, on the database
     /// of the reports menu tests with the tax offices and correction batches of 27Q and 27EQ added through SQL.
     /// </summary>
     [Collection("Database")]

@@ -7,7 +7,7 @@ using Xunit;
 namespace PRINONEX.Tests
 {
     /// <summary>
-    /// The data layer (issue 3): DMLService through the program's config and the Access stand-in,
+    /// The data layer: DMLService through the program's config and the Access stand-in,
     /// on statements taken from the program's code. Each test gets its own blank database.
     /// </summary>
     [Collection("Database")]

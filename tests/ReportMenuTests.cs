@@ -14,7 +14,7 @@ using Xunit;
 namespace PRINONEX.Tests
 {
     /// <summary>
-    /// The Reports menu (issue 12): each report run through the dialog as its menu item opens it, on a database
+    /// The Reports menu: each report run through the dialog as its menu item opens it, on a database
     /// that the program started, with the TDS rows (which no AIR form writes) put in through SQL.
     /// </summary>
     [Collection("Database")]

@@ -14,7 +14,7 @@ using Xunit;
 namespace PRINONEX.Tests
 {
     /// <summary>
-    /// The report dialog (issue 11): ReportService's binding, preview and export of a report class, and the rules
+    /// The report dialog: ReportService's binding, preview and export of a report class, and the rules
     /// of RptDialog.ValidateFields. Each test gets its own blank database.
     /// </summary>
     [Collection("Database")]

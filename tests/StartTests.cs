@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PRINONEX.Tests
 {
-    /// <summary>The start (issue 6): Main on a fresh database, then the main window that the launcher shows behind the gate.</summary>
+    /// <summary>The start: Main on a fresh database, then the main window that the launcher shows behind the gate.</summary>
     [Collection("Database")]
     public class StartTests : IDisposable
     {
