@@ -153,8 +153,8 @@ namespace PRINONEX.Classes
                 objCheckJRE.Start();
 
                 // Both redirected streams are read to the end before waiting for exit.
-                string strError = objCheckJRE.StandardOutput.ReadToEnd();
-                string strOutput = objCheckJRE.StandardError.ReadToEnd();
+                string strOutput = objCheckJRE.StandardOutput.ReadToEnd();
+                string strError = objCheckJRE.StandardError.ReadToEnd();
                 objCheckJRE.WaitForExit();
 
                 return true;

@@ -161,7 +161,7 @@ namespace PRINONEX.Classes
                                            Classes.GenerateOutputFile GenerateOutputFile)
         {
             string InputFileName = "";
-            int intOccurenceofSpace;
+            int intSpaceIndex;
             int intAllOccurenceOfSpace;
 
             string InputFileNamePrefix = "";
@@ -169,11 +169,11 @@ namespace PRINONEX.Classes
             if (GenerateOutputFile == Classes.GenerateOutputFile.Regular)
             {
                 InputFileName = cmnService.J_Mid(CompanyName, 0, 1);
-                intOccurenceofSpace = CompanyName.IndexOf(" ");
-                if (intOccurenceofSpace == 0)
+                intSpaceIndex = CompanyName.IndexOf(" ");
+                if (intSpaceIndex == 0)
                     InputFileName += "A";
                 else
-                    InputFileName += cmnService.J_Mid(CompanyName, intOccurenceofSpace + 1, 1);
+                    InputFileName += cmnService.J_Mid(CompanyName, intSpaceIndex + 1, 1);
 
 
 

@@ -400,7 +400,7 @@ namespace PRINONEX.Classes
         public string T_GenerateOutput24GFile(string CompanyName, string FinancialYear, string Month, long BasicInfoId, GenerateOutputFile GenerateOutputFile)
         {
             string strFileName = "";
-            int intLen = 0;
+            int intSpaceIndex = 0;
             int intIndx = 0;
             string Prefix = "";
 
@@ -411,11 +411,11 @@ namespace PRINONEX.Classes
                 // IndexOf returns -1 when there is no space, so the "A" branch runs only for a
                 // leading space. With no space, J_Mid is asked to start at 0, and any resulting
                 // single letter is padded with "A" by the length check below.
-                intLen = CompanyName.IndexOf(" ");
-                if (intLen == 0)
+                intSpaceIndex = CompanyName.IndexOf(" ");
+                if (intSpaceIndex == 0)
                     strFileName = strFileName + "A";
                 else
-                    strFileName = strFileName + cmnService.J_Mid(CompanyName, intLen + 1, 1);
+                    strFileName = strFileName + cmnService.J_Mid(CompanyName, intSpaceIndex + 1, 1);
 
                 if (strFileName.Trim().Length == 1)
                     strFileName = strFileName.Trim() + "A";
@@ -477,7 +477,7 @@ namespace PRINONEX.Classes
         public string T_GenerateOutputAIRFile(string CompanyName, string FinancialYear, long BasicInfoId, GenerateOutputFile GenerateOutputFile)
         {
             string strFileName = "";
-            int intLen = 0;
+            int intSpaceIndex = 0;
             int intIndx = 0;
             string Prefix = "";
 
@@ -485,11 +485,11 @@ namespace PRINONEX.Classes
             {
                 strFileName = cmnService.J_Mid(CompanyName, 0, 1);
 
-                intLen = CompanyName.IndexOf(" ");
-                if (intLen == 0)
+                intSpaceIndex = CompanyName.IndexOf(" ");
+                if (intSpaceIndex == 0)
                     strFileName = strFileName + "A";
                 else
-                    strFileName = strFileName + cmnService.J_Mid(CompanyName, intLen + 1, 1);
+                    strFileName = strFileName + cmnService.J_Mid(CompanyName, intSpaceIndex + 1, 1);
 
                 if (strFileName.Trim().Length == 1)
                     strFileName = strFileName.Trim() + "A";
