@@ -132,9 +132,9 @@ namespace PRINONEX.Classes
         public void T_LateDeduction(int CompanyId, int AsstId, string Qtr, string FormNo)
         {
             string strSQLMaster = "";
-            string DeducteeName = "";
-            string strPan = "";
-            string DeducteeId = "";
+            string strDeducteeNameColumn = "";
+            string strDeducteePanColumn = "";
+            string strDeducteeIdColumn = "";
             string strLastDateDue = "";
 
 
@@ -184,15 +184,15 @@ namespace PRINONEX.Classes
 
                 if (FormNo == "24Q")
                 {
-                    DeducteeName = "MST_EMPLOYEE.EMPLOYEE_NAME";
-                    strPan = "MST_EMPLOYEE.EMPLOYEE_PAN";
-                    DeducteeId = "MST_EMPLOYEE.EMPLOYEE_ID";
+                    strDeducteeNameColumn = "MST_EMPLOYEE.EMPLOYEE_NAME";
+                    strDeducteePanColumn = "MST_EMPLOYEE.EMPLOYEE_PAN";
+                    strDeducteeIdColumn = "MST_EMPLOYEE.EMPLOYEE_ID";
                 }
                 else
                 {
-                    DeducteeName = "MST_DEDUCTEE.DEDUCTEE_NAME";
-                    strPan = "MST_DEDUCTEE.DEDUCTEE_PAN";
-                    DeducteeId = "MST_DEDUCTEE.DEDUCTEE_ID";
+                    strDeducteeNameColumn = "MST_DEDUCTEE.DEDUCTEE_NAME";
+                    strDeducteePanColumn = "MST_DEDUCTEE.DEDUCTEE_PAN";
+                    strDeducteeIdColumn = "MST_DEDUCTEE.DEDUCTEE_ID";
                 }
 
                 strLastDateDue = "IIF(MONTH(TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 3, CDATE(\"30\"+RIGHT(CDATE(DATEADD(\"M\", 1, " + cmnService.J_SQLDBFormat("TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + ")), 8)), CDATE(\"07\"+RIGHT(CDATE(DATEADD(\"M\", 1, " + cmnService.J_SQLDBFormat("TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + ")), 8)) )";
@@ -235,8 +235,8 @@ namespace PRINONEX.Classes
                                      "TRN_CHALLAN.SL_NO                                      AS CHALLAN_SL_NO," +
                                      "TRN_DEDUCTEE_DETAILS.DEDUCTEE_DETAIL_ID, " +
                                      "TRN_DEDUCTEE_DETAILS.SL_NO                             AS DEDUCTEE_SL_NO,  " +
-                                     DeducteeName + ",  " +
-                                     strPan + ",   " +
+                                     strDeducteeNameColumn + ",  " +
+                                     strDeducteePanColumn + ",   " +
                                      "TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT," +
                                      "TRN_DEDUCTEE_DETAILS.TAX_AMOUNT," +
                                      "TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT," +
@@ -259,7 +259,7 @@ namespace PRINONEX.Classes
                                      (FormNo == "24Q" ? "MST_EMPLOYEE," : "MST_DEDUCTEE,") +
                                      "MST_TRANSACTING_PARTY, " +
                                      "MST_ASSESSMENT " +
-                          "WHERE      TRN_DEDUCTEE_DETAILS.PARTY_ID      = " + DeducteeId + "  " +
+                          "WHERE      TRN_DEDUCTEE_DETAILS.PARTY_ID      = " + strDeducteeIdColumn + "  " +
                           "AND        TRN_DEDUCTEE_DETAILS.CHALLAN_ID    = TRN_CHALLAN.CHALLAN_ID " +
                           "AND        TRN_CHALLAN.BASIC_INFO_ID          = TRN_BASIC_INFO.BASIC_INFO_ID  " +
                           "AND        TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID " +
@@ -294,9 +294,9 @@ namespace PRINONEX.Classes
         public void T_ShortDeduction(int CompanyId, int AsstId, string Qtr, string FormNo)
         {
             string strSQLMaster = "";
-            string DeducteeName = "";
-            string strPan = "";
-            string DeducteeId = "";
+            string strDeducteeNameColumn = "";
+            string strDeducteePanColumn = "";
+            string strDeducteeIdColumn = "";
             string strTaxExpr = "";
 
             try
@@ -343,9 +343,9 @@ namespace PRINONEX.Classes
                     return;
                 dmlService.J_Commit();
 
-                DeducteeName = "MST_DEDUCTEE.DEDUCTEE_NAME";
-                strPan = "MST_DEDUCTEE.DEDUCTEE_PAN";
-                DeducteeId = "MST_DEDUCTEE.DEDUCTEE_ID";
+                strDeducteeNameColumn = "MST_DEDUCTEE.DEDUCTEE_NAME";
+                strDeducteePanColumn = "MST_DEDUCTEE.DEDUCTEE_PAN";
+                strDeducteeIdColumn = "MST_DEDUCTEE.DEDUCTEE_ID";
 
                 strTaxExpr = "IIF(MST_DEDUCTEE.DEDUCTEE_PAN = 'PANNOTAVBL' " +
                                                          "OR MST_DEDUCTEE.DEDUCTEE_PAN = 'PANAPPLIED' " +
@@ -396,7 +396,7 @@ namespace PRINONEX.Classes
                                               TRN_CHALLAN.DEPOSIT_DATE                                 AS CHALLAN_DEPOSIT_DATE, 
                                               TRN_DEDUCTEE_DETAILS.DEDUCTEE_DETAIL_ID,
                                               TRN_DEDUCTEE_DETAILS.PARTY_ID,
-                                              TRN_DEDUCTEE_DETAILS.SL_NO                               AS DEDUCTEE_SL_NO," + DeducteeName + " , " + strPan + " , TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, " +
+                                              TRN_DEDUCTEE_DETAILS.SL_NO                               AS DEDUCTEE_SL_NO," + strDeducteeNameColumn + " , " + strDeducteePanColumn + " , TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, " +
                                               @"TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, 
                                               TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT, 
                                               ROUND(TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT /
@@ -423,7 +423,7 @@ namespace PRINONEX.Classes
                                               TRN_CHALLAN,
                                               MST_TRANSACTING_PARTY,
                                               MST_ASSESSMENT
-                                       WHERE  TRN_DEDUCTEE_DETAILS.PARTY_ID       = " + DeducteeId + "    AND    TRN_DEDUCTEE_DETAILS.CHALLAN_ID     = TRN_CHALLAN.CHALLAN_ID " +
+                                       WHERE  TRN_DEDUCTEE_DETAILS.PARTY_ID       = " + strDeducteeIdColumn + "    AND    TRN_DEDUCTEE_DETAILS.CHALLAN_ID     = TRN_CHALLAN.CHALLAN_ID " +
                                        "AND    TRN_CHALLAN.BASIC_INFO_ID           = TRN_BASIC_INFO.BASIC_INFO_ID " +
                                        "AND    TRN_DEDUCTEE_DETAILS.REASON_ID      = MST_REASON.REASON_ID " +
                                        "AND    TRN_DEDUCTEE_DETAILS.SECTION_ID     = MST_NONSALARY_TAX_SLAB.SECTION_ID " +
@@ -507,10 +507,10 @@ namespace PRINONEX.Classes
                 string OutputDate = "";
 
 
-                DateTime DefaultDate = DateTime.Parse(InputDate);
+                DateTime dtInputDate = DateTime.Parse(InputDate);
 
-                var temp0 = new DateTime(DefaultDate.Year, DefaultDate.Month, 1);
-                var NextMonth = temp0.AddMonths(1);
+                var dtFirstOfMonth = new DateTime(dtInputDate.Year, dtInputDate.Month, 1);
+                var NextMonth = dtFirstOfMonth.AddMonths(1);
 
 
                 DateTime LastDate = NextMonth.AddDays(-1.0);
