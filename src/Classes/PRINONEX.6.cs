@@ -348,8 +348,8 @@ namespace PRINONEX.Classes
                 // The column name in the connection XML is itself encoded, so the key is passed
                 // through J_Encode and the stored value through J_Decode. True only if the
                 // database file is present in that folder.
-                string temp = Path.Combine(cmnService.J_Decode(dtsTemp.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString()), J_Var.J_pMsAccessDatabaseName);
-                if (File.Exists(temp))
+                string strDatabasePath = Path.Combine(cmnService.J_Decode(dtsTemp.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString()), J_Var.J_pMsAccessDatabaseName);
+                if (File.Exists(strDatabasePath))
                     return true;
                 else
                     return false;
@@ -370,12 +370,12 @@ namespace PRINONEX.Classes
                     dmlService.Dispose();
                     return false;
                 }
-                string temp = cmnService.J_Decode(dtsTemp.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString());
+                string strDatabasePath = cmnService.J_Decode(dtsTemp.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString());
                 // The out value is the folder, not the full file path. It is filled even when the
                 // file is missing, and it is "" on any error.
-                DatabsePath = temp;
-                temp = Path.Combine(temp, J_Var.J_pMsAccessDatabaseName);
-                if (File.Exists(temp))
+                DatabsePath = strDatabasePath;
+                strDatabasePath = Path.Combine(strDatabasePath, J_Var.J_pMsAccessDatabaseName);
+                if (File.Exists(strDatabasePath))
                     return true;
                 else
                     return false;
@@ -444,7 +444,7 @@ namespace PRINONEX.Classes
         public void GetMachineID()
         {
             DataSet dts = null;
-            string strClientTree = "";
+            string strMachineName = "";
             try
             {
                 // A client finds its id by matching the registry value for the licensee against
@@ -452,7 +452,7 @@ namespace PRINONEX.Classes
                 // If no entry matches, T_MACHINE_ID keeps its previous value.
                 if (T_ClientServerMachine == 2)//For Client Connection
                 {
-                    strClientTree = cmnService.J_GetRegistryKeyValue(T_pCompanyName + "\\" + GetRegistryFolder(), T_RegistrationInfo.Licensee_Name.ToString());
+                    strMachineName = cmnService.J_GetRegistryKeyValue(T_pCompanyName + "\\" + GetRegistryFolder(), T_RegistrationInfo.Licensee_Name.ToString());
                     if (dts != null) dts.Clear();
                     dts = dmlService.J_ConvertXmlToDataSet(Application.StartupPath + "/" + J_Var.J_pXmlConnectionFileName);
                     if (dts == null)
@@ -471,13 +471,13 @@ namespace PRINONEX.Classes
                     {
                         DBPath = cmnService.J_Decode(dts.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString());
                     }
-                    XmlDocument dtsClient = new XmlDocument();
-                    dtsClient.Load(DBPath + "/" + T_XmlConnectionFileNameServer);
-                    XmlNodeList nodeList = dtsClient.GetElementsByTagName("en");
+                    XmlDocument xmlDoc = new XmlDocument();
+                    xmlDoc.Load(DBPath + "/" + T_XmlConnectionFileNameServer);
+                    XmlNodeList nodeList = xmlDoc.GetElementsByTagName("en");
                     foreach (XmlNode node in nodeList)
                     {
 
-                        if (strClientTree.ToUpper() == cmnService.J_Decode(node["ncam"].InnerText).ToUpper())
+                        if (strMachineName.ToUpper() == cmnService.J_Decode(node["ncam"].InnerText).ToUpper())
                         {
                             T_MACHINE_ID = cmnService.J_ReturnInt32Value(cmnService.J_Decode(node["oncam"].InnerText).ToUpper());
                             return;
@@ -736,13 +736,13 @@ namespace PRINONEX.Classes
                 proc.StartInfo = procStartInfo;
                 proc.Start();
                 string result = proc.StandardOutput.ReadToEnd();
-                string[] splt = J_Var.J_pDBPath.Split(new string[] { "\\" }, StringSplitOptions.None);
+                string[] arrDBPathParts = J_Var.J_pDBPath.Split(new string[] { "\\" }, StringSplitOptions.None);
                 // Fixed offsets into the command output: the start is 18 plus the trimmed length
                 // of the third backslash-separated part of J_pDBPath plus 4, and 18 characters are
-                // taken. With J_pDBPath "C:\Data\Server\x", splt[2] is "Server" (6), so the slice
+                // taken. With J_pDBPath "C:\Data\Server\x", arrDBPathParts[2] is "Server" (6), so the slice
                 // is 18 characters from index 28. A path with fewer than three parts or a shorter
                 // output throws, and the catch then returns "".
-                result = result.Substring(18 + splt[2].Trim().Length + 4, 18);
+                result = result.Substring(18 + arrDBPathParts[2].Trim().Length + 4, 18);
                 return result;
             }
             catch (Exception ex)
