@@ -37,18 +37,18 @@ namespace PRINONEX.Classes
             if (rtod == 0)
             {
                 TOD = (TIME_OF_DAY_INFO)Marshal.PtrToStructure(BufPtr, typeof(TIME_OF_DAY_INFO));
-                DateTime D = new DateTime(Convert.ToInt32(TOD.tod_year), Convert.ToInt32(TOD.tod_month), Convert.ToInt32(TOD.tod_day), Convert.ToInt32(TOD.tod_hours), Convert.ToInt32(TOD.tod_mins), Convert.ToInt32(TOD.tod_secs));
-                D = DateTime.Parse(D.ToString());
+                DateTime dtRemoteTime = new DateTime(Convert.ToInt32(TOD.tod_year), Convert.ToInt32(TOD.tod_month), Convert.ToInt32(TOD.tod_day), Convert.ToInt32(TOD.tod_hours), Convert.ToInt32(TOD.tod_mins), Convert.ToInt32(TOD.tod_secs));
+                dtRemoteTime = DateTime.Parse(dtRemoteTime.ToString());
                 // NetRemoteTOD reports the time in UTC. Adding 330 minutes (5 h 30 min) turns it
                 // into Indian Standard Time, e.g. 06:45 UTC becomes 12:15.
-                D = D.AddMinutes(330d);
-                strDate = Convert.ToString(D.ToString("dd/MMM/yyyy HH:mm:ss"));
+                dtRemoteTime = dtRemoteTime.AddMinutes(330d);
+                strDate = Convert.ToString(dtRemoteTime.ToString("dd/MMM/yyyy HH:mm:ss"));
 
                 // The buffer comes from NetRemoteTOD and has to be released with NetApiBufferFree
                 // after the structure has been copied out.
-                uint x = NetApiBufferFree(BufPtr);
+                uint uintFreeResult = NetApiBufferFree(BufPtr);
 
-                if (x != 0)
+                if (uintFreeResult != 0)
                 {
                     MessageBox.Show("Memory cleanup failed");
                 }
@@ -302,7 +302,7 @@ namespace PRINONEX.Classes
         public string GetServerName()
         {
             DataSet DS = null;
-            string strVersion;
+            string strServerName;
             try
             {
                 if (DS != null)
@@ -317,21 +317,21 @@ namespace PRINONEX.Classes
                 }
 
                 // Always reads DATABASENAME, whatever the edition type.
-                string strFileName = cmnService.J_Decode(DS.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString());
+                string strServerFolder = cmnService.J_Decode(DS.Tables[0].Rows[0][cmnService.J_Encode("DATABASENAME")].ToString());
 
                 XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(strFileName + "/" + T_XmlConnectionFileNameServer);
+                xmlDoc.Load(strServerFolder + "/" + T_XmlConnectionFileNameServer);
                 XmlNode xmln = xmlDoc.SelectSingleNode("cum/nvrs");
-                strVersion = cmnService.J_Decode(xmln.InnerText);
+                strServerName = cmnService.J_Decode(xmln.InnerText);
 
-                if (strVersion == "")
+                if (strServerName == "")
                 {
-                    strVersion = "";
-                    return strVersion;
+                    strServerName = "";
+                    return strServerName;
                 }
                 else
                 {
-                    return strVersion;
+                    return strServerName;
                 }
             }
             catch (Exception)
@@ -344,17 +344,17 @@ namespace PRINONEX.Classes
         #region "Function To Return DateTime"
         public string GetServerDateTime()
         {
-            string lctdt = "";
+            string strServerDateTime = "";
             // Returns a date expression ready to splice into SQL. The word null is returned as a
             // literal when no date could be read. SQL Server (edition 8) takes the database
             // server's own date; the others read a network or local clock.
             if (T_pEditionType == 8)//For SQL server
             {
-                lctdt = dmlService.J_ReturnServerDate();
-                if (lctdt == "")
-                    lctdt = "null";
+                strServerDateTime = dmlService.J_ReturnServerDate();
+                if (strServerDateTime == "")
+                    strServerDateTime = "null";
                 else
-                    lctdt = cmnService.J_DateOperator() + lctdt + cmnService.J_DateOperator();
+                    strServerDateTime = cmnService.J_DateOperator() + strServerDateTime + cmnService.J_DateOperator();
             }
             else
             {
@@ -363,11 +363,11 @@ namespace PRINONEX.Classes
                 if (T_PackageType == 2)//For server
                 {
                     if (GetServerName() != "")
-                        lctdt = RemoteDateTime(GetServerName());
-                    if (lctdt == "")
-                        lctdt = "null";
+                        strServerDateTime = RemoteDateTime(GetServerName());
+                    if (strServerDateTime == "")
+                        strServerDateTime = "null";
                     else
-                        lctdt = cmnService.J_DateOperator() + lctdt + cmnService.J_DateOperator();
+                        strServerDateTime = cmnService.J_DateOperator() + strServerDateTime + cmnService.J_DateOperator();
                 }
                 else if (T_PackageType == 1)//For single user version for Access
                 {
@@ -379,20 +379,20 @@ namespace PRINONEX.Classes
                         // leaves "HOST". The path must be at least 2 characters long, and a UNC
                         // path must contain a third backslash, or Substring throws.
                         string strServer = J_Var.J_pDBPath.Substring(0, J_Var.J_pDBPath.IndexOf(@"\", 2)).Substring(2);
-                        lctdt = RemoteDateTime(strServer);
+                        strServerDateTime = RemoteDateTime(strServer);
                     }
                     else
-                        lctdt = System.DateTime.Now.ToString();//For local date
+                        strServerDateTime = System.DateTime.Now.ToString();//For local date
 
                     // Both branches of RemoteDateTime return "" on failure, and that maps to the
                     // SQL literal null.
-                    if (lctdt == "")
-                        lctdt = "null";
+                    if (strServerDateTime == "")
+                        strServerDateTime = "null";
                     else
-                        lctdt = "CDATE('" + lctdt + "')";
+                        strServerDateTime = "CDATE('" + strServerDateTime + "')";
                 }
             }
-            return lctdt;
+            return strServerDateTime;
         }
         #endregion "End of Function To Return DateTime"
 
@@ -557,9 +557,9 @@ namespace PRINONEX.Classes
                         strSQL = strSQL + " WHERE SETUPID = " + T_MACHINE_ID + " ";
                 }
 
-                DMLService DmlService = new DMLService();
+                DMLService dmlSetupService = new DMLService();
 
-                drSetup = DmlService.J_ExecSqlReturnReader(DmlService.J_pCommand, strSQL);
+                drSetup = dmlSetupService.J_ExecSqlReturnReader(dmlSetupService.J_pCommand, strSQL);
 
                 // A null reader leaves all current settings as they were.
                 if (drSetup == null)
@@ -726,7 +726,7 @@ namespace PRINONEX.Classes
 
                 drSetup.Close();
                 drSetup.Dispose();
-                DmlService.Dispose();
+                dmlSetupService.Dispose();
 
                 // The backup reminder is always read from SetupId 1 through the shared dmlService,
                 // whatever row the loop used above.
@@ -831,12 +831,12 @@ namespace PRINONEX.Classes
         }
         public bool T_AttachDigitalSignature(IDbCommand command, string InPutPDFFilePath, string OutPutPDFFilePath, string SignatureFilePath, string Password, float x, float y, float x1, float y1, string Reason, bool ReasonVisible, string Contact, bool ContactVisible, string Location, bool LocationVisible, string SignatureType, bool SignatureVisible)
         {
-            bool T_SignatureType = true;
+            bool blnCustomSignature = true;
             // Only the exact, case-sensitive text "Custom" selects the custom signature type.
             if (SignatureType == "Custom")
-                T_SignatureType = true;
+                blnCustomSignature = true;
             else
-                T_SignatureType = false;
+                blnCustomSignature = false;
 
             // Empty paths return false before the PDF is opened; a null path does not match "" and
             // goes on to PdfReader.
@@ -873,7 +873,7 @@ namespace PRINONEX.Classes
                 PDFSigner signer = new PDFSigner(InPutPDFFilePath, OutPutPDFFilePath, cert, meta);
                 // Convert.ToInt32 on a float rounds to the nearest integer, with halves going to
                 // the even number, so 10.5 becomes 10 and 11.5 becomes 12.
-                signer.Sign(Reason, Contact, Location, SignatureVisible, Convert.ToInt32(x), Convert.ToInt32(y), Convert.ToInt32(x1), Convert.ToInt32(y1), ReasonVisible, ContactVisible, LocationVisible, T_SignatureType);
+                signer.Sign(Reason, Contact, Location, SignatureVisible, Convert.ToInt32(x), Convert.ToInt32(y), Convert.ToInt32(x1), Convert.ToInt32(y1), ReasonVisible, ContactVisible, LocationVisible, blnCustomSignature);
 
                 return true;
             }
