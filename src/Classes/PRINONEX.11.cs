@@ -132,12 +132,12 @@ namespace PRINONEX.Classes
         /// <summary>
         /// Income tax of a resident individual on TotalIncome for the financial year of AsstId (old regime, from 2012-13):
         /// the slab tax (IncomeTaxAmt), the rebate u/s 87A (TaxCreditAmt), the surcharge on the tax after rebate and the
-        /// health and education cess (MedicalAmt) on tax and surcharge. Category: G general, W woman, S senior citizen,
+        /// health and education cess (CessAmt) on tax and surcharge. Category: G general, W woman, S senior citizen,
         /// O super senior citizen. A year before 2012-13 gives zeros.
         /// </summary>
-        public void CalculateIncomeTaxAmount(int AsstId, string Category, double TotalIncome, out double MedicalAmt, out double SurchargeAmt, out double TaxCreditAmt, out double IncomeTaxAmt)
+        public void CalculateIncomeTaxAmount(int AsstId, string Category, double TotalIncome, out double CessAmt, out double SurchargeAmt, out double TaxCreditAmt, out double IncomeTaxAmt)
         {
-            MedicalAmt = SurchargeAmt = TaxCreditAmt = IncomeTaxAmt = 0;
+            CessAmt = SurchargeAmt = TaxCreditAmt = IncomeTaxAmt = 0;
             int intYear;
             if (!int.TryParse(cmnService.J_Left(ReturnFinancialYear(AsstId), 4), out intYear) || intYear < 2012)
                 return;
@@ -169,7 +169,7 @@ namespace PRINONEX.Classes
                 dblSurchargeRate = intYear < 2015 ? 0.10 : intYear < 2016 ? 0.12 : 0.15;
             SurchargeAmt = Math.Round((IncomeTaxAmt - TaxCreditAmt) * dblSurchargeRate, 0);
 
-            MedicalAmt = Math.Round((IncomeTaxAmt - TaxCreditAmt + SurchargeAmt) * (intYear < 2018 ? 0.03 : 0.04), 0);
+            CessAmt = Math.Round((IncomeTaxAmt - TaxCreditAmt + SurchargeAmt) * (intYear < 2018 ? 0.03 : 0.04), 0);
         }
 
         #endregion

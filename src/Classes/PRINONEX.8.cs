@@ -780,27 +780,27 @@ namespace PRINONEX.Classes
         /// </summary>
         public string GetSystemDefaultBrowserXP()
         {
-            string HTTPINFO = string.Empty;
+            string strBrowserPath = string.Empty;
             RegistryKey key = null;
             try
             {
                 key = Registry.ClassesRoot.OpenSubKey("HTTP\\shell\\open\\command", false);
-                HTTPINFO = key.GetValue(null).ToString().ToLower().Replace("\"", "");
+                strBrowserPath = key.GetValue(null).ToString().ToLower().Replace("\"", "");
                 // Anything after ".exe" is cut off. For example, c:\b\b.exe -nohome "%1" becomes
                 // c:\b\b.exe.
-                if (!HTTPINFO.EndsWith("exe"))
-                    HTTPINFO = HTTPINFO.Substring(0, HTTPINFO.LastIndexOf(".exe") + 4);
+                if (!strBrowserPath.EndsWith("exe"))
+                    strBrowserPath = strBrowserPath.Substring(0, strBrowserPath.LastIndexOf(".exe") + 4);
             }
             catch (Exception ex)
             {
-                HTTPINFO = string.Format("ERROR: An exception of type: {0} occurred in method: {1} in the following module: {2}", ex.GetType(), ex.TargetSite, GetType());
+                strBrowserPath = string.Format("ERROR: An exception of type: {0} occurred in method: {1} in the following module: {2}", ex.GetType(), ex.TargetSite, GetType());
             }
             finally
             {
                 if (key != null)
                     key.Close();
             }
-            return HTTPINFO;
+            return strBrowserPath;
         }
 
         /// <summary>
