@@ -130,7 +130,7 @@ namespace PRINONEX.Classes
 
         public bool T_DetectCaret(string StrText, string FindChar)
         {
-            if ((Convert.ToInt32(StrText.IndexOf(FindChar)) < 0))
+            if ((StrText.IndexOf(FindChar) < 0))
                 return false;
             else
                 return true;

@@ -260,7 +260,7 @@ namespace PRINONEX.Classes
                 checkedlistbox.Items.Clear();
 
                 while (idataReader.Read())
-                    checkedlistbox.Items.Add(idataReader.GetString(1).ToString());
+                    checkedlistbox.Items.Add(idataReader.GetString(1));
 
                 idataReader.Close();
                 idataReader.Dispose();

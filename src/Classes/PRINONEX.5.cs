@@ -504,7 +504,6 @@ namespace PRINONEX.Classes
         {
             try
             {
-                string OutputDate = "";
 
 
                 DateTime dtInputDate = DateTime.Parse(InputDate);
@@ -517,8 +516,7 @@ namespace PRINONEX.Classes
 
 
 
-                OutputDate = Convert.ToString(LastDate);
-                return OutputDate;
+                return Convert.ToString(LastDate);
             }
             catch (Exception ex)
             {

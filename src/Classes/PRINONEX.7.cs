@@ -42,7 +42,7 @@ namespace PRINONEX.Classes
                 // NetRemoteTOD reports the time in UTC. Adding 330 minutes (5 h 30 min) turns it
                 // into Indian Standard Time, e.g. 06:45 UTC becomes 12:15.
                 dtRemoteTime = dtRemoteTime.AddMinutes(330d);
-                strDate = Convert.ToString(dtRemoteTime.ToString("dd/MMM/yyyy HH:mm:ss"));
+                strDate = dtRemoteTime.ToString("dd/MMM/yyyy HH:mm:ss");
 
                 // The buffer comes from NetRemoteTOD and has to be released with NetApiBufferFree
                 // after the structure has been copied out.

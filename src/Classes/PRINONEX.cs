@@ -722,7 +722,7 @@ namespace PRINONEX.Classes
             if (date == "" || date == null)
                 return "";
             else
-                return Convert.ToString ( date.Substring(0, 2) + date.Substring(3, 2) + date.Substring(6, 4));
+                return date.Substring(0, 2) + date.Substring(3, 2) + date.Substring(6, 4);
         }
 
         #endregion
@@ -879,17 +879,17 @@ namespace PRINONEX.Classes
             TimeSpan span = new TimeSpan(endDate.Ticks - startDate.Ticks);
 
             if (DATE_DIFF == T_DATE_DIFF.YEAR)
-                Result = Convert.ToDouble(span.TotalDays / 365);
+                Result = span.TotalDays / 365;
             else if (DATE_DIFF == T_DATE_DIFF.MONTH)
-                Result = Convert.ToDouble(span.TotalDays / 365 * 12);
+                Result = span.TotalDays / 365 * 12;
             else if (DATE_DIFF == T_DATE_DIFF.DAY)
-                Result = Convert.ToDouble(span.TotalDays);
+                Result = span.TotalDays;
             else if (DATE_DIFF == T_DATE_DIFF.HOUR)
-                Result = Convert.ToDouble(span.TotalHours);
+                Result = span.TotalHours;
             else if (DATE_DIFF == T_DATE_DIFF.MINUTE)
-                Result = Convert.ToDouble(span.TotalMinutes);
+                Result = span.TotalMinutes;
             else if (DATE_DIFF == T_DATE_DIFF.SECOND)
-                Result = Convert.ToDouble(span.TotalSeconds);
+                Result = span.TotalSeconds;
 
             return Result;
         }
