@@ -273,13 +273,13 @@ namespace PRINONEX.Classes
             for (int icolgrd = 0; icolgrd <= arrColumn.GetUpperBound(0); icolgrd++)
             {
                 grdDesc.Columns[icol].DataPropertyName = dstgrddesc.Tables[0].Columns[icolgrd].ColumnName;
-                grdDesc.Columns[icol].HeaderText = arrColumn [icolgrd, 0];
-                grdDesc.Columns[icol].Width = int.Parse(arrColumn [icolgrd, 1]);
+                grdDesc.Columns[icol].HeaderText = arrColumn [icolgrd, (int)J_GridColumnSetting.HeaderText];
+                grdDesc.Columns[icol].Width = int.Parse(arrColumn [icolgrd, (int)J_GridColumnSetting.Width]);
                 grdDesc.Columns[icol].ReadOnly = true;
-                if (arrColumn[icolgrd, 2].Trim() != "") grdDesc.Columns[icol].DefaultCellStyle.Format = arrColumn[icolgrd, 2];
+                if (arrColumn[icolgrd, (int)J_GridColumnSetting.Format].Trim() != "") grdDesc.Columns[icol].DefaultCellStyle.Format = arrColumn[icolgrd, (int)J_GridColumnSetting.Format];
                 // The non-short-circuit | evaluates both sides. A null entry in arrColumn throws
                 // on Trim.
-                if ((arrColumn[icolgrd, 3].Trim() == "") | (arrColumn[icolgrd, 3].Trim().ToUpper() == "LEFT"))
+                if ((arrColumn[icolgrd, (int)J_GridColumnSetting.Alignment].Trim() == "") | (arrColumn[icolgrd, (int)J_GridColumnSetting.Alignment].Trim().ToUpper() == "LEFT"))
                 {
                     grdDesc.Columns[icol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     grdDesc.Columns[icol].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -292,9 +292,9 @@ namespace PRINONEX.Classes
                     grdDesc.Columns[icol].SortMode = DataGridViewColumnSortMode.NotSortable;
                     grdDesc.Columns[icol].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 }
-                if ((arrColumn[icolgrd, 5].Trim() == "") | (arrColumn[icolgrd, 5].Trim().ToUpper() == "T")) grdDesc.Columns[icol].Visible = true;
+                if ((arrColumn[icolgrd, (int)J_GridColumnSetting.Visible].Trim() == "") | (arrColumn[icolgrd, (int)J_GridColumnSetting.Visible].Trim().ToUpper() == "T")) grdDesc.Columns[icol].Visible = true;
                 else grdDesc.Columns[icol].Visible = false;
-                if ((arrColumn[icolgrd, 6].Trim() == "") | (arrColumn[icolgrd, 6].Trim().ToUpper() == "NONE")) grdDesc.Columns[icol].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                if ((arrColumn[icolgrd, (int)J_GridColumnSetting.AutoSizeMode].Trim() == "") | (arrColumn[icolgrd, (int)J_GridColumnSetting.AutoSizeMode].Trim().ToUpper() == "NONE")) grdDesc.Columns[icol].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 else grdDesc.Columns[icol].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;                
                 icol = icol + 1;
             }
@@ -325,11 +325,11 @@ namespace PRINONEX.Classes
             for (int icolgrd = 0; icolgrd <= arrColumn.GetUpperBound(0); icolgrd++)
             {
                 grdDesc.Columns[icol].DataPropertyName = dstgrddesc.Tables[0].Columns[icolgrd].ColumnName;
-                grdDesc.Columns[icol].HeaderText = arrColumn[icolgrd, 0];
-                grdDesc.Columns[icol].Width = int.Parse(arrColumn[icolgrd, 1]);
+                grdDesc.Columns[icol].HeaderText = arrColumn[icolgrd, (int)J_GridColumnSetting.HeaderText];
+                grdDesc.Columns[icol].Width = int.Parse(arrColumn[icolgrd, (int)J_GridColumnSetting.Width]);
                 grdDesc.Columns[icol].ReadOnly = true;
-                if (arrColumn[icolgrd, 2].Trim() != "") grdDesc.Columns[icol].DefaultCellStyle.Format = arrColumn[icolgrd, 2];
-                if ((arrColumn[icolgrd, 3].Trim() == "") | (arrColumn[icolgrd, 3].Trim().ToUpper() == "LEFT"))
+                if (arrColumn[icolgrd, (int)J_GridColumnSetting.Format].Trim() != "") grdDesc.Columns[icol].DefaultCellStyle.Format = arrColumn[icolgrd, (int)J_GridColumnSetting.Format];
+                if ((arrColumn[icolgrd, (int)J_GridColumnSetting.Alignment].Trim() == "") | (arrColumn[icolgrd, (int)J_GridColumnSetting.Alignment].Trim().ToUpper() == "LEFT"))
                 {
                     grdDesc.Columns[icol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     grdDesc.Columns[icol].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -340,9 +340,9 @@ namespace PRINONEX.Classes
                     grdDesc.Columns[icol].SortMode = DataGridViewColumnSortMode.NotSortable;
                     grdDesc.Columns[icol].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 }
-                if ((arrColumn[icolgrd, 5].Trim() == "") | (arrColumn[icolgrd, 5].Trim().ToUpper() == "T")) grdDesc.Columns[icol].Visible = true;
+                if ((arrColumn[icolgrd, (int)J_GridColumnSetting.Visible].Trim() == "") | (arrColumn[icolgrd, (int)J_GridColumnSetting.Visible].Trim().ToUpper() == "T")) grdDesc.Columns[icol].Visible = true;
                 else grdDesc.Columns[icol].Visible = false;
-                if ((arrColumn[icolgrd, 6].Trim() == "") | (arrColumn[icolgrd, 6].Trim().ToUpper() == "NONE")) grdDesc.Columns[icol].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                if ((arrColumn[icolgrd, (int)J_GridColumnSetting.AutoSizeMode].Trim() == "") | (arrColumn[icolgrd, (int)J_GridColumnSetting.AutoSizeMode].Trim().ToUpper() == "NONE")) grdDesc.Columns[icol].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 else grdDesc.Columns[icol].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 icol = icol + 1;
             }
