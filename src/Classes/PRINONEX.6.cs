@@ -288,10 +288,10 @@ namespace PRINONEX.Classes
             {
                 // Edition 8 decides by machine role alone: the server (1) is admin and the client
                 // (2) is not. Any other role value leaves the result false.
-                if (T_pEditionType == 8)//For Server-Client Edition
+                if (T_pEditionType == J_EditionType.Enterprise)//For Server-Client Edition
                 {
-                    if (T_ClientServerMachine == 1) blnResult = true;
-                    else if (T_ClientServerMachine == 2) blnResult = false;
+                    if (T_ClientServerMachine == T_CLIENT_SERVER_MACHINE.SERVER_MACHINE) blnResult = true;
+                    else if (T_ClientServerMachine == T_CLIENT_SERVER_MACHINE.CLIENT_MACHINE) blnResult = false;
                 }
                 else
                 {
@@ -450,7 +450,7 @@ namespace PRINONEX.Classes
                 // A client finds its id by matching the registry value for the licensee against
                 // the decoded "ncam" of each "en" entry in the server's XML file, ignoring case.
                 // If no entry matches, T_MACHINE_ID keeps its previous value.
-                if (T_ClientServerMachine == 2)//For Client Connection
+                if (T_ClientServerMachine == T_CLIENT_SERVER_MACHINE.CLIENT_MACHINE)//For Client Connection
                 {
                     strMachineName = cmnService.J_GetRegistryKeyValue(T_pCompanyName + "\\" + GetRegistryFolder(), T_RegistrationInfo.Licensee_Name.ToString());
                     if (dts != null) dts.Clear();
@@ -463,7 +463,7 @@ namespace PRINONEX.Classes
                     string DBPath = "";
                     // SERVERPATH is read only for package type 2 on an edition 8 client. Every
                     // other case reads DATABASENAME.
-                    if (T_PackageType == 2 && T_ClientServerMachine == 2 && T_pEditionType == 8)
+                    if (T_PackageType == 2 && T_ClientServerMachine == T_CLIENT_SERVER_MACHINE.CLIENT_MACHINE && T_pEditionType == J_EditionType.Enterprise)
                     {
                         DBPath = cmnService.J_Decode(dts.Tables[0].Rows[0][cmnService.J_Encode("SERVERPATH")].ToString());
                     }
@@ -484,7 +484,7 @@ namespace PRINONEX.Classes
                         }
                     }
                 }
-                else if (T_ClientServerMachine == 1)
+                else if (T_ClientServerMachine == T_CLIENT_SERVER_MACHINE.SERVER_MACHINE)
                 {
                     // The server machine always takes id 1, which is also the setup row that
                     // InsertMachineSrlNo copies from.

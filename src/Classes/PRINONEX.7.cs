@@ -348,7 +348,7 @@ namespace PRINONEX.Classes
             // Returns a date expression ready to splice into SQL. The word null is returned as a
             // literal when no date could be read. SQL Server (edition 8) takes the database
             // server's own date; the others read a network or local clock.
-            if (T_pEditionType == 8)//For SQL server
+            if (T_pEditionType == J_EditionType.Enterprise)//For SQL server
             {
                 strServerDateTime = dmlService.J_ReturnServerDate();
                 if (strServerDateTime == "")

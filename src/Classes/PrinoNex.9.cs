@@ -43,7 +43,7 @@ namespace PRINONEX.Classes
                     // every deductor type gets the end-of-month dates, and the Q4 date moves from
                     // the 15th to the 31st of May. Changing this threshold shifts dates in both
                     // database branches, which must be kept in step.
-                    if (FaYearID < 12)
+                    if (FaYearID < T_FinancialYearID.F2016_17ID)
                     {
                         // Only the exact codes A and S take the end-of-month dates for Q1 to Q3.
                         // Their Q4 date still stays on 15 May. The comparison is case-sensitive.
@@ -101,7 +101,7 @@ namespace PRINONEX.Classes
                 }
                 else
                 {
-                    if (FaYearID < 12)
+                    if (FaYearID < T_FinancialYearID.F2016_17ID)
                     {
                         if (DeductorType == "A" || DeductorType == "S")
                         {
