@@ -42,8 +42,8 @@ namespace PRINONEX.Classes
     }//End of J_EditionType Class
 
     /// <summary>
-    /// Editions cast to int and compared with T_pEditionType. Their codes are not in the first commit: they take the
-    /// first ones free after those in J_EditionType's comment.
+    /// Editions cast to int and compared with T_pEditionType. Their codes take the first ones free after those in
+    /// J_EditionType's comment.
     /// </summary>
     public enum J_EDITION
     {
