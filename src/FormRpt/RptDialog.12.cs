@@ -24,13 +24,13 @@ namespace PRINONEX.FormRpt
         {
             try
             {
-                string strOutputFolderPathDest = "";
+                string strTempFolderPath = "";
                 string strFileName = "";
-                string strOldGSTR1FolderName = "";
+                string strTempFolderSubPath = "";
                 long lngTotalRecords = 0;
-                long intProcessedRecords = 0;
+                long lngProcessedRecords = 0;
                 int j = 0;
-                bool IsSearching = true;
+                bool blnNamesFromGrid = true;
 
                 DataSet dstTemp;
 
@@ -40,14 +40,14 @@ namespace PRINONEX.FormRpt
                 // This array runs parallel to strSelectedGridItemsArr: element k holds the output
                 // file name for the payee id at element k. Both are reallocated together when the
                 // temp table is used.
-                string[] strSelectedGridItemsArrWithSearch = new string[strSelectedGridItemsArr.Length];
+                string[] strSelectedGridItemNamesArr = new string[strSelectedGridItemsArr.Length];
                 // strSelectedGridItemsWithSearch is a class field. It is cleared here so ids from
                 // a previous run are not appended again.
                 strSelectedGridItemsWithSearch = "";
 
                 // The temp table holds the selection made before a grid search narrowed the rows.
                 // When it has more rows than the grid's current selection, the table becomes the
-                // source of payee ids and names. IsSearching is then set false so names are not
+                // source of payee ids and names. blnNamesFromGrid is then set false so names are not
                 // read back from the filtered grid.
                 if (dmlService.J_ReturnNoOfRows("SELECT Count(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, Classes.J_QueryType.DirectQuery) > Convert.ToInt64(strSelectedGridItemsArr.Length))
                 {
@@ -56,16 +56,16 @@ namespace PRINONEX.FormRpt
                              + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED;
 
                     dstTemp = dmlService.J_ExecSqlReturnDataSet(strSQL);
-                    IsSearching = false;
+                    blnNamesFromGrid = false;
                     strSelectedGridItemsArr = new string[dstTemp.Tables[0].Rows.Count];
-                    strSelectedGridItemsArrWithSearch = new string[dstTemp.Tables[0].Rows.Count];
+                    strSelectedGridItemNamesArr = new string[dstTemp.Tables[0].Rows.Count];
                     for (int i = 0; i <= (dstTemp.Tables[0].Rows.Count - 1); i++)
                     {
                         strSelectedGridItemsWithSearch += Convert.ToString(dstTemp.Tables[0].Rows[i]["ITEM_ID"]) + ",";
                         strSelectedGridItemsArr[i] = Convert.ToString(dstTemp.Tables[0].Rows[i]["ITEM_ID"]);
                         // The file name for each payee is the first 10 characters of ITEM_NAME.
                         // The collision loop below relies on this 10-character base.
-                        strSelectedGridItemsArrWithSearch[i] = cmnService.J_Left(Convert.ToString(dstTemp.Tables[0].Rows[i]["ITEM_NAME"]), 10);
+                        strSelectedGridItemNamesArr[i] = cmnService.J_Left(Convert.ToString(dstTemp.Tables[0].Rows[i]["ITEM_NAME"]), 10);
                     }
                     // This trims the trailing comma, for example "4,7,9," becomes "4,7,9". Split
                     // always yields at least one element and this branch needs more rows than
@@ -82,7 +82,7 @@ namespace PRINONEX.FormRpt
 
                 if (rbnPrinter.Checked)
                 {
-                    if (IsSearching)
+                    if (blnNamesFromGrid)
                     {
                         foreach (DataGridViewRow dr in grdvNewDescription.Rows)
                         {
@@ -92,7 +92,7 @@ namespace PRINONEX.FormRpt
                                 // strSelectedGridItemsArr, because the file name at position j is
                                 // paired with that id in the export loop. Column 3 of each checked
                                 // row supplies the name.
-                                strSelectedGridItemsArrWithSearch[j] = dr.Cells[3].Value.ToString();
+                                strSelectedGridItemNamesArr[j] = dr.Cells[3].Value.ToString();
                                 j++;
                             }
                         }
@@ -104,31 +104,31 @@ namespace PRINONEX.FormRpt
                     // For example, "Name [ABC]" gives { "Name ", "ABC", "" }, so element 1 is
                     // "ABC". A combo text without a '[' yields a single element and indexing [1]
                     // throws, which the outer catch reports.
-                    string[] CmbCombo3 = cmbCombo3.Text.Split(new char[] { '[', ']' });
-                    string strOldGSTR1FolderPathSource = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                    string[] arrTanNo = cmbCombo3.Text.Split(new char[] { '[', ']' });
+                    string strMyDocumentsFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                     // This builds the relative path "<bracketed text>_<combo1
                     // text>\Form16A[26Q]\Temp". It is used only when the output folder is the
                     // user's Documents folder.
-                    strOldGSTR1FolderName = Path.Combine(CmbCombo3[1] + "_" + cmbCombo1.Text, Path.Combine("Form16A[26Q]", "Temp"));
+                    strTempFolderSubPath = Path.Combine(arrTanNo[1] + "_" + cmbCombo1.Text, Path.Combine("Form16A[26Q]", "Temp"));
                     // The staging folder depends on the chosen output folder. Under Documents it
                     // is the nested return-specific path. Anywhere else it is a "Temp" subfolder
                     // of the output folder.
-                    if (strOldGSTR1FolderPathSource == txtOutputFolderPath.Text)
-                        strOutputFolderPathDest = Path.Combine(txtOutputFolderPath.Text, strOldGSTR1FolderName);
+                    if (strMyDocumentsFolderPath == txtOutputFolderPath.Text)
+                        strTempFolderPath = Path.Combine(txtOutputFolderPath.Text, strTempFolderSubPath);
                     else
-                        strOutputFolderPathDest = Path.Combine(txtOutputFolderPath.Text, "Temp");
+                        strTempFolderPath = Path.Combine(txtOutputFolderPath.Text, "Temp");
 
                     // When the staging folder already exists, the user must confirm before it is
                     // removed with everything in it (recursive delete). Answering No returns
                     // before any file or folder is written.
-                    if (Directory.Exists(strOutputFolderPathDest))
+                    if (Directory.Exists(strTempFolderPath))
                     {
 
                         if (cmnService.J_UserMessage("A folder with same name already exists\nDo you want to replace it ?", MessageBoxButtons.YesNo) == DialogResult.No)
                         {
                             return;
                         }
-                        Directory.Delete(strOutputFolderPathDest, true);
+                        Directory.Delete(strTempFolderPath, true);
                     }
 
                     // The total used in the progress text is the number of payee ids to export.
@@ -138,16 +138,16 @@ namespace PRINONEX.FormRpt
                     string strRecordProcessed = "PDF(S) Processed...";
                     // Directory.CreateDirectory creates every missing level of the staging path,
                     // including the output folder if it does not exist yet.
-                    Directory.CreateDirectory(strOutputFolderPathDest);
+                    Directory.CreateDirectory(strTempFolderPath);
 
                     // One report is built and exported per payee id. Each query below filters with
                     // IN (<single id>), so each PDF holds one payee only.
-                    foreach (string strItemDetail in strSelectedGridItemsArr)
+                    foreach (string strItemID in strSelectedGridItemsArr)
                     {
                         // File names are taken by position j, which moves in step with the foreach
                         // over ids.
-                        strSelectedGridItemsArrWithSearch[j] = string.Join("_", strSelectedGridItemsArrWithSearch[j].Split(Path.GetInvalidFileNameChars()));
-                        strFileName = strSelectedGridItemsArrWithSearch[j];
+                        strSelectedGridItemNamesArr[j] = string.Join("_", strSelectedGridItemNamesArr[j].Split(Path.GetInvalidFileNameChars()));
+                        strFileName = strSelectedGridItemNamesArr[j];
                         // This is the main report query. Every non-aggregated column is listed in
                         // GROUP BY so SUM(TAX_DEPOSITED_AMOUNT) totals per challan and section for
                         // each deductee. Adding a selected column means adding it to GROUP BY as
@@ -218,7 +218,7 @@ namespace PRINONEX.FormRpt
                                                 + "        LEFT JOIN  MST_STATE AS MST_STATE_D "
                                                 + "             ON MST_DEDUCTEE.STATE_ID         = MST_STATE_D.STATE_ID) "
                                                 + "WHERE  TRN_BASIC_INFO.BASIC_INFO_ID          = " + lngBasicInfoID + " "
-                                                + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN     (" + strItemDetail + ") "
+                                                + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN     (" + strItemID + ") "
                                                 + "GROUP BY TRN_COMPANY_INFO.COMPANY_ID,"
                                                 + "      TRN_COMPANY_INFO.COMPANY_NAME,"
                                                 + "      TRN_COMPANY_INFO.TAN_NO,"
@@ -270,7 +270,7 @@ namespace PRINONEX.FormRpt
 
                         // This feeds the summary-of-payment subreport: one row per deduction line,
                         // in payment date order, with section details.
-                        string strSQL = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
+                        string strSQLSubRptSummaryOfPayment = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
                                         + "       TRN_DEDUCTEE_DETAILS.PARTY_ID       AS PARTY_ID,"
                                         + "       TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT AS PAYMENT_AMOUNT,"
                                         + "       MST_SECTION.SECTION_ID              AS SECTION_ID,"
@@ -286,7 +286,7 @@ namespace PRINONEX.FormRpt
                                         + "AND    TRN_CHALLAN.CHALLAN_ID           = TRN_DEDUCTEE_DETAILS.CHALLAN_ID "
                                         + "AND    TRN_DEDUCTEE_DETAILS.SECTION_ID  = MST_SECTION.SECTION_ID "
                                         + "AND    TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + " "
-                                        + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemDetail + ") "
+                                        + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ") "
                                         + "ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                         // This feeds the challan-details subreport: totals of amount and tax
@@ -304,7 +304,7 @@ namespace PRINONEX.FormRpt
                                          + "           WHERE  TRN_BASIC_INFO.BASIC_INFO_ID     = TRN_CHALLAN.BASIC_INFO_ID "
                                          + "           AND    TRN_CHALLAN.CHALLAN_ID           = TRN_DEDUCTEE_DETAILS.CHALLAN_ID "
                                          + "           AND    TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + " "
-                                         + "           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemDetail + ") "
+                                         + "           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ") "
                                          + "           GROUP BY TRN_DEDUCTEE_DETAILS.PARTY_ID,"
                                          + "                 TRN_DEDUCTEE_DETAILS.SECTION_ID,"
                                          + "                 TRN_BASIC_INFO.RECEIPT_NO,"
@@ -336,7 +336,7 @@ namespace PRINONEX.FormRpt
                                          + "                     ON TRN_DEDUCTEE_DETAILS.PARTY_ID = MST_DEDUCTEE.DEDUCTEE_ID) "
                                          + "          WHERE  TRN_CHALLAN.BOOK_ENTRY        = 1 "
                                          + "          AND    TRN_BASIC_INFO.BASIC_INFO_ID  = " + lngBasicInfoID + " "
-                                         + "          AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemDetail + ") "
+                                         + "          AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ") "
                                          + "          GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID,"
                                          + "                MST_DEDUCTEE.DEDUCTEE_ID,"
                                          + "                TRN_CHALLAN.CHALLAN_ID,"
@@ -375,7 +375,7 @@ namespace PRINONEX.FormRpt
                                            + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID    = MST_DEDUCTEE.DEDUCTEE_ID "
                                            + "AND    TRN_BASIC_INFO.ASST_ID           = MST_ASSESSMENT.ASST_ID "
                                            + "AND    TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + " "
-                                           + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID  IN (" + strItemDetail + ") "
+                                           + "AND    TRN_DEDUCTEE_DETAILS.PARTY_ID  IN (" + strItemID + ") "
                                            + "ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                         // This feeds the challan-entry subreport: challans with BOOK_ENTRY = 0,
@@ -401,7 +401,7 @@ namespace PRINONEX.FormRpt
                                         + "                     ON TRN_DEDUCTEE_DETAILS.PARTY_ID = MST_DEDUCTEE.DEDUCTEE_ID) "
                                         + "          WHERE  TRN_CHALLAN.BOOK_ENTRY        = 0 "
                                         + "          AND    TRN_BASIC_INFO.BASIC_INFO_ID  = " + lngBasicInfoID + " "
-                                        + "          AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemDetail + ") "
+                                        + "          AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ") "
                                         + "          GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID,"
                                         + "                MST_DEDUCTEE.DEDUCTEE_ID,"
                                         + "                TRN_CHALLAN.CHALLAN_ID,"
@@ -439,7 +439,7 @@ namespace PRINONEX.FormRpt
                         tboTemp.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT PERSON_NAME FROM TRN_COMPANY_INFO WHERE BASIC_INFO_ID = " + lngBasicInfoID + ""));
                         // Subreport names must match those defined in the report exactly. Each one
                         // is given the first table of its own query's result.
-                        rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL).Tables[0]);
+                        rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptSummaryOfPayment).Tables[0]);
                         rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptChlnDetails).Tables[0]);
                         rptcls.OpenSubreport("crSubRptBookEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptBookEntry).Tables[0]);
                         rptcls.OpenSubreport("crSubRptAnnextureSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLAnnextureSummaryOfPayment).Tables[0]);
@@ -450,18 +450,18 @@ namespace PRINONEX.FormRpt
                         // the next step depends on that name. If the export reports failure, the
                         // staging folder is removed and the method returns. Payees already copied
                         // stay in the output folder, and the remaining payees are not processed.
-                        if (!rptService.J_ExportReport(ref rptcls, this, strQueryString, "pdf", strItemDetail, strOutputFolderPathDest))
+                        if (!rptService.J_ExportReport(ref rptcls, this, strQueryString, "pdf", strItemID, strTempFolderPath))
                         {
 
                             // Directory.Delete without the recursive flag succeeds only on an
                             // empty folder. The staging folder is empty here because every earlier
                             // payee's staged file was deleted after its copy.
-                            Directory.Delete(strOutputFolderPathDest);
+                            Directory.Delete(strTempFolderPath);
                             txtOutputFolderPath.Select();
                             return;
                         }
 
-                        PdfReader reader = new PdfReader(Path.Combine(strOutputFolderPathDest, strItemDetail + ".pdf"));
+                        PdfReader reader = new PdfReader(Path.Combine(strTempFolderPath, strItemID + ".pdf"));
                         int n = reader.NumberOfPages;
                         // i counts collision suffixes for the current payee only.
                         int i = 0;
@@ -476,7 +476,7 @@ namespace PRINONEX.FormRpt
                             if (cmnService.J_IsFileExist(Path.Combine(txtOutputFolderPath.Text, strFileName) + ".pdf") == true)
                             {
                                 i = i + 1;
-                                strFileName = (cmnService.J_Left(strSelectedGridItemsArrWithSearch[j], 10) + "_" + i);
+                                strFileName = (cmnService.J_Left(strSelectedGridItemNamesArr[j], 10) + "_" + i);
                             }
                         } while (cmnService.J_IsFileExist(Path.Combine(txtOutputFolderPath.Text, strFileName) + ".pdf") == true);
 
@@ -484,14 +484,14 @@ namespace PRINONEX.FormRpt
                         // after. This keeps the staging folder empty between payees, which the
                         // non-recursive Directory.Delete calls after a failed export and after the
                         // loop rely on.
-                        File.Copy(Path.Combine(strOutputFolderPathDest, strItemDetail) + ".pdf", Path.Combine(txtOutputFolderPath.Text, strFileName) + ".pdf");
-                        File.Delete(Path.Combine(strOutputFolderPathDest, strItemDetail) + ".pdf");
+                        File.Copy(Path.Combine(strTempFolderPath, strItemID) + ".pdf", Path.Combine(txtOutputFolderPath.Text, strFileName) + ".pdf");
+                        File.Delete(Path.Combine(strTempFolderPath, strItemID) + ".pdf");
 
                         // For Process Bar
-                        intProcessedRecords++;
+                        lngProcessedRecords++;
                         // The progress label shows, for example, "3/10  PDF(S) Processed...",
                         // counting payees finished out of the total selected.
-                        lblExportPDFStatus.Text = Convert.ToString(intProcessedRecords) + "/" + Convert.ToString(lngTotalRecords) + "  " + strRecordProcessed;
+                        lblExportPDFStatus.Text = Convert.ToString(lngProcessedRecords) + "/" + Convert.ToString(lngTotalRecords) + "  " + strRecordProcessed;
                         lblExportPDFStatus.Visible = true;
 
                         // Close and Dispose release this payee's report before the next instance
@@ -501,11 +501,11 @@ namespace PRINONEX.FormRpt
                         j++;
                     }
                     lblExportPDFStatus.Text = "All PDF Exported";
-                    intProcessedRecords = 0;
+                    lngProcessedRecords = 0;
                     // By this point every staged file has been copied and deleted, so the empty
                     // staging folder can be removed without the recursive flag. Process.Start on a
                     // folder path opens it in the shell.
-                    Directory.Delete(strOutputFolderPathDest);
+                    Directory.Delete(strTempFolderPath);
                     lblExportPDFStatus.Visible = false;
                     Process.Start(txtOutputFolderPath.Text);
 
@@ -631,7 +631,7 @@ namespace PRINONEX.FormRpt
 
                     // The subreport queries here are the same as in printer mode, except that they
                     // filter on the whole selection list.
-                    string strSQL = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
+                    string strSQLSubRptSummaryOfPayment = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
                                     + "       TRN_DEDUCTEE_DETAILS.PARTY_ID       AS PARTY_ID,"
                                     + "       TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT AS PAYMENT_AMOUNT,"
                                     + "       MST_SECTION.SECTION_ID              AS SECTION_ID,"
@@ -778,7 +778,7 @@ namespace PRINONEX.FormRpt
                     tboTemp.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT DESIGNATION FROM TRN_COMPANY_INFO WHERE BASIC_INFO_ID = " + lngBasicInfoID + ""));
                     tboTemp = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFullName"];
                     tboTemp.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT PERSON_NAME FROM TRN_COMPANY_INFO WHERE BASIC_INFO_ID = " + lngBasicInfoID + ""));
-                    rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptSummaryOfPayment).Tables[0]);
                     rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptChlnDetails).Tables[0]);
                     rptcls.OpenSubreport("crSubRptBookEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptBookEntry).Tables[0]);
                     rptcls.OpenSubreport("crSubRptAnnextureSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLAnnextureSummaryOfPayment).Tables[0]);

@@ -17,45 +17,45 @@ namespace PRINONEX.FormRpt
         {
             try
             {
-                string strRptOutputFolderPath = "";
+                string strTempFolderPath = "";
                 string strOutputFileName = "";
-                string strRootPath = "";
+                string strMyDocumentsFolderPath = "";
                 long lngCertCount = 0;
                 long lngOutPutCertCount = 0;
                 int intCert = 0;
                 bool boolCertFromGrid = true;
-                DataSet objcertRpt = new DataSet();
+                DataSet dstSelectedItems = new DataSet();
 
                 // The selected ids come back as a comma-separated string. An empty selection still
                 // splits into one empty element, so arrItemID.Length is at least 1.
                 string[] arrItemID = cmnService.J_GenerateDataGridViewSelectedId(grdvNewDescription).Split(',');
-                string[] arrItem = new string[arrItemID.Length];
+                string[] arrItemName = new string[arrItemID.Length];
                 strSelectedGridItemsWithSearch = "";
 
                 // FIRST CHECK THAT NO. OF ROWS SELECTED IN GRID AND RECORD IN SEARCH TABLE
                 if (dmlService.J_ReturnNoOfRows("SELECT Count(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED ,J_QueryType.DirectQuery) > Convert.ToInt64(arrItemID.Length))
                 {
 
-                    objcertRpt = new DataSet();
+                    dstSelectedItems = new DataSet();
                     strSQL = "SELECT ITEM_ID, ITEM_DETAIL, ITEM_NAME FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED;
-                    objcertRpt = dmlService.J_ExecSqlReturnDataSet(strSQL);
+                    dstSelectedItems = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
 
                     boolCertFromGrid = false;
-                    arrItemID = new string[objcertRpt.Tables[0].Rows.Count];
-                    arrItem = new string[objcertRpt.Tables[0].Rows.Count];
+                    arrItemID = new string[dstSelectedItems.Tables[0].Rows.Count];
+                    arrItemName = new string[dstSelectedItems.Tables[0].Rows.Count];
 
-                    for (int index = 0; index <= objcertRpt.Tables[0].Rows.Count - 1; index++)
+                    for (int index = 0; index <= dstSelectedItems.Tables[0].Rows.Count - 1; index++)
                     {
                         // The ids are joined with a trailing comma, and the comma is cut off after
                         // the loop. The result plugs straight into the SQL "IN (...)" lists, for
                         // example "12,15,20".
-                        strSelectedGridItemsWithSearch = strSelectedGridItemsWithSearch + Convert.ToString(objcertRpt.Tables[0].Rows[index]["ITEM_ID"]) + ",";
-                        arrItemID[index] = Convert.ToString(objcertRpt.Tables[0].Rows[index]["ITEM_ID"]);
+                        strSelectedGridItemsWithSearch = strSelectedGridItemsWithSearch + Convert.ToString(dstSelectedItems.Tables[0].Rows[index]["ITEM_ID"]) + ",";
+                        arrItemID[index] = Convert.ToString(dstSelectedItems.Tables[0].Rows[index]["ITEM_ID"]);
                         // Names are cut to ten characters here. The suffix logic further down
                         // takes at most the first ten characters of this value when it builds a
                         // numbered file name.
-                        arrItem[index] = cmnService.J_Left(Convert.ToString(objcertRpt.Tables[0].Rows[index]["ITEM_NAME"]), 10);
+                        arrItemName[index] = cmnService.J_Left(Convert.ToString(dstSelectedItems.Tables[0].Rows[index]["ITEM_NAME"]), 10);
                     }
                     // This assumes the temp table returned at least one row. With zero rows the
                     // string is empty and Substring(0, -1) throws, but the count check above can
@@ -69,7 +69,7 @@ namespace PRINONEX.FormRpt
                 {
                     // Only grid-sourced names are filled from the ticked rows, using column 3. The
                     // order of ticked rows must match the order of ids from
-                    // J_GenerateDataGridViewSelectedId, because arrItem[i] names the file for
+                    // J_GenerateDataGridViewSelectedId, because arrItemName[i] names the file for
                     // arrItemID[i].
                     if (boolCertFromGrid)
                     {
@@ -79,50 +79,50 @@ namespace PRINONEX.FormRpt
                             // null is tested before the cast to bool.
                             if (objRow.Cells[0].Value != null && (bool)objRow.Cells[0].Value == true)
                             {
-                                arrItem[intCert] = objRow.Cells[3].Value.ToString();
+                                arrItemName[intCert] = objRow.Cells[3].Value.ToString();
                                 intCert = intCert + 1;
                             }
                         }
                     }
 
-                    // The counter is reset so it can index arrItem in step with the foreach over
+                    // The counter is reset so it can index arrItemName in step with the foreach over
                     // arrItemID below. It is advanced once per certificate at the end of each
                     // iteration.
                     intCert = 0;
 
                     // The TAN is taken as the text between the first '[' and ']' of the combo
-                    // text. For "Name [ABC]" the split gives "Name ", "ABC" and "", so tanNo[1] is
+                    // text. For "Name [ABC]" the split gives "Name ", "ABC" and "", so arrTanNo[1] is
                     // "ABC". The combo text must contain a '[' for index 1 to exist.
-                    string[] tanNo = cmbCombo3.Text.Split('[', ']');
+                    string[] arrTanNo = cmbCombo3.Text.Split('[', ']');
 
-                    strRootPath = (Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+                    strMyDocumentsFolderPath = (Environment.GetFolderPath(Environment.SpecialFolder.Personal));
 
-                    string subPath1 = "Form16A[27Q]";
+                    string strFormFolderName = "Form16A[27Q]";
 
 
-                    string subPath2 = tanNo[1] + "_" + cmbCombo1.Text;
-                    string subPath3 = System.IO.Path.Combine(subPath2, System.IO.Path.Combine(subPath1, "Temp"));
+                    string strReturnFolderName = arrTanNo[1] + "_" + cmbCombo1.Text;
+                    string strTempFolderSubPath = System.IO.Path.Combine(strReturnFolderName, System.IO.Path.Combine(strFormFolderName, "Temp"));
 
                     // When the output folder is the user's Documents folder, the temp folder is
                     // nested as "<TAN>_<combo1>\Form16A[27Q]\Temp" beneath it. Any other folder
                     // gets a plain "Temp" subfolder. In both cases the temp folder lies inside
                     // txtOutputFolderPath, so the recursive delete below also clears any temp
                     // folder left from an earlier run.
-                    if (strRootPath == txtOutputFolderPath.Text)
-                        strRptOutputFolderPath = System.IO.Path.Combine(txtOutputFolderPath.Text, subPath3);
+                    if (strMyDocumentsFolderPath == txtOutputFolderPath.Text)
+                        strTempFolderPath = System.IO.Path.Combine(txtOutputFolderPath.Text, strTempFolderSubPath);
 
                     else
-                        strRptOutputFolderPath = System.IO.Path.Combine(txtOutputFolderPath.Text, "Temp");
+                        strTempFolderPath = System.IO.Path.Combine(txtOutputFolderPath.Text, "Temp");
                     // This checks the temp subfolder inside the chosen output folder, not the
                     // output folder itself. When it exists and the user answers Yes, the temp
                     // folder and everything in it is removed recursively before the export starts.
                     // Answering No leaves the method without writing anything.
-                    if (System.IO.Directory.Exists(strRptOutputFolderPath))
+                    if (System.IO.Directory.Exists(strTempFolderPath))
                     {
                         if (cmnService.J_UserMessage("A folder with same name already exists\nDo you want to replace it ?", MessageBoxButtons.YesNo)
                             == System.Windows.Forms.DialogResult.No) return;
 
-                        System.IO.Directory.Delete(strRptOutputFolderPath, true);
+                        System.IO.Directory.Delete(strTempFolderPath, true);
                     }
                     lngCertCount = arrItemID.Length;
                     lblExportPDFStatus.Text = "";
@@ -132,17 +132,17 @@ namespace PRINONEX.FormRpt
                     // The temp folder is created after the possible delete of an old temp folder.
                     // CreateDirectory also creates the output folder and any missing parents, so
                     // the later copies into txtOutputFolderPath have a target.
-                    System.IO.Directory.CreateDirectory(strRptOutputFolderPath);
+                    System.IO.Directory.CreateDirectory(strTempFolderPath);
 
                     // Each payee id gets its own certificate and its own PDF. All queries in this
                     // loop filter on that single id, whereas the screen branch passes every
                     // selected id at once.
-                    foreach (string strCertificateNumber in arrItemID)
+                    foreach (string strItemID in arrItemID)
                     {
                         // This is the base name of the final PDF in the output folder. It may gain
                         // a numeric suffix below if a file with this name already exists.
-                        arrItem[intCert] = string.Join("_", arrItem[intCert].Split(System.IO.Path.GetInvalidFileNameChars()));
-                        strOutputFileName = arrItem[intCert];
+                        arrItemName[intCert] = string.Join("_", arrItemName[intCert].Split(System.IO.Path.GetInvalidFileNameChars()));
+                        strOutputFileName = arrItemName[intCert];
 
                         // The main report source has one row per payee, challan, section, deposit
                         // date and book-entry flag. DEDUCTEE_TOTAL sums TAX_DEPOSITED_AMOUNT
@@ -216,7 +216,7 @@ namespace PRINONEX.FormRpt
 
                             + " WHERE  TRN_BASIC_INFO.BASIC_INFO_ID          = " + lngBasicInfoID + ""
                             + " AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN    "
-                            + "    (" + strCertificateNumber + ")"
+                            + "    (" + strItemID + ")"
 
 
                             + " GROUP BY TRN_COMPANY_INFO.COMPANY_ID,"
@@ -290,7 +290,7 @@ namespace PRINONEX.FormRpt
                         + "        AND    TRN_CHALLAN.CHALLAN_ID           = TRN_DEDUCTEE_DETAILS.CHALLAN_ID"
                         + "        AND    TRN_DEDUCTEE_DETAILS.SECTION_ID  = MST_SECTION.SECTION_ID"
                         + "        AND    TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + ""
-                        + "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strCertificateNumber + ")"
+                        + "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
                         + "        ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                         // This subreport gives per payee and section the quarter, the receipt
@@ -308,7 +308,7 @@ namespace PRINONEX.FormRpt
                         + "           WHERE  TRN_BASIC_INFO.BASIC_INFO_ID     = TRN_CHALLAN.BASIC_INFO_ID"
                         + "           AND    TRN_CHALLAN.CHALLAN_ID           = TRN_DEDUCTEE_DETAILS.CHALLAN_ID"
                         + "           AND    TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + ""
-                        + "           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strCertificateNumber + ")"
+                        + "           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
                         + "           GROUP BY TRN_DEDUCTEE_DETAILS.PARTY_ID,"
                         + "                 TRN_DEDUCTEE_DETAILS.SECTION_ID,"
                         + "                 TRN_BASIC_INFO.RECEIPT_NO,"
@@ -341,7 +341,7 @@ namespace PRINONEX.FormRpt
                        + "                                     ON TRN_DEDUCTEE_DETAILS.PARTY_ID = MST_DEDUCTEE.DEDUCTEE_ID)"
                        + "                           WHERE  TRN_CHALLAN.BOOK_ENTRY        = 1"
                        + "                           AND    TRN_BASIC_INFO.BASIC_INFO_ID  = " + lngBasicInfoID + ""
-                       + "                           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strCertificateNumber + ")"
+                       + "                           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
                        + "                           GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID,"
 
                        + "                                 MST_DEDUCTEE.DEDUCTEE_ID,"
@@ -387,7 +387,7 @@ namespace PRINONEX.FormRpt
                         + "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID    = MST_DEDUCTEE.DEDUCTEE_ID"
                         + "        AND    TRN_BASIC_INFO.ASST_ID           = MST_ASSESSMENT.ASST_ID"
                         + "        AND    TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + ""
-                        + "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strCertificateNumber + ")"
+                        + "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
                         + "        ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
                         // This is the counterpart of crSubRptBookEntry for challans with
                         // BOOK_ENTRY = 0.
@@ -414,7 +414,7 @@ namespace PRINONEX.FormRpt
                        + "                                     ON TRN_DEDUCTEE_DETAILS.PARTY_ID = MST_DEDUCTEE.DEDUCTEE_ID)"
                        + "                           WHERE  TRN_CHALLAN.BOOK_ENTRY        = 0"
                        + "                           AND    TRN_BASIC_INFO.BASIC_INFO_ID  = " + lngBasicInfoID + ""
-                       + "                           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strCertificateNumber + ")"
+                       + "                           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
                        + "                           GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID,"
 
                        + "                                 MST_DEDUCTEE.DEDUCTEE_ID,"
@@ -483,19 +483,19 @@ namespace PRINONEX.FormRpt
                         // When the export fails, the method stops early. The temp folder is
                         // removed with a non-recursive delete, so this only succeeds when no PDF
                         // from earlier iterations remains in it. Focus returns to the folder box.
-                        if (!rptService.J_ExportReport(ref rptcls, this, strQueryString, "pdf", strCertificateNumber, strRptOutputFolderPath))
+                        if (!rptService.J_ExportReport(ref rptcls, this, strQueryString, "pdf", strItemID, strTempFolderPath))
                         {
-                            System.IO.Directory.Delete(strRptOutputFolderPath);
+                            System.IO.Directory.Delete(strTempFolderPath);
                             txtOutputFolderPath.Select();
                             return;
                         }
                         // The exported PDF is opened here under the payee id, because
-                        // J_ExportReport was given strCertificateNumber as the file name and the
+                        // J_ExportReport was given strItemID as the file name and the
                         // temp folder as the target. This path has to stay in step with those two
                         // arguments. The reader is not closed in the shown code.
-                        iTextSharp.text.pdf.PdfReader objPDFReader = new iTextSharp.text.pdf.PdfReader(System.IO.Path.Combine(strRptOutputFolderPath, strCertificateNumber + ".pdf"));
+                        iTextSharp.text.pdf.PdfReader objPDFReader = new iTextSharp.text.pdf.PdfReader(System.IO.Path.Combine(strTempFolderPath, strItemID + ".pdf"));
                         int intPDFpages = objPDFReader.NumberOfPages;
-                        int intConvert = 0;
+                        int intFileSuffix = 0;
                         // This loop picks a free file name in the output folder. When "name.pdf"
                         // already exists, it tries name_1, name_2 and so on until no file matches.
                         // Two payees whose names start with the same ten characters then land in
@@ -504,22 +504,22 @@ namespace PRINONEX.FormRpt
                         {
                             if (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, strOutputFileName) + ".pdf"))
                             {
-                                intConvert = intConvert + 1;
+                                intFileSuffix = intFileSuffix + 1;
 
                                 // The suffix is built from at most the first ten characters of the
-                                // base name in arrItem, so a name that already carries "_1" is
+                                // base name in arrItemName, so a name that already carries "_1" is
                                 // replaced by its base before "_2" is added. The name therefore
                                 // grows as base_1, base_2 and so on instead of base_1_2. Names
                                 // shorter than ten characters are used whole.
-                                strOutputFileName = cmnService.J_Left(arrItem[intCert], 10) + "_" + intConvert;
+                                strOutputFileName = cmnService.J_Left(arrItemName[intCert], 10) + "_" + intFileSuffix;
                             }
                         } while (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, strOutputFileName) + ".pdf"));
                         // The file is copied out of the temp folder and the temp copy is then
                         // deleted. The temp folder must be empty by the end of the loop, because
                         // Directory.Delete without the recursive flag only removes an empty
                         // folder.
-                        System.IO.File.Copy(System.IO.Path.Combine(strRptOutputFolderPath, strCertificateNumber) + ".pdf", System.IO.Path.Combine(txtOutputFolderPath.Text, strOutputFileName) + ".pdf");
-                        System.IO.File.Delete(System.IO.Path.Combine(strRptOutputFolderPath, strCertificateNumber) + ".pdf");
+                        System.IO.File.Copy(System.IO.Path.Combine(strTempFolderPath, strItemID) + ".pdf", System.IO.Path.Combine(txtOutputFolderPath.Text, strOutputFileName) + ".pdf");
+                        System.IO.File.Delete(System.IO.Path.Combine(strTempFolderPath, strItemID) + ".pdf");
                         lngOutPutCertCount = lngOutPutCertCount + 1;
                         // The progress label shows "done/total", for example "3/10  PDF(S)
                         // Processed...". The total is the number of ids, not the number of ticked
@@ -537,7 +537,7 @@ namespace PRINONEX.FormRpt
                     lngOutPutCertCount = 0;
                     // This non-recursive delete only succeeds when every per-payee PDF has already
                     // been moved out of the temp folder.
-                    System.IO.Directory.Delete(strRptOutputFolderPath);
+                    System.IO.Directory.Delete(strTempFolderPath);
                     lblExportPDFStatus.Visible = false;
 
 

@@ -32,20 +32,20 @@ namespace PRINONEX.FormRpt
             try
             {
                 string exportingFileName="";
-                string singleInputFile = "";
-                string factoryFolder = "";
+                string strTempFolderPath = "";
+                string strTempFolderSubPath = "";
                 long lngTotNoSelectedItemPDFProcess = 0;
                 long lngNoofPDFProcessed = 0;
                 Int32 intIndexValue = 0;
-                Boolean bolView = true;
-                string [] array = cmnService.J_GenerateDataGridViewSelectedId(grdvNewDescription).Split(',');
-                string [] array1 = new string [array.Length];
+                Boolean bolNamesFromGrid = true;
+                string [] arrItemID = cmnService.J_GenerateDataGridViewSelectedId(grdvNewDescription).Split(',');
+                string [] arrItemName = new string [arrItemID.Length];
                 
                 strSelectedGridItemsWithSearch = "";
                 // When the selection table holds more rows than the grid has checked ids, the
                 // selection came from a search, so the ids and file names are taken from that
                 // table instead of from the grid.
-                if(dmlService.J_ReturnNoOfRows("SELECT Count(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED , J_QueryType.DirectQuery) > Convert.ToInt64(array.Length))
+                if(dmlService.J_ReturnNoOfRows("SELECT Count(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED , J_QueryType.DirectQuery) > Convert.ToInt64(arrItemID.Length))
                 {
                     DataSet rstRows = new DataSet();
                     strSQL = "SELECT ITEM_ID, ITEM_DETAIL, ITEM_NAME FROM " +  PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED;
@@ -54,24 +54,24 @@ namespace PRINONEX.FormRpt
                      // Turning this off stops the printer branch from refilling the file names
                      // from the grid, because in this path they were already taken from the
                      // selection table.
-                     bolView = false;
+                     bolNamesFromGrid = false;
                       
                       strSQL="";
                       
-                      // Both arrays are resized to the table's row count, so array[i] and
-                      // array1[i] always refer to the same payee.
-                      array =new string[rstRows.Tables[0].Rows.Count];
-                      array1 =new string[rstRows.Tables[0].Rows.Count];
+                      // Both arrays are resized to the table's row count, so arrItemID[i] and
+                      // arrItemName[i] always refer to the same payee.
+                      arrItemID =new string[rstRows.Tables[0].Rows.Count];
+                      arrItemName =new string[rstRows.Tables[0].Rows.Count];
                       
                       for (Int32 intRecNo = 0; intRecNo <= (rstRows.Tables[0].Rows.Count-1); intRecNo++) 
                       {
                           strSelectedGridItemsWithSearch +=  Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_ID"]) + ",";
-                          array[intRecNo] =  Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_ID"]);
+                          arrItemID[intRecNo] =  Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_ID"]);
                           
                         // The file name is the first 10 characters of the item name. The clash
                         // handling further down takes at most the first 10 characters of this
                         // name.
-                        array1[intRecNo] =  cmnService.J_Left(Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_NAME"]),10);
+                        arrItemName[intRecNo] =  cmnService.J_Left(Convert.ToString(rstRows.Tables[0].Rows[intRecNo]["ITEM_NAME"]),10);
                        
                       }
                       
@@ -89,7 +89,7 @@ namespace PRINONEX.FormRpt
                       
                     if (rbnPrinter.Checked == true)
                     {
-                        if(bolView)
+                        if(bolNamesFromGrid)
                         {
                             // File names are taken from column 3 of the checked rows, in grid
                             // order. This relies on the ids from J_GenerateDataGridViewSelectedId
@@ -99,23 +99,23 @@ namespace PRINONEX.FormRpt
                             {
                                 if (dr.Cells[0].Value != null && ((bool)dr.Cells[0].Value) == true)
                                 {
-                                    array1[intIndexValue]=dr.Cells[3].Value.ToString();
+                                    arrItemName[intIndexValue]=dr.Cells[3].Value.ToString();
                                     intIndexValue=intIndexValue+1;
                                 }
                             }
                         }
-                        // Reset to zero so the same counter can index array1 inside the export
+                        // Reset to zero so the same counter can index arrItemName inside the export
                         // loop.
                         intIndexValue=0;
-                        string [] Datecmt;
+                        string [] arrTanNo;
                 
             		    // Takes the text between the first pair of square brackets in the combo.
             		    // For example, "Q1 [27Q]" splits into "Q1 ", "27Q" and "", and element [1]
-            		    // is "27Q". If the text has no '[', Datecmt[1] is out of range.
-            		    Datecmt = cmbCombo3.Text.Split('[',']');
+            		    // is "27Q". If the text has no '[', arrTanNo[1] is out of range.
+            		    arrTanNo = cmbCombo3.Text.Split('[',']');
                         // This relative path is used only when the output folder is the user's
                         // Documents folder.
-                        factoryFolder = Path.Combine(Datecmt[1] + "_" + cmbCombo1.Text, Path.Combine("Form16A[27Q]", "Temp"));
+                        strTempFolderSubPath = Path.Combine(arrTanNo[1] + "_" + cmbCombo1.Text, Path.Combine("Form16A[27Q]", "Temp"));
                         
                         string strPDFOutputMyDocFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 					
@@ -123,32 +123,32 @@ namespace PRINONEX.FormRpt
     					// inside the return-specific path; otherwise it is a plain "Temp" under
     					// the output folder.
     					if(strPDFOutputMyDocFolder == txtOutputFolderPath.Text)
-    						singleInputFile = Path.Combine(txtOutputFolderPath.Text,factoryFolder);
+    						strTempFolderPath = Path.Combine(txtOutputFolderPath.Text,strTempFolderSubPath);
     					else
-    						singleInputFile = Path.Combine(txtOutputFolderPath.Text,"Temp");
+    						strTempFolderPath = Path.Combine(txtOutputFolderPath.Text,"Temp");
                         // Confirming here deletes an existing temporary folder recursively; the
                         // rest of the output folder is left alone. Declining aborts the export.
-                        if (Directory.Exists(singleInputFile) == true)
+                        if (Directory.Exists(strTempFolderPath) == true)
         				{
         					if (cmnService.J_UserMessage("A folder with same name already exists" + "\n" + "Do you want to replace it ?" , MessageBoxButtons.YesNo) == DialogResult.No)
         						return;
-        					Directory.Delete(singleInputFile, true);
+        					Directory.Delete(strTempFolderPath, true);
         				} 
                         // Used only as the denominator of the progress label.
-                        lngTotNoSelectedItemPDFProcess = array.Length;
+                        lngTotNoSelectedItemPDFProcess = arrItemID.Length;
                         lblExportPDFStatus.Text = "";
                         string pdfprocesses="PDF(S) Processed...";
                         // Created after the delete above, which removes any earlier temporary
                         // folder.
                         // CreateDirectory also creates the output folder itself.
-                        Directory.CreateDirectory(singleInputFile);
+                        Directory.CreateDirectory(strTempFolderPath);
                         // Each iteration builds and exports the report for exactly one payee id,
                         // so every PDF holds a single certificate.
-                        foreach(string arr in array)
+                        foreach(string strItemID in arrItemID)
                         {
                             // exportingFileName is changed by the clash loop below, so it is
-                            // reloaded from array1 for every payee.
-                            exportingFileName = string.Join("_", array1[intIndexValue].Split(Path.GetInvalidFileNameChars()));
+                            // reloaded from arrItemName for every payee.
+                            exportingFileName = string.Join("_", arrItemName[intIndexValue].Split(Path.GetInvalidFileNameChars()));
                             
                             // Main report data: one row per payee, challan and section, with tax
                             // deposited summed per group. The ORDER BY sets the order in which the
@@ -221,7 +221,7 @@ namespace PRINONEX.FormRpt
 						+ " WHERE " 
 						+ " TRN_BASIC_INFO.BASIC_INFO_ID          = "+lngBasicInfoID+ " AND" 
 						+ " TRN_DEDUCTEE_DETAILS.PARTY_ID IN " 
-						+ " (" + arr + ")" 
+						+ " (" + strItemID + ")" 
 						+ " GROUP BY TRN_COMPANY_INFO.COMPANY_ID," 
 						+ "       TRN_COMPANY_INFO.COMPANY_NAME," 
 						+ "       TRN_COMPANY_INFO.TAN_NO," 
@@ -273,7 +273,7 @@ namespace PRINONEX.FormRpt
 						+ "       ";
 						// Data for the payment summary subreport. The LEFT JOIN keeps payment rows
 						// even when they have no matching section.
-						string strSQL1 = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
+						string strSQLSubRptSummaryOfPayment = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
 						+ " TRN_DEDUCTEE_DETAILS.PARTY_ID       AS PARTY_ID,"
 						+ " TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT AS PAYMENT_AMOUNT,"
 						+ " TRN_CHALLAN.SECTION_ID              AS SECTION_ID,"
@@ -288,12 +288,12 @@ namespace PRINONEX.FormRpt
 						+ "      LEFT JOIN MST_SECTION"
 						+ "       ON TRN_DEDUCTEE_DETAILS.SECTION_ID  = MST_SECTION.SECTION_ID)"
 						+ " WHERE  TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + ""
-						+ "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + arr + ")"
+						+ "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
 						+ "        ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
                         
 						// Per-payee and per-section totals for the challan details subreport,
 						// split by quarter and receipt number.
-						string strSQL2 = "SELECT TRN_DEDUCTEE_DETAILS.PARTY_ID                  AS PARTY_ID,"
+						string strSQLSubRptChlnDetails = "SELECT TRN_DEDUCTEE_DETAILS.PARTY_ID                  AS PARTY_ID,"
 						+ "       TRN_CHALLAN.SECTION_ID                         AS SECTION_ID,"
 						+ "       TRN_BASIC_INFO.QTR                             AS QTR,"
 						+ "       TRN_BASIC_INFO.RECEIPT_NO                      AS RECEIPT_NO,"
@@ -304,7 +304,7 @@ namespace PRINONEX.FormRpt
 						+ "       INNER JOIN TRN_DEDUCTEE_DETAILS"
 						+ "        ON TRN_CHALLAN.CHALLAN_ID           = TRN_DEDUCTEE_DETAILS.CHALLAN_ID)"
 						+ " WHERE  TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + ""
-						+ "  AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + arr + ")"
+						+ "  AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
 						+ "  GROUP BY TRN_DEDUCTEE_DETAILS.PARTY_ID,"
 						+ "        TRN_CHALLAN.SECTION_ID,"
 						+ "        TRN_BASIC_INFO.RECEIPT_NO,"
@@ -312,8 +312,8 @@ namespace PRINONEX.FormRpt
 						+ "        TRN_BASIC_INFO.RECEIPT_NO";
 
 						// Data for the book-entry subreport, restricted to challans where
-						// BOOK_ENTRY = 1. strSQL5 returns the same shape for BOOK_ENTRY = 0.
-						string strSQL3 = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID          AS COMPANY_ID,"
+						// BOOK_ENTRY = 1. strSQLChallanEntry returns the same shape for BOOK_ENTRY = 0.
+						string strSQLSubRptBookEntry = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID          AS COMPANY_ID,"
 						+ "               MST_DEDUCTEE.DEDUCTEE_ID        AS DEDUCTEE_ID,"
 						+ "               TRN_CHALLAN.CHALLAN_ID          AS CHALLAN_ID,"
 						+ "              TRN_CHALLAN.SECTION_ID          AS SECTION_ID,"
@@ -334,7 +334,7 @@ namespace PRINONEX.FormRpt
 						+ "                     ON TRN_DEDUCTEE_DETAILS.PARTY_ID = MST_DEDUCTEE.DEDUCTEE_ID)"
 						+ "          WHERE  TRN_CHALLAN.BOOK_ENTRY        = 1"
 						+ "          AND    TRN_BASIC_INFO.BASIC_INFO_ID  = " + lngBasicInfoID + ""
-						+ "          AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + arr + ")"
+						+ "          AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
 						+ "          GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID,"
 						+ "                MST_DEDUCTEE.DEDUCTEE_ID,"
 						+ "                TRN_CHALLAN.CHALLAN_ID,"
@@ -348,10 +348,10 @@ namespace PRINONEX.FormRpt
 						+ "          ORDER BY MST_DEDUCTEE.DEDUCTEE_ID,"
 						+ "                TRN_CHALLAN.SECTION_ID,TRN_CHALLAN.DEPOSIT_DATE"
 						+ "                ";
-						// Data for the annexure subreport. Unlike strSQL1, this query uses an
+						// Data for the annexure subreport. Unlike strSQLSubRptSummaryOfPayment, this query uses an
 						// INNER JOIN on MST_SECTION, so payment rows without a section are
 						// dropped.
-						string strSQL4 = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
+						string strSQLAnnextureSummaryOfPayment = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
 						+ "TRN_DEDUCTEE_DETAILS.PARTY_ID       AS PARTY_ID,"
 						+ "TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT AS PAYMENT_AMOUNT,"
 						+ "TRN_CHALLAN.SECTION_ID              AS SECTION_ID,"
@@ -373,10 +373,10 @@ namespace PRINONEX.FormRpt
 						+ "     INNER JOIN MST_DEDUCTEE"
 						+ "      ON TRN_DEDUCTEE_DETAILS.PARTY_ID    = MST_DEDUCTEE.DEDUCTEE_ID)"
 						+ "WHERE  TRN_BASIC_INFO.BASIC_INFO_ID     = " + lngBasicInfoID + ""
-						+ "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + arr + ")"
+						+ "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
 						+ "        ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
-						string strSQL5 = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID           AS COMPANY_ID,"
+						string strSQLChallanEntry = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID           AS COMPANY_ID,"
 						+ "               MST_DEDUCTEE.DEDUCTEE_ID        AS DEDUCTEE_ID,"
 						+ "               TRN_CHALLAN.CHALLAN_ID          AS CHALLAN_ID,"
 						+ "               TRN_CHALLAN.SECTION_ID          AS SECTION_ID,"
@@ -397,7 +397,7 @@ namespace PRINONEX.FormRpt
 						+ "                     ON TRN_DEDUCTEE_DETAILS.PARTY_ID = MST_DEDUCTEE.DEDUCTEE_ID)"
 						+ "          WHERE  TRN_CHALLAN.BOOK_ENTRY        = 0"
 						+ "          AND    TRN_BASIC_INFO.BASIC_INFO_ID  = " + lngBasicInfoID + ""
-						+ "           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + arr + ")"
+						+ "           AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strItemID + ")"
 						+ "          GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID,"
 						+ "                MST_DEDUCTEE.DEDUCTEE_ID,"
 						+ "                TRN_CHALLAN.CHALLAN_ID,"
@@ -442,27 +442,27 @@ namespace PRINONEX.FormRpt
 
 						// The subreport names must match the report design exactly. Each subreport
 						// gets only the first table of its query's DataSet.
-						rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL1).Tables[0]);
-						rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL2).Tables[0]);
-						rptcls.OpenSubreport("crSubRptBookEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL3).Tables[0]);
-						rptcls.OpenSubreport("crSubRptAnnextureSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL4).Tables[0]);
-						rptcls.OpenSubreport("crSubRptChallanEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL5).Tables[0]);
+						rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptSummaryOfPayment).Tables[0]);
+						rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptChlnDetails).Tables[0]);
+						rptcls.OpenSubreport("crSubRptBookEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptBookEntry).Tables[0]);
+						rptcls.OpenSubreport("crSubRptAnnextureSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLAnnextureSummaryOfPayment).Tables[0]);
+						rptcls.OpenSubreport("crSubRptChallanEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLChallanEntry).Tables[0]);
                         
                         // The export is expected to write "<id>.pdf" into the temporary folder,
                         // and the PdfReader below opens that exact path.
-                        if(rptService.J_ExportReport(ref rptcls, this, strQueryString, "pdf",arr,singleInputFile) == false)
+                        if(rptService.J_ExportReport(ref rptcls, this, strQueryString, "pdf",strItemID,strTempFolderPath) == false)
                         {
                             // Directory.Delete without recursion throws if earlier payees left
                             // files behind. The output files already copied to the output folder
                             // stay there.
-                            System.IO.Directory.Delete(singleInputFile);
+                            System.IO.Directory.Delete(strTempFolderPath);
                             txtOutputFolderPath.Select();
 						    return;
                         }
                         
                         // The reader is opened only to get the page count, and is never closed
                         // here. This may keep the file open while the delete further down runs.
-                        PdfReader reader = new PdfReader(System.IO.Path.Combine(singleInputFile, arr + ".pdf"));
+                        PdfReader reader = new PdfReader(System.IO.Path.Combine(strTempFolderPath, strItemID + ".pdf"));
                         
                         Int32 n = reader.NumberOfPages; 
                         long fileCount = 0;
@@ -489,16 +489,16 @@ namespace PRINONEX.FormRpt
                         
                         // File.Copy does not overwrite, which is why the clash loop above has to
                         // find a free name first.
-                        System.IO.File.Copy(Path.Combine(singleInputFile,arr) + ".pdf", Path.Combine(txtOutputFolderPath.Text,exportingFileName) + ".pdf");
+                        System.IO.File.Copy(Path.Combine(strTempFolderPath,strItemID) + ".pdf", Path.Combine(txtOutputFolderPath.Text,exportingFileName) + ".pdf");
                         
-                        System.IO.File.Delete(Path.Combine(singleInputFile,arr) + ".pdf");
+                        System.IO.File.Delete(Path.Combine(strTempFolderPath,strItemID) + ".pdf");
                         lngNoofPDFProcessed +=1;
                         lblExportPDFStatus.Text =  Convert.ToString(lngNoofPDFProcessed)  + "/" +  Convert.ToString(lngTotNoSelectedItemPDFProcess) + "  " + pdfprocesses;
                         lblExportPDFStatus.Visible = true;
                         
                         ((ReportDocument)rptcls).Close();
                         ((ReportDocument)rptcls).Dispose();
-                        // Keeps array1 in step with array, so each file is named after the payee
+                        // Keeps arrItemName in step with arrItemID, so each file is named after the payee
                         // being processed.
                         intIndexValue=intIndexValue+1;
                         }
@@ -510,7 +510,7 @@ namespace PRINONEX.FormRpt
                         lngNoofPDFProcessed = 0;
                         // Succeeds only if the folder is empty. On the Documents path, the parent
                         // folders created by Combine are left behind.
-                        Directory.Delete(singleInputFile);
+                        Directory.Delete(strTempFolderPath);
                         lblExportPDFStatus.Visible = false;
                         // Opens the output folder in Explorer.
                         System.Diagnostics.Process.Start(txtOutputFolderPath.Text);
@@ -637,7 +637,7 @@ namespace PRINONEX.FormRpt
 						+ " ORDER BY MST_DEDUCTEE.DEDUCTEE_NAME, MST_DEDUCTEE.DEDUCTEE_ID," 
 						+ "       TRN_CHALLAN.SECTION_ID,TRN_CHALLAN.DEPOSIT_DATE" 
 						+ "       ";
-						string strSQL1 = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
+						string strSQLSubRptSummaryOfPayment = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
 						+ " TRN_DEDUCTEE_DETAILS.PARTY_ID       AS PARTY_ID,"
 						+ " TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT AS PAYMENT_AMOUNT,"
 						+ " TRN_CHALLAN.SECTION_ID              AS SECTION_ID,"
@@ -655,7 +655,7 @@ namespace PRINONEX.FormRpt
 						+ "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strSelectedGridItemsWithSearch + ")"
 						+ "        ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
                         
-						string strSQL2 = "SELECT TRN_DEDUCTEE_DETAILS.PARTY_ID                  AS PARTY_ID,"
+						string strSQLSubRptChlnDetails = "SELECT TRN_DEDUCTEE_DETAILS.PARTY_ID                  AS PARTY_ID,"
 						+ "       TRN_CHALLAN.SECTION_ID                         AS SECTION_ID,"
 						+ "       TRN_BASIC_INFO.QTR                             AS QTR,"
 						+ "       TRN_BASIC_INFO.RECEIPT_NO                      AS RECEIPT_NO,"
@@ -673,7 +673,7 @@ namespace PRINONEX.FormRpt
 						+ "        TRN_BASIC_INFO.QTR,"
 						+ "        TRN_BASIC_INFO.RECEIPT_NO";
 
-						string strSQL3 = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID          AS COMPANY_ID,"
+						string strSQLSubRptBookEntry = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID          AS COMPANY_ID,"
 						+ "               MST_DEDUCTEE.DEDUCTEE_ID        AS DEDUCTEE_ID,"
 						+ "               TRN_CHALLAN.CHALLAN_ID          AS CHALLAN_ID,"
 						+ "              TRN_CHALLAN.SECTION_ID          AS SECTION_ID,"
@@ -708,7 +708,7 @@ namespace PRINONEX.FormRpt
 						+ "          ORDER BY MST_DEDUCTEE.DEDUCTEE_ID,"
 						+ "                TRN_CHALLAN.SECTION_ID,TRN_CHALLAN.DEPOSIT_DATE"
 						+ "                ";
-						string strSQL4 = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
+						string strSQLAnnextureSummaryOfPayment = "SELECT TRN_CHALLAN.CHALLAN_ID              AS CHALLAN_ID,"
 						+ "TRN_DEDUCTEE_DETAILS.PARTY_ID       AS PARTY_ID,"
 						+ "TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT AS PAYMENT_AMOUNT,"
 						+ "TRN_CHALLAN.SECTION_ID              AS SECTION_ID,"
@@ -733,7 +733,7 @@ namespace PRINONEX.FormRpt
 						+ "        AND    TRN_DEDUCTEE_DETAILS.PARTY_ID IN (" + strSelectedGridItemsWithSearch + ")"
 						+ "        ORDER BY TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
-						string strSQL5 = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID           AS COMPANY_ID,"
+						string strSQLChallanEntry = "SELECT  MST_TRANSACTING_PARTY.COMPANY_ID           AS COMPANY_ID,"
 						+ "               MST_DEDUCTEE.DEDUCTEE_ID        AS DEDUCTEE_ID,"
 						+ "               TRN_CHALLAN.CHALLAN_ID          AS CHALLAN_ID,"
 						+ "               TRN_CHALLAN.SECTION_ID          AS SECTION_ID,"
@@ -794,11 +794,11 @@ namespace PRINONEX.FormRpt
 						objTxtObj = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFullName"];
 						objTxtObj.Text =  Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT PERSON_NAME FROM TRN_COMPANY_INFO WHERE BASIC_INFO_ID = " + lngBasicInfoID));
 
-						rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL1).Tables[0]);
-						rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL2).Tables[0]);
-						rptcls.OpenSubreport("crSubRptBookEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL3).Tables[0]);
-						rptcls.OpenSubreport("crSubRptAnnextureSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL4).Tables[0]);
-						rptcls.OpenSubreport("crSubRptChallanEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL5).Tables[0]);
+						rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptSummaryOfPayment).Tables[0]);
+						rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptChlnDetails).Tables[0]);
+						rptcls.OpenSubreport("crSubRptBookEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLSubRptBookEntry).Tables[0]);
+						rptcls.OpenSubreport("crSubRptAnnextureSummaryOfPayment").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLAnnextureSummaryOfPayment).Tables[0]);
+						rptcls.OpenSubreport("crSubRptChallanEntry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQLChallanEntry).Tables[0]);
                        
                         // The selection table is cleared only after the preview is shown, so the
                         // next run falls back to the grid selection.
@@ -811,11 +811,11 @@ namespace PRINONEX.FormRpt
                         dmlService.J_Commit();
                     }
             }
-            catch (Exception eLetterCert)
+            catch (Exception ex)
             {
                 // Only the exception message is shown. Temporary files and folders are not cleaned
                 // up on this path.
-                cmnService.J_UserMessage(eLetterCert.Message);
+                cmnService.J_UserMessage(ex.Message);
             }
         }
     }
