@@ -496,8 +496,8 @@ namespace PRINONEX.FormRpt
                         lblExportPDFStatus.Text =  Convert.ToString(lngNoofPDFProcessed)  + "/" +  Convert.ToString(lngTotNoSelectedItemPDFProcess) + "  " + pdfprocesses;
                         lblExportPDFStatus.Visible = true;
                         
-                        ((ReportDocument)rptcls).Close();
-                        ((ReportDocument)rptcls).Dispose();
+                        rptcls.Close();
+                        rptcls.Dispose();
                         // Keeps arrItemName in step with arrItemID, so each file is named after the payee
                         // being processed.
                         intIndexValue=intIndexValue+1;

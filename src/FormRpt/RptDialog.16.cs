@@ -80,12 +80,12 @@ namespace PRINONEX.FormRpt
                         // "20" + "14" = 2014. Later months take the first four characters, 2013.
                         // Text that does not form a number throws here and ends in the catch
                         // below.
-                        if (Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo3, cmbCombo3.SelectedIndex)) <= 3)
+                        if (Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)) <= 3)
                             intFmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 2) + cmnService.J_Right( cmbCombo2.Text, 2));
                         else
                             intFmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 4));
 
-                        if (Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo4, cmbCombo4.SelectedIndex)) <= 3)
+                        if (Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)) <= 3)
                             intTmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 2) + cmnService.J_Right( cmbCombo2.Text, 2));
                         else
                             intTmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 4));
@@ -94,8 +94,8 @@ namespace PRINONEX.FormRpt
                         // day of the To month, written month first and wrapped on both sides by
                         // J_DateOperator. With From 4 in 2013 and To 3 in 2014, the range covers
                         // April 2013 to March 2014.
-                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo3, cmbCombo3.SelectedIndex)), intFmonth))) + cmnService.J_DateOperator() +
-                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo4, cmbCombo4.SelectedIndex)), intTmonth))) + cmnService.J_DateOperator() + " ";
+                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFmonth))) + cmnService.J_DateOperator() +
+                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intTmonth))) + cmnService.J_DateOperator() + " ";
 
                         if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
                         {
@@ -248,8 +248,8 @@ namespace PRINONEX.FormRpt
                                      "       AND    TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID" +
                                      "       AND    TRN_BASIC_INFO.FORM_NO            IN(" + strFormNoSelected + ")" +
                                      "       AND    TRN_DEDUCTEE_DETAILS.PARTY_ID     IN(" + cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) + ")" +
-                                     "       AND    TRN_BASIC_INFO.COMPANY_ID          = " + Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo1, cmbCombo1.SelectedIndex)) +
-                                     "       AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo2, cmbCombo2.SelectedIndex)) + " ";
+                                     "       AND    TRN_BASIC_INFO.COMPANY_ID          = " + Convert.ToInt32(VB6.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) +
+                                     "       AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(VB6.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) + " ";
                     // strPeriodWhere is added straight after the last WHERE condition, so it must
                     // start with AND or be empty. Assessment year leaves it empty because ASST_ID
                     // already limits rows to one year.
@@ -308,19 +308,19 @@ namespace PRINONEX.FormRpt
 
                         // Same year split as the deductee report: Jan to Mar use the second year
                         // of the label.
-                        if (Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo3, cmbCombo3.SelectedIndex)) <= 3)
+                        if (Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)) <= 3)
                             intFmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + cmnService.J_Right(cmbCombo2.Text, 2));
                         else
                             intFmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
 
-                        if (Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo4, cmbCombo4.SelectedIndex)) <= 3)
+                        if (Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)) <= 3)
                             intTmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + cmnService.J_Right(cmbCombo2.Text, 2));
                         else
                             intTmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
 
                         // Same inclusive first-day to last-day range as the deductee report.
-                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo3, cmbCombo3.SelectedIndex)), intFmonth))) + cmnService.J_DateOperator() +
-                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo4, cmbCombo4.SelectedIndex)), intTmonth))) + cmnService.J_DateOperator() + " ";
+                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFmonth))) + cmnService.J_DateOperator() +
+                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intTmonth))) + cmnService.J_DateOperator() + " ";
 
                         if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
                         {
@@ -451,8 +451,8 @@ namespace PRINONEX.FormRpt
                                      "       AND    TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID" +
                                      "       AND    TRN_BASIC_INFO.FORM_NO            IN(" + strFormNoSelected + ")" +
                                      "       AND    TRN_DEDUCTEE_DETAILS.PARTY_ID     IN(" + cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) + ")" +
-                                     "       AND    TRN_BASIC_INFO.COMPANY_ID          = " + Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo1, cmbCombo1.SelectedIndex)) +
-                                     "       AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(VB6.GetItemData((ComboBox)cmbCombo2, cmbCombo2.SelectedIndex)) + " ";
+                                     "       AND    TRN_BASIC_INFO.COMPANY_ID          = " + Convert.ToInt32(VB6.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) +
+                                     "       AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(VB6.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) + " ";
                     strQueryString = strQueryString + strPeriodWhere +
                                      "      GROUP BY MST_TRANSACTING_PARTY.COMPANY_ID," +
                                      "             MST_TRANSACTING_PARTY.COMPANY_NAME," +

@@ -31,10 +31,9 @@ namespace PRINONEX.FormRpt
                 string fromQtr = "", toQtr = "";
                 string strSelectList3 = "";
                 rptcls = new PRINONEX.Reports.Transaction.crDeductionSummary();
-                ReportClass rs = rptcls;
                 // The report layout must have a text object named txtFromToPeriod in section index
                 // 2. If it doesn't, this cast or lookup throws before any SQL is built.
-                TextObject obj = (TextObject)((ReportDocument)rs).ReportDefinition.Sections[2].ReportObjects["txtFromToPeriod"];
+                TextObject obj = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFromToPeriod"];
 
                 // The checked form numbers become a quoted, comma-separated list for the IN
                 // clauses, for example 'F1','F2'.
@@ -390,10 +389,9 @@ namespace PRINONEX.FormRpt
             }
             strQueryString = strQueryString + " ORDER BY " + listOrder;
             rptcls = new PRINONEX.Reports.Transaction.crFileGenerationLog();
-            ReportClass rs = rptcls;
             // The report must have a text object named txtFAYear in section index 2. It shows the
             // assessment year text from cmbCombo1.
-            TextObject obj = (TextObject)((ReportDocument)rs).ReportDefinition.Sections[2].ReportObjects["txtFAYear"];
+            TextObject obj = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFAYear"];
 
             obj.Text = cmbCombo1.Text;
             string[,] strArryValues = {
