@@ -26,10 +26,10 @@ namespace PRINONEX.FormRpt
             string strPeriodOrder = "";
             string strQtrSec = "";
             string strPeriodTitle = "";
-            // Despite the names, intFmonth and intTmonth hold the calendar year of the From and To
-            // months, not a month.
-            Int32 intFmonth=0;   //F for From
-            Int32 intTmonth=0;   //T for To
+            // intFromYear and intToYear hold the calendar year of the From and To months, not a
+            // month.
+            Int32 intFromYear=0;
+            Int32 intToYear=0;
 
             try
             {
@@ -81,21 +81,21 @@ namespace PRINONEX.FormRpt
                         // Text that does not form a number throws here and ends in the catch
                         // below.
                         if (Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)) <= 3)
-                            intFmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 2) + cmnService.J_Right( cmbCombo2.Text, 2));
+                            intFromYear = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 2) + cmnService.J_Right( cmbCombo2.Text, 2));
                         else
-                            intFmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 4));
+                            intFromYear = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 4));
 
                         if (Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)) <= 3)
-                            intTmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 2) + cmnService.J_Right( cmbCombo2.Text, 2));
+                            intToYear = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 2) + cmnService.J_Right( cmbCombo2.Text, 2));
                         else
-                            intTmonth = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 4));
+                            intToYear = Convert.ToInt16(cmnService.J_Left( cmbCombo2.Text, 4));
 
                         // Both bounds are inclusive: the first day of the From month and the last
                         // day of the To month, written month first and wrapped on both sides by
                         // J_DateOperator. With From 4 in 2013 and To 3 in 2014, the range covers
                         // April 2013 to March 2014.
-                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFmonth))) + cmnService.J_DateOperator() +
-                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intTmonth))) + cmnService.J_DateOperator() + " ";
+                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFromYear))) + cmnService.J_DateOperator() +
+                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intToYear))) + cmnService.J_DateOperator() + " ";
 
                         if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
                         {
@@ -309,18 +309,18 @@ namespace PRINONEX.FormRpt
                         // Same year split as the deductee report: Jan to Mar use the second year
                         // of the label.
                         if (Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)) <= 3)
-                            intFmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + cmnService.J_Right(cmbCombo2.Text, 2));
+                            intFromYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + cmnService.J_Right(cmbCombo2.Text, 2));
                         else
-                            intFmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
+                            intFromYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
 
                         if (Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)) <= 3)
-                            intTmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + cmnService.J_Right(cmbCombo2.Text, 2));
+                            intToYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + cmnService.J_Right(cmbCombo2.Text, 2));
                         else
-                            intTmonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
+                            intToYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
 
                         // Same inclusive first-day to last-day range as the deductee report.
-                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFmonth))) + cmnService.J_DateOperator() +
-                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intTmonth))) + cmnService.J_DateOperator() + " ";
+                        strPeriodWhere = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFromYear))) + cmnService.J_DateOperator() +
+                                         "             AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(VB6.GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intToYear))) + cmnService.J_DateOperator() + " ";
 
                         if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
                         {

@@ -26,21 +26,21 @@ namespace PRINONEX.FormRpt
 				SelectedGridItemsWithSearchData(cmnService.J_GenerateDataGridViewSelectedId(grdvDescription));
 				if (cmbCombo2.Text == "Party")
 				{
-					string strSelectedIndexWithSearch = "";
+					string strSectionNoSelected = "";
 					foreach (int SelectedIndex in clbListBox1.CheckedIndices)
 					{
 						// Each checked section is wrapped in single quotes, and any embedded quote
 						// is doubled so the item stays one SQL literal. For example, O'X becomes
 						// 'O''X'.
-						strSelectedIndexWithSearch = strSelectedIndexWithSearch + 
+						strSectionNoSelected = strSectionNoSelected + 
 						"'" + Convert.ToString(clbListBox1.Items[SelectedIndex]).Replace("'", "''") + "',";
 					}
 
 					// This drops the trailing comma left by the loop. For example, "'A','B',"
 					// becomes "'A','B'". When nothing is checked the string stays empty.
-					if (strSelectedIndexWithSearch != "")
-						if (cmnService.J_Right(strSelectedIndexWithSearch, 1) ==  ",") 
-							strSelectedIndexWithSearch = cmnService.J_Mid(strSelectedIndexWithSearch, 0, strSelectedIndexWithSearch.Length - 1);
+					if (strSectionNoSelected != "")
+						if (cmnService.J_Right(strSectionNoSelected, 1) ==  ",") 
+							strSectionNoSelected = cmnService.J_Mid(strSectionNoSelected, 0, strSectionNoSelected.Length - 1);
 					
 					strFormNoSelected = "";
 					if (chkBox1.Checked)
@@ -88,7 +88,7 @@ namespace PRINONEX.FormRpt
 					// "AND" clauses start a new token.
 					strQueryString = "SELECT MST_TRANSACTING_PARTY.COMPANY_ID                    AS COMPANY_ID,       MST_TRANSACTING_PARTY.COMPANY_NAME                  AS COMPANY_NAME,       MST_TRANSACTING_PARTY.TAN_NO                        AS TAN_NO,       MST_CATEGORY.CATEGORY_CODE + ' - ' +                MST_CATEGORY.CATEGORY_DESCRIPTION AS CATEGORY,       MST_DEDUCTEE.DEDUCTEE_ID                  AS DEDUCTEE_ID," +
 					"      " + cmnService.J_SQLDBFormat("MST_DEDUCTEE.DEDUCTEE_CODE", J_SQLColFormat.Case_End, strDeducteeCode) + " AS DEDUCTEE_CODE,       MST_DEDUCTEE.DEDUCTEE_NAME                AS DEDUCTEE_NAME,       MST_DEDUCTEE.DEDUCTEE_PAN                 AS DEDUCTEE_PAN,       TRN_DEDUCTEE_DETAILS.PAYMENT_DATE         AS DEDUCTED_DATE,       MST_SECTION.SECTION_NO                    AS SECTION_NO,       TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT       AS PAYMENT_AMOUNT,       TRN_DEDUCTEE_DETAILS.RATE                 AS RATE,       TRN_DEDUCTEE_DETAILS.TOTAL_AMOUNT         AS TOTAL_AMOUNT,       TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT AS TAX_DEPOSITED_AMOUNT,       " + cmnService.J_SQLDBFormat(strPaymentProofDocNo, J_SQLColFormat.Case_End) +
-						" AS PAY_DOC_NO,       TRN_CHALLAN.DEPOSIT_DATE                  AS PAY_DOC_DATE,       TRN_DEDUCTEE_DETAILS.NON_DEDUCTION_FLAG   AS NON_DEDUCTION_FLAG,       MST_ASSESSMENT.FA_YEAR                    AS FA_YEAR FROM   TRN_BASIC_INFO,       TRN_CHALLAN,       TRN_DEDUCTEE_DETAILS,       MST_TRANSACTING_PARTY,       MST_DEDUCTEE,       MST_SECTION,       MST_CATEGORY,       MST_ASSESSMENT WHERE  TRN_BASIC_INFO.BASIC_INFO_ID       = TRN_CHALLAN.BASIC_INFO_ID AND    TRN_CHALLAN.CHALLAN_ID             = TRN_DEDUCTEE_DETAILS.CHALLAN_ID AND    TRN_DEDUCTEE_DETAILS.PARTY_ID      = MST_DEDUCTEE.DEDUCTEE_ID AND    TRN_DEDUCTEE_DETAILS.SECTION_ID    = MST_SECTION.SECTION_ID AND    MST_TRANSACTING_PARTY.COMPANY_ID             = TRN_BASIC_INFO.COMPANY_ID AND    MST_CATEGORY.CATEGORY_ID           = MST_TRANSACTING_PARTY.D_CATEGORY_ID AND    TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID AND    MST_SECTION.SECTION_NO             IN(" + strSelectedIndexWithSearch + ") AND    TRN_BASIC_INFO.FORM_NO             IN(" + strFormNoSelected + ") AND    TRN_DEDUCTEE_DETAILS.PARTY_ID      IN(" + strSelectedGridItemsWithSearch + ") AND    TRN_BASIC_INFO.COMPANY_ID           = " + Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskFromDate) + cmnService.J_DateOperator() + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskToDate) + cmnService.J_DateOperator() + " ";
+						" AS PAY_DOC_NO,       TRN_CHALLAN.DEPOSIT_DATE                  AS PAY_DOC_DATE,       TRN_DEDUCTEE_DETAILS.NON_DEDUCTION_FLAG   AS NON_DEDUCTION_FLAG,       MST_ASSESSMENT.FA_YEAR                    AS FA_YEAR FROM   TRN_BASIC_INFO,       TRN_CHALLAN,       TRN_DEDUCTEE_DETAILS,       MST_TRANSACTING_PARTY,       MST_DEDUCTEE,       MST_SECTION,       MST_CATEGORY,       MST_ASSESSMENT WHERE  TRN_BASIC_INFO.BASIC_INFO_ID       = TRN_CHALLAN.BASIC_INFO_ID AND    TRN_CHALLAN.CHALLAN_ID             = TRN_DEDUCTEE_DETAILS.CHALLAN_ID AND    TRN_DEDUCTEE_DETAILS.PARTY_ID      = MST_DEDUCTEE.DEDUCTEE_ID AND    TRN_DEDUCTEE_DETAILS.SECTION_ID    = MST_SECTION.SECTION_ID AND    MST_TRANSACTING_PARTY.COMPANY_ID             = TRN_BASIC_INFO.COMPANY_ID AND    MST_CATEGORY.CATEGORY_ID           = MST_TRANSACTING_PARTY.D_CATEGORY_ID AND    TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID AND    MST_SECTION.SECTION_NO             IN(" + strSectionNoSelected + ") AND    TRN_BASIC_INFO.FORM_NO             IN(" + strFormNoSelected + ") AND    TRN_DEDUCTEE_DETAILS.PARTY_ID      IN(" + strSelectedGridItemsWithSearch + ") AND    TRN_BASIC_INFO.COMPANY_ID           = " + Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskFromDate) + cmnService.J_DateOperator() + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskToDate) + cmnService.J_DateOperator() + " ";
 					
 					if (cmbComparisonCombo1.Text == "Equal to")
 						strQueryString += "AND TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT =  " + Convert.ToDouble(txtComparisonTextBox1.Text);
@@ -147,9 +147,9 @@ namespace PRINONEX.FormRpt
 					
 					// Section codes lose their quotes for display only, after both queries have
 					// been built.
-					strSelectedIndexWithSearch = strSelectedIndexWithSearch.Replace("'", "");
+					strSectionNoSelected = strSectionNoSelected.Replace("'", "");
 					CrystalDecisions.CrystalReports.Engine.TextObject txtSectionNoSelectedObject = ((CrystalDecisions.CrystalReports.Engine.TextObject) reportObjects["txtSectionNoSelected"]);
-					txtSectionNoSelectedObject.Text = "Section No. selected: " + strSelectedIndexWithSearch;
+					txtSectionNoSelectedObject.Text = "Section No. selected: " + strSectionNoSelected;
 					
 					// The heading line depends on whether the text box is enabled, not on the
 					// combo text. A heading can therefore appear without a matching SQL condition.
@@ -179,16 +179,16 @@ namespace PRINONEX.FormRpt
 				}
 				else if (cmbCombo2.Text == "Employee")
 				{
-					string strSelectedIndexWithSearch = "";
+					string strSectionNoSelected = "";
 					foreach (int SelectedIndex in clbListBox1.CheckedIndices)
 					{
-						strSelectedIndexWithSearch = strSelectedIndexWithSearch + 
+						strSectionNoSelected = strSectionNoSelected + 
 						"'" + Convert.ToString(clbListBox1.Items[SelectedIndex]).Replace("'", "''") + "',";
 					}
 
-					if (strSelectedIndexWithSearch != "")
-						if (cmnService.J_Right(strSelectedIndexWithSearch, 1) ==  ",") 
-							strSelectedIndexWithSearch = cmnService.J_Mid(strSelectedIndexWithSearch, 0, strSelectedIndexWithSearch.Length - 1);
+					if (strSectionNoSelected != "")
+						if (cmnService.J_Right(strSectionNoSelected, 1) ==  ",") 
+							strSectionNoSelected = cmnService.J_Mid(strSectionNoSelected, 0, strSectionNoSelected.Length - 1);
 					
 					// Employee reports are always limited to form 24Q. The form check boxes are
 					// not read in this branch.
@@ -212,7 +212,7 @@ namespace PRINONEX.FormRpt
 					// instead of RATE, and adds FORM_NO. The PARTY_ID join goes to MST_EMPLOYEE.
 					strQueryString = "SELECT MST_TRANSACTING_PARTY.COMPANY_ID                    AS COMPANY_ID,       MST_TRANSACTING_PARTY.COMPANY_NAME                  AS COMPANY_NAME,       MST_TRANSACTING_PARTY.TAN_NO                        AS TAN_NO,       MST_CATEGORY.CATEGORY_CODE + ' - ' +                MST_CATEGORY.CATEGORY_DESCRIPTION AS CATEGORY,       MST_EMPLOYEE.EMPLOYEE_ID                  AS DEDUCTEE_ID," +
 						"      " + cmnService.J_SQLDBFormat("MST_EMPLOYEE.CATEGORY", J_SQLColFormat.Case_End, strCategory) + " AS DEDUCTEE_CODE,       MST_EMPLOYEE.EMPLOYEE_NAME                AS DEDUCTEE_NAME,       MST_EMPLOYEE.EMPLOYEE_PAN                 AS DEDUCTEE_PAN,       TRN_DEDUCTEE_DETAILS.PAYMENT_DATE         AS DEDUCTED_DATE,       MST_SECTION.SECTION_NO                    AS SECTION_NO,       TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT       AS PAYMENT_AMOUNT,       TRN_DEDUCTEE_DETAILS.CESS_AMOUNT          AS CESS_AMOUNT,       TRN_DEDUCTEE_DETAILS.TAX_AMOUNT           AS TAX_AMOUNT,       TRN_DEDUCTEE_DETAILS.TOTAL_AMOUNT         AS TOTAL_AMOUNT,       TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT AS TAX_DEPOSITED_AMOUNT,       " + cmnService.J_SQLDBFormat(strPaymentProofDocNo, J_SQLColFormat.Case_End) +
-						" AS PAY_DOC_NO,       TRN_CHALLAN.DEPOSIT_DATE                  AS PAY_DOC_DATE,       TRN_DEDUCTEE_DETAILS.NON_DEDUCTION_FLAG   AS NON_DEDUCTION_FLAG,       MST_ASSESSMENT.FA_YEAR                    AS FA_YEAR,       TRN_BASIC_INFO.FORM_NO                    AS FORM_NO FROM   TRN_BASIC_INFO,       TRN_CHALLAN,       TRN_DEDUCTEE_DETAILS,       MST_TRANSACTING_PARTY,       MST_EMPLOYEE,       MST_SECTION,       MST_CATEGORY,       MST_ASSESSMENT WHERE  TRN_BASIC_INFO.BASIC_INFO_ID       = TRN_CHALLAN.BASIC_INFO_ID AND    TRN_CHALLAN.CHALLAN_ID             = TRN_DEDUCTEE_DETAILS.CHALLAN_ID AND    TRN_DEDUCTEE_DETAILS.PARTY_ID      = MST_EMPLOYEE.EMPLOYEE_ID AND    TRN_DEDUCTEE_DETAILS.SECTION_ID    = MST_SECTION.SECTION_ID AND    MST_TRANSACTING_PARTY.COMPANY_ID             = TRN_BASIC_INFO.COMPANY_ID AND    MST_CATEGORY.CATEGORY_ID           = MST_TRANSACTING_PARTY.D_CATEGORY_ID AND    TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID AND    MST_SECTION.SECTION_NO            IN(" + strSelectedIndexWithSearch + ") AND    TRN_BASIC_INFO.FORM_NO            IN(" + strFormNoSelected + ") AND    TRN_DEDUCTEE_DETAILS.PARTY_ID     IN(" + strSelectedGridItemsWithSearch + ") AND    TRN_BASIC_INFO.COMPANY_ID           = " + Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskFromDate) + cmnService.J_DateOperator() + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskToDate) + cmnService.J_DateOperator() + " ";
+						" AS PAY_DOC_NO,       TRN_CHALLAN.DEPOSIT_DATE                  AS PAY_DOC_DATE,       TRN_DEDUCTEE_DETAILS.NON_DEDUCTION_FLAG   AS NON_DEDUCTION_FLAG,       MST_ASSESSMENT.FA_YEAR                    AS FA_YEAR,       TRN_BASIC_INFO.FORM_NO                    AS FORM_NO FROM   TRN_BASIC_INFO,       TRN_CHALLAN,       TRN_DEDUCTEE_DETAILS,       MST_TRANSACTING_PARTY,       MST_EMPLOYEE,       MST_SECTION,       MST_CATEGORY,       MST_ASSESSMENT WHERE  TRN_BASIC_INFO.BASIC_INFO_ID       = TRN_CHALLAN.BASIC_INFO_ID AND    TRN_CHALLAN.CHALLAN_ID             = TRN_DEDUCTEE_DETAILS.CHALLAN_ID AND    TRN_DEDUCTEE_DETAILS.PARTY_ID      = MST_EMPLOYEE.EMPLOYEE_ID AND    TRN_DEDUCTEE_DETAILS.SECTION_ID    = MST_SECTION.SECTION_ID AND    MST_TRANSACTING_PARTY.COMPANY_ID             = TRN_BASIC_INFO.COMPANY_ID AND    MST_CATEGORY.CATEGORY_ID           = MST_TRANSACTING_PARTY.D_CATEGORY_ID AND    TRN_BASIC_INFO.ASST_ID             = MST_ASSESSMENT.ASST_ID AND    MST_SECTION.SECTION_NO            IN(" + strSectionNoSelected + ") AND    TRN_BASIC_INFO.FORM_NO            IN(" + strFormNoSelected + ") AND    TRN_DEDUCTEE_DETAILS.PARTY_ID     IN(" + strSelectedGridItemsWithSearch + ") AND    TRN_BASIC_INFO.COMPANY_ID           = " + Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskFromDate) + cmnService.J_DateOperator() + " AND    TRN_DEDUCTEE_DETAILS.PAYMENT_DATE  <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskToDate) + cmnService.J_DateOperator() + " ";
 					
 					if (cmbComparisonCombo1.Text == "Equal to")
 						strQueryString += "AND TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT =  " + Convert.ToDouble(txtComparisonTextBox1.Text);
@@ -263,9 +263,9 @@ namespace PRINONEX.FormRpt
 					CrystalDecisions.CrystalReports.Engine.TextObject txtFormSelectedObject = ((CrystalDecisions.CrystalReports.Engine.TextObject) reportObjects["txtFormSelected"]);
 					txtFormSelectedObject.Text = "Form No. : " + strFormNoSelected;
 					
-					strSelectedIndexWithSearch = strSelectedIndexWithSearch.Replace("'", "");
+					strSectionNoSelected = strSectionNoSelected.Replace("'", "");
 					CrystalDecisions.CrystalReports.Engine.TextObject txtSectionNoSelectedObject = ((CrystalDecisions.CrystalReports.Engine.TextObject) reportObjects["txtSectionNoSelected"]);
-					txtSectionNoSelectedObject.Text = "Section No. selected: " + strSelectedIndexWithSearch;
+					txtSectionNoSelectedObject.Text = "Section No. selected: " + strSectionNoSelected;
 					
 					if (txtComparisonTextBox1.Enabled == true)
 					{

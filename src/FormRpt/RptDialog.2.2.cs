@@ -18,13 +18,13 @@ namespace PRINONEX.FormRpt
         {
             Reports.Transaction.crDeducteeInvalidPAN rpt = new Reports.Transaction.crDeducteeInvalidPAN();
             rptcls = rpt;
-            string DedCon = ""; string DedName = ""; string DedPan = ""; string Sort = "";
+            string strDedTable = ""; string strDedNameColumn = ""; string strDedPanColumn = ""; string strDedIdColumn = "";
             // Form 24Q reads payees from the employee master. Every other form number reads them
-            // from the deductee master. Sort holds the key column that is joined to PARTY_ID.
+            // from the deductee master. strDedIdColumn holds the key column that is joined to PARTY_ID.
             if (strFormNo == "24Q")
-            { DedCon = "MST_EMPLOYEE"; DedName = "EMPLOYEE_NAME"; DedPan = "EMPLOYEE_PAN"; Sort = "EMPLOYEE_ID"; }
+            { strDedTable = "MST_EMPLOYEE"; strDedNameColumn = "EMPLOYEE_NAME"; strDedPanColumn = "EMPLOYEE_PAN"; strDedIdColumn = "EMPLOYEE_ID"; }
             else
-            { DedCon = "MST_DEDUCTEE"; DedName = "DEDUCTEE_NAME"; DedPan = "DEDUCTEE_PAN"; Sort = "DEDUCTEE_ID"; }
+            { strDedTable = "MST_DEDUCTEE"; strDedNameColumn = "DEDUCTEE_NAME"; strDedPanColumn = "DEDUCTEE_PAN"; strDedIdColumn = "DEDUCTEE_ID"; }
 
             // A PAN is listed when it is none of the three placeholder values and its fourth
             // character is none of C, P, H, F, A, T, B, L, J or G. Only that character is checked,
@@ -34,27 +34,27 @@ namespace PRINONEX.FormRpt
                           "                                  MST_TRANSACTING_PARTY.TAN_NO,\r\n" +
                           "                                  MST_ASSESSMENT.ASST_YEAR,\r\n" +
                           "                                  TRN_CHALLAN.SL_NO,\r\n" +
-                          "                                  TRN_DEDUCTEE_DETAILS.SL_NO, " + DedCon + "." + DedPan + " AS DEDUCTEE_PAN," + DedCon + "." + DedName + " AS DEDUCTEE_NAME,TRN_BASIC_INFO.QTR\r\n" +
+                          "                                  TRN_DEDUCTEE_DETAILS.SL_NO, " + strDedTable + "." + strDedPanColumn + " AS DEDUCTEE_PAN," + strDedTable + "." + strDedNameColumn + " AS DEDUCTEE_NAME,TRN_BASIC_INFO.QTR\r\n" +
                           "                        FROM      TRN_BASIC_INFO,\r\n" +
                           "                                  TRN_CHALLAN,\r\n" +
-                          "                                  TRN_DEDUCTEE_DETAILS," + DedCon + ",MST_TRANSACTING_PARTY,\r\n" +
+                          "                                  TRN_DEDUCTEE_DETAILS," + strDedTable + ",MST_TRANSACTING_PARTY,\r\n" +
                           "                                  MST_ASSESSMENT \r\n" +
                           "                        WHERE     TRN_BASIC_INFO.BASIC_INFO_ID = TRN_CHALLAN.BASIC_INFO_ID\r\n" +
                           "                        AND       TRN_CHALLAN.CHALLAN_ID       = TRN_DEDUCTEE_DETAILS.CHALLAN_ID \r\n" +
-                          "                        AND       TRN_DEDUCTEE_DETAILS.PARTY_ID=  " + DedCon + "." + Sort + "  AND      TRN_BASIC_INFO.COMPANY_ID    = MST_TRANSACTING_PARTY.COMPANY_ID \r\n" +
+                          "                        AND       TRN_DEDUCTEE_DETAILS.PARTY_ID=  " + strDedTable + "." + strDedIdColumn + "  AND      TRN_BASIC_INFO.COMPANY_ID    = MST_TRANSACTING_PARTY.COMPANY_ID \r\n" +
                           "                        AND       TRN_BASIC_INFO.ASST_ID       = MST_ASSESSMENT.ASST_ID \r\n" +
-                          "                        AND       IIF(" + DedCon + "." + DedPan + " <> 'PANNOTAVBL' AND " + DedCon + "." + DedPan + " <> 'PANAPPLIED' AND " + DedCon + "." + DedPan + " <> 'PANINVALID' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'C' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'P' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'H' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'F' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'A' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'T' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'B' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'L' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'J' AND MID(" + DedCon + "." + DedPan + ", 4, 1) <> 'G' ,'INVALID'\r\n" +
+                          "                        AND       IIF(" + strDedTable + "." + strDedPanColumn + " <> 'PANNOTAVBL' AND " + strDedTable + "." + strDedPanColumn + " <> 'PANAPPLIED' AND " + strDedTable + "." + strDedPanColumn + " <> 'PANINVALID' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'C' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'P' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'H' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'F' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'A' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'T' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'B' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'L' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'J' AND MID(" + strDedTable + "." + strDedPanColumn + ", 4, 1) <> 'G' ,'INVALID'\r\n" +
                           "                                     ,'VALID') ='INVALID' \r\n" +
                           "                        AND       TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoID;
 
             // An empty string means no filter. A non-empty value is matched as a prefix.
             if (strDeducteeName != "")
-                strSQL = strSQL + " AND " + DedCon + "." + DedName + " LIKE '" + cmnService.J_ReplaceQuote(strDeducteeName) + "%'";
+                strSQL = strSQL + " AND " + strDedTable + "." + strDedNameColumn + " LIKE '" + cmnService.J_ReplaceQuote(strDeducteeName) + "%'";
 
             if (strDeducteePAN != "")
-                strSQL = strSQL + " AND   " + DedCon + "." + DedPan + "  LIKE '" + cmnService.J_ReplaceQuote(strDeducteePAN) + "%'";
+                strSQL = strSQL + " AND   " + strDedTable + "." + strDedPanColumn + "  LIKE '" + cmnService.J_ReplaceQuote(strDeducteePAN) + "%'";
 
-            strSQL += " ORDER BY " + DedCon + "." + DedName + " ";
+            strSQL += " ORDER BY " + strDedTable + "." + strDedNameColumn + " ";
 
             TextObject txtDateRange = (TextObject)rpt.ReportDefinition.Sections[2].ReportObjects["txtFromToDate"];
             txtDateRange.Text = "From : " + PrinoNex.T_ReturnQuarterStartDate(strQuarter, strFAYear) + " To : " + PrinoNex.T_ReturnQuarterEndDate(strQuarter, strFAYear);

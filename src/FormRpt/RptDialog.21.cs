@@ -28,7 +28,7 @@ namespace PRINONEX.FormRpt
                 int intFrom = 0, intTo = 0;
                 string strQuarters = "";
                 string radiovalue = "", strSelectValues1 = "";
-                string fromQtr = "", toQtr = "";
+                string strFromYear = "", strToYear = "";
                 string strSelectList3 = "";
                 rptcls = new PRINONEX.Reports.Transaction.crDeductionSummary();
                 // The report layout must have a text object named txtFromToPeriod in section index
@@ -98,11 +98,11 @@ namespace PRINONEX.FormRpt
                     // The period label comes from the financial-year text. "2023-24" gives "2023"
                     // as the start year, and characters 5-6 with "20" in front give "2024" as the
                     // end year. This assumes the text has that exact layout.
-                    fromQtr = this.cmbCombo2.Text.Substring(0, 4);
-                    toQtr = this.cmbCombo2.Text.Substring(5, 2);
-                    toQtr = "20" + toQtr;
+                    strFromYear = this.cmbCombo2.Text.Substring(0, 4);
+                    strToYear = this.cmbCombo2.Text.Substring(5, 2);
+                    strToYear = "20" + strToYear;
                     strSelectValues1 = rbnSort1.Text;
-                    obj.Text = "From : " + this.cmbCombo3.Text + " - " + fromQtr + " To : " + this.cmbCombo4.Text + " - " + toQtr;
+                    obj.Text = "From : " + this.cmbCombo3.Text + " - " + strFromYear + " To : " + this.cmbCombo4.Text + " - " + strToYear;
                 }
                 else if (rbnSort2.Checked)
                 {

@@ -23,9 +23,9 @@ namespace PRINONEX.FormRpt
 		{
 			try
 			{
-				string strSQL_CHELLAN_COUNT;
+				string strSQL_CHALLAN_COUNT;
 				string strSQL_DEDUCTEE_COUNT;
-				string strSQL_SERVICE_COUNT;
+				string strSQL_SALARY_COUNT;
 				string strSQL_CHALLAN_DETAILS;
 				string strSQL_DEDUCTEE_DETAILS;
 				string strSQL_SALARY_DETAILS;
@@ -33,7 +33,7 @@ namespace PRINONEX.FormRpt
 				// Counts joined rows, not distinct challans. The join to COR_TRN_COMPANY repeats
 				// each challan once per company row of the batch, so 3 changed challans give 3
 				// with one company row and 6 with two. The filter mirrors strSQL_CHALLAN_DETAILS.
-				strSQL_CHELLAN_COUNT = "SELECT  COUNT( COR_TRN_COMPANY.TRN_COMPANY_ID)" +
+				strSQL_CHALLAN_COUNT = "SELECT  COUNT( COR_TRN_COMPANY.TRN_COMPANY_ID)" +
 							"	AS COMPANY_ID " +
 							"	FROM " +
 							"	((( COR_TRN_CHALLAN " +
@@ -67,7 +67,7 @@ namespace PRINONEX.FormRpt
 				// No FORM_NO or QTR condition applies here, while strSQL_SALARY_DETAILS keeps only
 				// 24Q Q4 batches. For any other batch a positive count binds an empty salary
 				// table.
-				strSQL_SERVICE_COUNT = "SELECT COUNT(COR_TRN_SALARY_DETAILS.TRN_SALARY_DETAILS_ID) AS TRN_SALARY_DETAILS_ID " +
+				strSQL_SALARY_COUNT = "SELECT COUNT(COR_TRN_SALARY_DETAILS.TRN_SALARY_DETAILS_ID) AS TRN_SALARY_DETAILS_ID " +
 							"	FROM COR_TRN_COMPANY, " +
 							" COR_TRN_SALARY_DETAILS " +
 							" WHERE  COR_TRN_COMPANY.BATCH_HEADER_ID = " +
@@ -201,11 +201,11 @@ namespace PRINONEX.FormRpt
 				"	AS RECEIPT_NO, " +
 				"" + cmnService.J_SQLDBFormat("COR_HDR_BATCH.DATE_OF_FILING", J_ColumnType.Date, J_SQLColFormat.DateFormatDDMMYYYY) +
 				"	AS DATE_OF_FILING, " +
-				"" + Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_CHELLAN_COUNT)) +
+				"" + Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_CHALLAN_COUNT)) +
 				"	AS CHALLAN_COUNT, " +
 				"" + Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_DEDUCTEE_COUNT)) + " " +
 				"	AS DEDUCTEE_COUNT, " +
-				"" + Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_SERVICE_COUNT)) + " " +
+				"" + Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_SALARY_COUNT)) + " " +
 				"	AS SALARY_DETAIL_COUNT " +
 				" FROM   ((((((COR_TRN_COMPANY " +
 				" INNER JOIN MST_CATEGORY " +
@@ -321,7 +321,7 @@ namespace PRINONEX.FormRpt
 															{ "COR_TRN_DEDUCTEE_DETAILS.MODE = '' AND COR_TRN_DEDUCTEE_DETAILS.PAN_UPDATION_INDICATOR = 0 ", "T", "", "T" }
 													};
 
-				var CaseCash_boook_entry = new string[,] {
+				var CaseCashBookEntry = new string[,] {
 															{ "COR_TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY = 1", "F", "Yes", "T" },
 															{ "COR_TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY    = 0", "F", "No", "T" }
 													};
@@ -374,7 +374,7 @@ namespace PRINONEX.FormRpt
 				"	AS NON_DEDUCTION_FLAG, " +
 				"	COR_TRN_DEDUCTEE_DETAILS.PAN_UPDATION_INDICATOR " +
 				"	AS PAN_UPDATION_INDICATOR, " +
-				"" + cmnService.J_SQLDBFormat(CaseCash_boook_entry, J_SQLColFormat.Case_End) +
+				"" + cmnService.J_SQLDBFormat(CaseCashBookEntry, J_SQLColFormat.Case_End) +
 				"	AS CASH_BOOK_ENTRY, " +
 				"	COR_HDR_BATCH.FORM_NO " +
 				"	AS FORM_NO " +
@@ -507,7 +507,7 @@ namespace PRINONEX.FormRpt
 				// count is above zero, and is otherwise left without a data source. Each count's
 				// WHERE must keep matching its detail query, or the gate, the printed count and
 				// the listed rows disagree.
-				if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_CHELLAN_COUNT))) > 0)
+				if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_CHALLAN_COUNT))) > 0)
 				{
 					rptcls.OpenSubreport("crSubRptChallanDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL_CHALLAN_DETAILS).Tables[0]);
 				}
@@ -515,7 +515,7 @@ namespace PRINONEX.FormRpt
 				{
 					rptcls.OpenSubreport("crSubRptDeducteeDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL_DEDUCTEE_DETAILS).Tables[0]);
 				}
-				if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_SERVICE_COUNT))) > 0)
+				if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL_SALARY_COUNT))) > 0)
 				{
 					rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSQL_SALARY_DETAILS).Tables[0]);
 				}

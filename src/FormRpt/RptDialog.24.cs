@@ -29,13 +29,13 @@ namespace PRINONEX.FormRpt
 
             long lngCounter = 0;
             Int64 I = 0;
-            Int64 iCorrectionUpdatation = 0;
+            Int64 iCompanyUpdatation = 0;
             Int64 iChallanCorrectionUpdatation = 0;
-            Int64 iCounter = 0;
-            Int64 iChallanUpdatation = 0;
+            Int64 iSalaryModeUpdatation = 0;
+            Int64 iDeducteeUpdatation = 0;
             Int64 iHdrChallanUpdatation = 0;
             Int64 iDeducteePanUpdatation = 0;
-            Int64 iSalaryUpdatation = 0;
+            Int64 iSalaryPanUpdatation = 0;
             Int64 iDeducteeDelete = 0;
 
             lngCounter = 10;
@@ -74,24 +74,24 @@ namespace PRINONEX.FormRpt
                     {
                         // Counters are reset for each batch, so a query that fails to set one
                         // cannot carry over a count from the previous batch.
-                        iCorrectionUpdatation = 0;
+                        iCompanyUpdatation = 0;
                         iChallanCorrectionUpdatation = 0;
-                        iCounter = 0;
+                        iSalaryModeUpdatation = 0;
 
-                        iChallanUpdatation = 0;
+                        iDeducteeUpdatation = 0;
                         iHdrChallanUpdatation = 0;
                         iDeducteePanUpdatation = 0;
-                        iSalaryUpdatation = 0;
+                        iSalaryPanUpdatation = 0;
                         iDeducteeDelete = 0;
 
                         //COMPANY 
-                        iCorrectionUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT BATCH_UPDATION_INDICATOR FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
+                        iCompanyUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT BATCH_UPDATION_INDICATOR FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
 
                         //CHALLAN
                         iChallanCorrectionUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(CHALLAN_UPDATION_INDICATOR) FROM COR_TRN_CHALLAN WHERE CHALLAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
 
                         //DEDUCTEE
-                        iChallanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE MODE IN ('U','D','A') AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
+                        iDeducteeUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE MODE IN ('U','D','A') AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
                         // Deductee rows are counted twice over: once by MODE and once by PAN flag.
                         // A row with MODE 'U' and PAN_UPDATION_INDICATOR 1 adds 2 to the total.
                         iDeducteePanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE PAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
@@ -101,19 +101,19 @@ namespace PRINONEX.FormRpt
                         iDeducteeDelete = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE MODE = 'O'  AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
 
                         //SALARY
-                        iSalaryUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE PAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
+                        iSalaryPanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE PAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
                         // Adds every salary row whose MODE is not empty. A row already counted
                         // above for a PAN update is counted again, so the total can exceed the
                         // number of changed rows.
-                        iCounter = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE MODE <> '' AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
+                        iSalaryModeUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE MODE <> '' AND BATCH_HEADER_ID = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]))));
 
 
                         // The total is the plain sum of the eight figures. For example, company 1,
                         // challan 2, deductee 3+1+0+0 and salary 1+2 gives TOTAL_CORRECTION = 10.
                         strSQL = "UPDATE COR_HDR_BATCH SET" +
-                                 "              TOTAL_CORRECTION = " + (iCorrectionUpdatation + iChallanCorrectionUpdatation
-                                                                + iChallanUpdatation + iDeducteePanUpdatation + iHdrChallanUpdatation + iDeducteeDelete
-                                                                + iSalaryUpdatation + iCounter) +
+                                 "              TOTAL_CORRECTION = " + (iCompanyUpdatation + iChallanCorrectionUpdatation
+                                                                + iDeducteeUpdatation + iDeducteePanUpdatation + iHdrChallanUpdatation + iDeducteeDelete
+                                                                + iSalaryPanUpdatation + iSalaryModeUpdatation) +
                                  "      WHERE  BATCH_HEADER_ID  = " + cmnService.J_ReturnInt32Value(arrBatchHeader[i, 0]);
 
                         // Stops at the first failed update. Batches before it keep their new
@@ -137,37 +137,37 @@ namespace PRINONEX.FormRpt
             try
             {
 
-                Int64 iCorrectionUpdatation = 0;
+                Int64 iCompanyUpdatation = 0;
                 Int64 iChallanCorrectionUpdatation = 0;
-                Int64 iCounter = 0;
-                Int64 iChallanUpdatation = 0;
+                Int64 iSalaryModeUpdatation = 0;
+                Int64 iDeducteeUpdatation = 0;
                 Int64 iHdrChallanUpdatation = 0;
                 Int64 iDeducteePanUpdatation = 0;
-                Int64 iSalaryUpdatation = 0;
+                Int64 iSalaryPanUpdatation = 0;
                 Int64 iDeducteeDelete = 0;
 
 
                 //COMPANY 
-                iCorrectionUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT BATCH_UPDATION_INDICATOR FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + BatchHeaderID)));
+                iCompanyUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT BATCH_UPDATION_INDICATOR FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + BatchHeaderID)));
 
                 //CHALLAN
                 iChallanCorrectionUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(CHALLAN_UPDATION_INDICATOR) FROM COR_TRN_CHALLAN WHERE CHALLAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + BatchHeaderID)));
 
                 //DEDUCTEE
-                iChallanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE MODE IN ('U','D','A') AND BATCH_HEADER_ID = " + BatchHeaderID)));
+                iDeducteeUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE MODE IN ('U','D','A') AND BATCH_HEADER_ID = " + BatchHeaderID)));
                 iDeducteePanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE PAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + BatchHeaderID)));
                 iHdrChallanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_CHALLAN_ID) FROM COR_TRN_CHALLAN WHERE HDR_CHALLAN_ID =0 AND BATCH_HEADER_ID = " + BatchHeaderID)));
                 iDeducteeDelete = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_DEDUCTEE_DETAIL_ID) FROM COR_TRN_DEDUCTEE_DETAILS WHERE MODE = 'O'  AND BATCH_HEADER_ID = " + BatchHeaderID)));
 
                 //SALARY
-                iSalaryUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE PAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + BatchHeaderID)));
-                iCounter = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE MODE <> '' AND BATCH_HEADER_ID = " + BatchHeaderID)));
+                iSalaryPanUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE PAN_UPDATION_INDICATOR =" + 1 + " AND BATCH_HEADER_ID = " + BatchHeaderID)));
+                iSalaryModeUpdatation = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(TRN_SALARY_DETAILS_ID) FROM COR_TRN_SALARY_DETAILS WHERE MODE <> '' AND BATCH_HEADER_ID = " + BatchHeaderID)));
 
 
                 strSQL = "UPDATE COR_HDR_BATCH SET" +
-                         "              TOTAL_CORRECTION = " + (iCorrectionUpdatation + iChallanCorrectionUpdatation
-                                                        + iChallanUpdatation + iDeducteePanUpdatation + iHdrChallanUpdatation + iDeducteeDelete
-                                                        + iSalaryUpdatation + iCounter) +
+                         "              TOTAL_CORRECTION = " + (iCompanyUpdatation + iChallanCorrectionUpdatation
+                                                        + iDeducteeUpdatation + iDeducteePanUpdatation + iHdrChallanUpdatation + iDeducteeDelete
+                                                        + iSalaryPanUpdatation + iSalaryModeUpdatation) +
                          "      WHERE  BATCH_HEADER_ID  = " + BatchHeaderID;
 
 
