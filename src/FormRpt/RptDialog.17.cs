@@ -138,7 +138,7 @@ namespace PRINONEX.FormRpt
                 // list then comes from the rows selected in grdvDescription. MST_SECTION is LEFT
                 // JOINed, but a slip with no section has a NULL SECTION_ID, which never matches
                 // IN. Such slips therefore drop out whenever this filter is added.
-                if (Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex) < 9)
+                if (Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex) < T_FinancialYearID.F2013_14ID)
                     strQueryString = strQueryString + "AND    MST_SECTION.SECTION_ID       IN (" + cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) + ") ";
 
                 // "Bank Challan" excludes both book entries and zero-total slips. Any other text

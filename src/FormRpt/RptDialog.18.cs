@@ -161,7 +161,7 @@ namespace PRINONEX.FormRpt
 
                 // Selected section filtering...
 
-                if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) < 9 )
+                if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) < T_FinancialYearID.F2013_14ID )
                     strQueryString = strQueryString + "AND MST_SECTION.SECTION_ID IN (" + strSelectedGridItemsWithSearch + ") ";
 
                 // Bank Challan means not a book entry and a non-zero tax. Any text other than

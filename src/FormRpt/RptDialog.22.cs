@@ -273,7 +273,7 @@ namespace PRINONEX.FormRpt
 					// the year text. Up to 8 it uses the section-based query and report; from 9 it
 					// uses the minor-head query and report. Since the value is an integer, the two
 					// tests together cover every id.
-					if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) <= 8)
+					if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) <= Classes.T_FinancialYearID.F2012_13ID)
 					{
 						strQueryString = "SELECT MST_TRANSACTING_PARTY.COMPANY_ID          AS COMPANY_ID, "
 						                 + "MST_TRANSACTING_PARTY.COMPANY_NAME        AS COMPANY_NAME, "
@@ -335,7 +335,7 @@ namespace PRINONEX.FormRpt
 
 						rptService.J_PreviewReport(ref rptcls, this, strQueryString, strSpecialValue);
 					}
-					else if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) >= 9)
+					else if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) >= Classes.T_FinancialYearID.F2013_14ID)
 					{
 						strQueryString = "SELECT MST_TRANSACTING_PARTY.COMPANY_ID          AS COMPANY_ID, "
 						                 + "MST_TRANSACTING_PARTY.COMPANY_NAME        AS COMPANY_NAME, "
@@ -668,8 +668,8 @@ namespace PRINONEX.FormRpt
 					// From 8 up it reads the 80CCG amount; from 6 to 7 it reads the 80CCF amount.
 					// Other ids fall to the ELSE part.
 					string[,] strTwele_valId = {
-						{"TRN_BASIC_INFO.ASST_ID >= " + 8, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F"},
-						{"TRN_BASIC_INFO.ASST_ID >= " + 6 + " AND TRN_BASIC_INFO.ASST_ID <= " + 7, "F",
+						{"TRN_BASIC_INFO.ASST_ID >= " + Classes.T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F"},
+						{"TRN_BASIC_INFO.ASST_ID >= " + Classes.T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + Classes.T_FinancialYearID.F2011_12ID, "F",
 						 "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F"}
 					};
 

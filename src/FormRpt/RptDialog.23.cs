@@ -421,13 +421,13 @@ namespace PRINONEX.FormRpt
 				// Both come out under the alias CVIA_SEC80CCF_DED_AMOUNT. CaseSEC1 switches its
 				// label at the same threshold of 8, so change the two together.
 				var CaseSEC = new string[,] {
-															{ "COR_HDR_BATCH.ASST_ID >= " + 8, "F", "COR_TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
-															{ "COR_HDR_BATCH.ASST_ID >= " + 6 + " AND COR_HDR_BATCH.ASST_ID <= " + 7, "F", "COR_TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
+															{ "COR_HDR_BATCH.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "COR_TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
+															{ "COR_HDR_BATCH.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND COR_HDR_BATCH.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "COR_TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
 													};
 
 				var CaseSEC1 = new string[,] {
-															{ "COR_HDR_BATCH.ASST_ID >= " + 8, "F", "Deductions U/s 80CCG :", "T" },
-															{ "COR_HDR_BATCH.ASST_ID < " + 8, "F", "Deductions U/s 80CCF :", "T" }
+															{ "COR_HDR_BATCH.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "Deductions U/s 80CCG :", "T" },
+															{ "COR_HDR_BATCH.ASST_ID < " + T_FinancialYearID.F2012_13ID, "F", "Deductions U/s 80CCF :", "T" }
 													};
 
 				// Returns rows only for a batch with FORM_NO '24Q' and QTR 'Q4'. Any other
