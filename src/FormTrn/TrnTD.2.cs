@@ -46,7 +46,7 @@ namespace PRINONEX.FormTrn
 			{
 				// Item data below 1 marks a financial year the department no longer accepts
 				// returns for.
-				if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)) < 1)
+				if (Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex) < 1)
 				{
                     cmnService.J_UserMessage("File generation for Financial Year prior to FY 2005-06 is not allowed by the department.");
                     btnGenerateTextFile.Select();
@@ -67,12 +67,12 @@ namespace PRINONEX.FormTrn
                     cmnService.J_UserMessage("Incorrect Format of the Date");
 					mskFillingDate.Select();
 				}
-				else if (dtService.J_ConvertToIntYYYYMMDD(mskFillingDate.Text) < dtService.J_ConvertToIntYYYYMMDD(PrinoNex.T_ReturnEndDateFinancialYear(System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)))))
+				else if (dtService.J_ConvertToIntYYYYMMDD(mskFillingDate.Text) < dtService.J_ConvertToIntYYYYMMDD(PrinoNex.T_ReturnEndDateFinancialYear(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex))))
 				{
                     // Dates are compared as yyyyMMdd integers, so 20240415 > 20240331 orders
                     // correctly. A filing date equal to the year-end date passes. The message
                     // shows the first 10 characters of the formatted end date.
-                    cmnService.J_UserMessage("Filing Date should be more than " + cmnService.J_Left(dtService.J_ConvertddMMyyyy(PrinoNex.T_ReturnEndDateFinancialYear(System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)))).ToString(), 10));
+                    cmnService.J_UserMessage("Filing Date should be more than " + cmnService.J_Left(dtService.J_ConvertddMMyyyy(PrinoNex.T_ReturnEndDateFinancialYear(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex))), 10));
 					mskFillingDate.Select();
 				}
 				else if (txtFillingPlace.Text.Trim() == "")
@@ -107,7 +107,7 @@ namespace PRINONEX.FormTrn
 						// generated. The date is wrapped in J_DateOperator delimiters, and the
 						// place has its quotes escaped.
 						strSQL = "UPDATE TRN_BASIC_INFO \r\n";
-						strSQL = strSQL + "                       SET    AIR_MEDIUM_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFillingMedium, cmbFillingMedium.SelectedIndex)) + ",\r\n";
+						strSQL = strSQL + "                       SET    AIR_MEDIUM_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFillingMedium, cmbFillingMedium.SelectedIndex) + ",\r\n";
 						strSQL = strSQL + "                              FILLING_DATE  = " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskFillingDate) + cmnService.J_DateOperator() + ",\r\n";
 						strSQL = strSQL + "                              FILLING_PLACE ='" + cmnService.J_ReplaceQuote(txtFillingPlace.Text) + "'\r\n";
 						strSQL = strSQL + "                       WHERE  BASIC_INFO_ID = " + lngBasicInfoID;
@@ -169,7 +169,7 @@ namespace PRINONEX.FormTrn
 					// The validator version is looked up per financial year. The jar is expected
 					// in AIR_FVU_VERSION_<version>\FVU.jar under the startup path, e.g. version
 					// "5.2" gives AIR_FVU_VERSION_5.2\FVU.jar.
-					strFVUVerion = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(dmlService.J_pCommand, "SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex))));
+					strFVUVerion = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(dmlService.J_pCommand, "SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)));
 					pFVUPath = "AIR_FVU_VERSION_" + strFVUVerion + "\\FVU.jar";
 
 					txtFVUPath.Text = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, pFVUPath);
@@ -252,7 +252,7 @@ namespace PRINONEX.FormTrn
 						return;
 					}
 
-					string strFilePath = txtExcelPath.Text.ToString();
+					string strFilePath = txtExcelPath.Text;
 					// A workbook that is open or read-only is refused, because later steps write
 					// sheets back into it.
 					if (PrinoNex.T_isFileOpenOrReadOnly(ref strFilePath))
@@ -672,7 +672,7 @@ namespace PRINONEX.FormTrn
 					lblJointPartyPAN.Text = "";
 				}
 				else
-					lblJointPartyName.Text = "PAN : " + System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_PAN FROM TRN_TD WHERE TD_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex)))) + "; Name : " + System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_NAME FROM TRN_TD WHERE TD_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex))));
+					lblJointPartyName.Text = "PAN : " + System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_PAN FROM TRN_TD WHERE TD_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex))) + "; Name : " + System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT TRANSACTING_PARTY_NAME FROM TRN_TD WHERE TD_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex)));
 			}
 
 
@@ -691,7 +691,7 @@ namespace PRINONEX.FormTrn
 					}
 					else
 					{
-						lngStateId = System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPState, cmbTPState.SelectedIndex));
+						lngStateId = Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPState, cmbTPState.SelectedIndex);
 					}
 					strSQL = "SELECT  DISTRICT_ID,\r\n";
 					strSQL = strSQL + "                                   DISTRICT_NAME,\r\n";
@@ -725,7 +725,7 @@ namespace PRINONEX.FormTrn
 
 			private void cmbFillingMedium_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 			{
-				lblFillingMediumCode.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT AIR_MEDIUM_CODE FROM PAR_AIR_MEDIUM WHERE AIR_MEDIUM_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFillingMedium, cmbFillingMedium.SelectedIndex))));
+				lblFillingMediumCode.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT AIR_MEDIUM_CODE FROM PAR_AIR_MEDIUM WHERE AIR_MEDIUM_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFillingMedium, cmbFillingMedium.SelectedIndex)));
 			}
 
         
@@ -744,11 +744,11 @@ namespace PRINONEX.FormTrn
 				}
 				else
 				{
-					lblCodeLimitAmount.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT LIMIT_AMOUNT FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex))));
-					lblCodeFilerStatusBank.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_BANK FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex))));
-					lblCodeFilerStatusCompany.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_COMPANY FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex))));
-					lblCodeFilerStatusGovt.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_GOVT FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex))));
-					lblCodeFilerStatusOthers.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_OTHERS FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex))));
+					lblCodeLimitAmount.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT LIMIT_AMOUNT FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex)));
+					lblCodeFilerStatusBank.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_BANK FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex)));
+					lblCodeFilerStatusCompany.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_COMPANY FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex)));
+					lblCodeFilerStatusGovt.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_GOVT FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex)));
+					lblCodeFilerStatusOthers.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FILER_STATUS_OTHERS FROM PAR_TRANSACTION_CODE WHERE TRANSACTION_CODE_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex)));
 				}
 			}
 

@@ -123,7 +123,7 @@ namespace PRINONEX.FormTrn
             if (Convert.ToInt64(e.KeyChar) == 13) { SendKeys.Send("{tab}"); }
 
             //Numeric Allowed   up to MaxLength digits with no Decimal Point
-            if (mainVB.gTextBoxValidation((Int16)Convert.ToInt16(e.KeyChar), "N," + MaxLength + ",0", txtboxsender, "") == false) e.Handled = true;
+            if (mainVB.gTextBoxValidation(Convert.ToInt16(e.KeyChar), "N," + MaxLength + ",0", txtboxsender, "") == false) e.Handled = true;
         }
 
         //Control   Leave

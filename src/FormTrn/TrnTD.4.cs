@@ -181,7 +181,7 @@ namespace PRINONEX.FormTrn
 
                         // GetItemData on the joint combo gives the selected joint row's ID. It is
                         // also written to JOINT_TRANSACTING_PARTY_ID above.
-                        UPDATE_JOINT_COUNT(lngSearchId, Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex)));
+                        UPDATE_JOINT_COUNT(lngSearchId, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex));
                         dmlService.J_Commit();
                         cmnService.J_PanelMessage(J_PanelIndex.e00_DisplayText, "  Data Saved");
                         ClearControls();
@@ -293,7 +293,7 @@ namespace PRINONEX.FormTrn
                             return;
                         }
 
-                        UPDATE_JOINT_COUNT(lngSearchId, Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex)));
+                        UPDATE_JOINT_COUNT(lngSearchId, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex));
                         dmlService.J_Commit();
                         cmnService.J_PanelMessage(J_PanelIndex.e00_DisplayText, "  Existing data updated");
                         lblMode.Text = "Add Mode";

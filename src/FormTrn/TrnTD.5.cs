@@ -87,7 +87,7 @@ namespace PRINONEX.FormTrn
         /// </summary>
         bool GenerateTextFile(string strInputFilePath)
         {
-            string FVUVersionNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + Convert.ToInt32(Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex))));
+            string FVUVersionNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)));
             StreamWriter objFileWriter = null;
             // lngRecordCount numbers every line written: 1 for FH, 2 for BH, then 3 onward for
             // each TD line, primary or joint.
@@ -309,7 +309,7 @@ namespace PRINONEX.FormTrn
                     // every TD line has the same field count.
                     if(cmnService.J_ReturnInt32Value(objDataReader["JOINT_TRANSACTING_PARTY_ID"].ToString()) == 0)
                     {
-                        strTransactionAmount = Convert.ToString(objDataReader["TRANSACTION_AMOUNT"].ToString());
+                        strTransactionAmount = objDataReader["TRANSACTION_AMOUNT"].ToString();
                         // Unlike the BH line, the state code here is written without the "00"
                         // second argument.
                         strRecords = PrinoNex.T_WriteField(strCompanyName) + PrinoNex.T_WriteField(strCompanyFlatNo) + PrinoNex.T_WriteField(strCompanyFloorNo) + 

@@ -227,7 +227,7 @@ namespace PRINONEX.FormTrn
                 {
                     // GetFiles returns rooted paths, so Path.Combine returns _filepath unchanged
                     // here.
-                    if (!PrinoNex.J_IsProcessOpen(Path.Combine(Path.GetDirectoryName(FilePath), Convert.ToString(_filepath))))
+                    if (!PrinoNex.J_IsProcessOpen(Path.Combine(Path.GetDirectoryName(FilePath), _filepath)))
                         if (_filepath.ToUpper().EndsWith(".TMP"))
                             File.Delete(_filepath);
                 }

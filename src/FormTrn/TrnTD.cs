@@ -313,7 +313,7 @@ namespace PRINONEX.FormTrn
             {
                 tbcTD.SelectedTab = tbpTDEntry;
 
-                lblSearchMode.Text = "Entry Mode".ToString();
+                lblSearchMode.Text = "Entry Mode";
                 lblMode.Text = "Add Mode";
                 BtnProceed.Text = "Back";
 
@@ -340,9 +340,9 @@ namespace PRINONEX.FormTrn
                     // Generating the basic info row, counting rows and reading the id back share
                     // one transaction, so a duplicate for this year and filer can be undone as a
                     // whole.
-                    if (PrinoNex.T_GenerateAIRBasicInfoId(dmlService.J_pCommand, Convert.ToInt32(VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)), Convert.ToInt32(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex))))
+                    if (PrinoNex.T_GenerateAIRBasicInfoId(dmlService.J_pCommand, VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex), VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex)))
                     {
-                        strSQL = "SELECT COUNT(*)      FROM   TRN_BASIC_INFO      WHERE  ASST_ID     = " + Convert.ToInt32(VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)) + "     AND    COMPANY_ID  = " + Convert.ToInt32(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex)) + "";
+                        strSQL = "SELECT COUNT(*)      FROM   TRN_BASIC_INFO      WHERE  ASST_ID     = " + VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex) + "     AND    COMPANY_ID  = " + VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex) + "";
                         // The count runs on the transaction's own command, so it includes the row
                         // just generated. More than one row for this year and filer rolls
                         // everything back and leaves lngBasicInfoID at 0. J_NullToZero turns a
@@ -353,10 +353,10 @@ namespace PRINONEX.FormTrn
                         }
                         else
                         {
-                            lngBasicInfoID = PrinoNex.T_ReturnAIRBasicInfoId(dmlService.J_pCommand, Convert.ToInt32(VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)), Convert.ToInt32(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex)));
+                            lngBasicInfoID = PrinoNex.T_ReturnAIRBasicInfoId(dmlService.J_pCommand, VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex), VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex));
 
                             //FilerBasicInfo Update.                        
-                            InsertFilerBasicInfo(Convert.ToInt32(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex)), lngBasicInfoID);
+                            InsertFilerBasicInfo(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex), lngBasicInfoID);
 
                             dmlService.J_Commit();
                         }
@@ -381,7 +381,7 @@ namespace PRINONEX.FormTrn
             {
                 tbcTD.SelectedTab = tbpHomeScreen;
 
-                lblSearchMode.Text = "Basic Information".ToString();
+                lblSearchMode.Text = "Basic Information";
                 grpControlSummary.Visible = true;
                 // The summary is recomputed for the current basic info id after leaving entry.
                 ControlSummaryBasicInfo(lngBasicInfoID);
@@ -395,7 +395,7 @@ namespace PRINONEX.FormTrn
             else if (lblSearchMode.Text == "Excel Validation" || lblSearchMode.Text == "Excel Import")
             {
                 tbcTD.SelectedTab = tbpTDEntry;
-                lblSearchMode.Text = "Entry Mode".ToString();
+                lblSearchMode.Text = "Entry Mode";
                 lblMode.Text = "Add Mode";
                 grpControlSummary.Visible = true;
                 BtnProceed.Text = "Back";
@@ -408,7 +408,7 @@ namespace PRINONEX.FormTrn
 
             else if (lblSearchMode.Text == "Generate Text File")
             {
-                lblSearchMode.Text = "Generate Text File".ToString();
+                lblSearchMode.Text = "Generate Text File";
             }
 
         }
@@ -443,13 +443,13 @@ namespace PRINONEX.FormTrn
 
             // This only looks up an existing basic info id for the chosen year and filer. Creating
             // one is left to Proceed.
-            lngBasicInfoID = PrinoNex.T_ReturnAIRBasicInfoId(dmlService.J_pCommand, Convert.ToInt32(VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)), Convert.ToInt32(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex)));
+            lngBasicInfoID = PrinoNex.T_ReturnAIRBasicInfoId(dmlService.J_pCommand, VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex), VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex));
 
             /// On general note even if no recors found in the basic info 
             /// at the first time the expectation should be to initialize 
             /// basic info with default data.  but if it is not possible 
             /// return boolean false to avoid further events firing.
-            if (LoadBasicDetails(Convert.ToInt32(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex)), lngBasicInfoID) == true)
+            if (LoadBasicDetails(VB6.Support.GetItemData(cmbFiler, cmbFiler.SelectedIndex), lngBasicInfoID) == true)
             {
                 //Enable the Tab Control.
                 tbcTD.Enabled = true;
