@@ -713,14 +713,12 @@ namespace PRINONEX.FormTrn
 
 			private void pbxTransactionCode_MouseMove(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 			{
-				string mTxtToShow = "Click to Open help window";
-				tllTipTransactionCode.SetToolTip(this.pbxTransactionCode, mTxtToShow + "");
+				tllTipTransactionCode.SetToolTip(this.pbxTransactionCode, "Click to Open help window");
 			}
 
 			private void btnCloseHelpCode_MouseMove(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 			{
-				string mTxtToShow = "Close help";
-				tllTipCloseHelpCode.SetToolTip(this.btnCloseHelpCode, mTxtToShow + "");
+				tllTipCloseHelpCode.SetToolTip(this.btnCloseHelpCode, "Close help");
 			}
 
 			private void cmbFillingMedium_SelectedIndexChanged(System.Object sender, System.EventArgs e)
