@@ -199,8 +199,8 @@ namespace PRINONEX.FormTrn
 
 			private void btnBrowse_Click(System.Object sender, System.EventArgs e)
 			{
-				// Edition type 8 may import only .xlsx files.
-				if (PRINONEX.Classes.PRINONEX.T_pEditionType == 8)
+				// The Enterprise edition may import only .xlsx files.
+				if (PRINONEX.Classes.PRINONEX.T_pEditionType == PRINONEX.Classes.J_EditionType.Enterprise)
 					strFVUPath = cmnService.J_OpenFileDialog("Excel File | *.xlsx", "Excel File | *.xlsx", "Choose the Excel File to import");
 				else
 					strFVUPath = cmnService.J_OpenFileDialog("Excel File | *.xls; *.xlsx", "Excel File | *.xls; *.xlsx", "Choose the Excel File to import");
