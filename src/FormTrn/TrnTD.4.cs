@@ -12,26 +12,26 @@ namespace PRINONEX.FormTrn
         {
             try
             {
-                long AddAddID = 0;
+                long lngTransactingPartyID = 0;
                 string GovtStatus = string.Empty;
-                string ZeroBased = string.Empty;
+                string strForm6061Indicator = string.Empty;
                 // Stays the SQL literal NULL when the date mask is left blank, so TRANSACTION_DATE
                 // is written as NULL.
-                string PartyDate = "NULL";
-                long lngJointPartyID = 0;
+                string strTransactionDate = "NULL";
+                long lngJointPartySlNo = 0;
 
                 // The flags are stored as text codes: "G"/"NG" for government status and "Y"/"N"
                 // for the Form 60/61 indicator.
                 if (chkGovt.Checked) GovtStatus = "G"; else if (!chkGovt.Checked) GovtStatus = "NG";
-                if (chkForm6061.Checked) ZeroBased = "Y"; else if (!chkForm6061.Checked) ZeroBased = "N";
+                if (chkForm6061.Checked) strForm6061Indicator = "Y"; else if (!chkForm6061.Checked) strForm6061Indicator = "N";
 
                 // Index 0 of the joint list is never used as a joint. With no joint chosen,
                 // JOINT_PARTY_SL_NO takes the row's own serial; with one chosen, it takes the
                 // joint's serial text.
                 if (cmbJointSerialNo.SelectedIndex > 0)
-                    lngJointPartyID = cmnService.J_ReturnInt32Value(cmbJointSerialNo.Text);
+                    lngJointPartySlNo = cmnService.J_ReturnInt32Value(cmbJointSerialNo.Text);
                 else
-                    lngJointPartyID = cmnService.J_ReturnInt32Value(txtTDSerialNo.Text);
+                    lngJointPartySlNo = cmnService.J_ReturnInt32Value(txtTDSerialNo.Text);
 
                 switch (lblMode.Text)
                 {
@@ -60,11 +60,11 @@ namespace PRINONEX.FormTrn
                         // dmlService.J_pCommand. A null or missing result becomes 0, meaning no
                         // match.
                         DMLService cmnDMLService = new DMLService();
-                        AddAddID = cmnService.J_NullToZero(cmnDMLService.J_ExecSqlReturnScalar(strSQL));
+                        lngTransactingPartyID = cmnService.J_NullToZero(cmnDMLService.J_ExecSqlReturnScalar(strSQL));
 
                         // No master row exists yet, so one is inserted from the form fields and
                         // its ID is read back as the largest TRANSACTING_PARTY_ID.
-                        if (AddAddID == 0)
+                        if (lngTransactingPartyID == 0)
                         {
                             strSQL =
                                 "INSERT INTO MST_TRANSACTING_PARTY (" +
@@ -95,21 +95,21 @@ namespace PRINONEX.FormTrn
                                   " " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPDistrict, cmbTPDistrict.SelectedIndex) + "," +
                                   "'" + cmnService.J_ReplaceQuote(txtTPPIN.Text.Trim()) + "'," +
                                   "'" + GovtStatus + "'," +
-                                  "'" + ZeroBased + "'";
+                                  "'" + strForm6061Indicator + "'";
                             strSQL = strSQL + ")";
 
                             if (!dmlService.J_ExecSql(dmlService.J_pCommand, strSQL))
                             {
                                 return;
                             }
-                            AddAddID = dmlService.J_ReturnMaxValue(dmlService.J_pCommand, "MST_TRANSACTING_PARTY", "TRANSACTING_PARTY_ID");
+                            lngTransactingPartyID = dmlService.J_ReturnMaxValue(dmlService.J_pCommand, "MST_TRANSACTING_PARTY", "TRANSACTING_PARTY_ID");
                         }
 
                         // "/  /" is what the trimmed mask shows when no digits are typed. A typed
                         // date is converted to MM/dd/yyyy and wrapped on both sides by the
                         // database's date delimiter.
                         if (mskTPDate.Text.Trim() != "/  /")
-                            PartyDate = cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskTPDate) + cmnService.J_DateOperator();
+                            strTransactionDate = cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskTPDate) + cmnService.J_DateOperator();
                         
 
                         // The transaction covers only the TRN_TD insert, the ID read-back and the
@@ -142,11 +142,11 @@ namespace PRINONEX.FormTrn
                             "            ) " +
                             "     VALUES (" + cmnService.J_ReturnInt32Value(txtTDSerialNo.Text.Trim()) + "," +
                             "             " + lngBasicInfoID + "," +
-                            "             " + AddAddID + "," +
+                            "             " + lngTransactingPartyID + "," +
                             "            '" + cmnService.J_ReplaceQuote(txtTPName.Text.Trim()) + "'," +
                             "            '" + cmnService.J_ReplaceQuote(txtTPPAN.Text.Trim()) + "'," +
                             "            '" + GovtStatus + "'," +
-                            "            '" + ZeroBased + "'," +
+                            "            '" + strForm6061Indicator + "'," +
                             "            '" + cmnService.J_ReplaceQuote(txtTPFlatNo.Text.Trim()) + "'," +
                             "            '" + cmnService.J_ReplaceQuote(txtTPFloorNo.Text.Trim()) + "'," +
                             "            '" + cmnService.J_ReplaceQuote(txtTPBuildingName.Text.Trim()) + "'," +
@@ -157,11 +157,11 @@ namespace PRINONEX.FormTrn
                             "             " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPDistrict, cmbTPDistrict.SelectedIndex) + "," +
                             "            '" + cmnService.J_ReplaceQuote(txtTPPIN.Text.Trim()) + "'," +
                             "             " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex) + "," +
-                            "             " + PartyDate + "," +
+                            "             " + strTransactionDate + "," +
                             "             " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPMode, cmbTPMode.SelectedIndex) + "," +
                             "             " + cmnService.J_ReturnDoubleValue(txtTPAmount.Text) + "," +
                             "             " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex) + "," +
-                            "             " + lngJointPartyID + ")";
+                            "             " + lngJointPartySlNo + ")";
 
                         if (!dmlService.J_ExecSql(dmlService.J_pCommand, strSQL))
                         {
@@ -212,9 +212,9 @@ namespace PRINONEX.FormTrn
                             "WHERE  TRANSACTING_PARTY_NAME ='" + cmnService.J_ReplaceQuote(txtTPName.Text.Trim()) + "'     " +
                             "AND    TRANSACTING_PARTY_PAN  ='" + cmnService.J_ReplaceQuote(txtTPPAN.Text.Trim()) + "'";
                         DMLService cmnDMLService11 = new DMLService();
-                        AddAddID = cmnService.J_NullToZero(cmnDMLService11.J_ExecSqlReturnScalar(strSQL));
+                        lngTransactingPartyID = cmnService.J_NullToZero(cmnDMLService11.J_ExecSqlReturnScalar(strSQL));
 
-                        if (AddAddID == 0)
+                        if (lngTransactingPartyID == 0)
                         {
                             strSQL =
                                 "INSERT INTO MST_TRANSACTING_PARTY (" +
@@ -245,7 +245,7 @@ namespace PRINONEX.FormTrn
                                   " " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPDistrict, cmbTPDistrict.SelectedIndex) + "," +
                                   "'" + cmnService.J_ReplaceQuote(txtTPPIN.Text.Trim()) + "'," +
                                   "'" + GovtStatus + "'," +
-                                  "'" + ZeroBased + "'";
+                                  "'" + strForm6061Indicator + "'";
                             strSQL = strSQL + ")";
 
                             if (!dmlService.J_ExecSql(dmlService.J_pCommand, strSQL))
@@ -253,22 +253,22 @@ namespace PRINONEX.FormTrn
                                 return;
                             }
 
-                            AddAddID = dmlService.J_ReturnMaxValue(dmlService.J_pCommand, "MST_TRANSACTING_PARTY", "TRANSACTING_PARTY_ID");
+                            lngTransactingPartyID = dmlService.J_ReturnMaxValue(dmlService.J_pCommand, "MST_TRANSACTING_PARTY", "TRANSACTING_PARTY_ID");
                         }
 
                         dmlService.J_BeginTransaction();
                         if (mskTPDate.Text.Trim() != "/  /")
-                            PartyDate = cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskTPDate) + cmnService.J_DateOperator();
+                            strTransactionDate = cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(mskTPDate) + cmnService.J_DateOperator();
 
                         // lngSearchId identifies the row being edited, so the WHERE clause changes
                         // only that transaction.
                         strSQL = "UPDATE TRN_TD" +
                                  "  SET  SL_NO                                  ='" + cmnService.J_ReplaceQuote(txtTDSerialNo.Text.Trim()) + "'" +
-                                 ", TRANSACTING_PARTY_ID                   = " + AddAddID + "" +
+                                 ", TRANSACTING_PARTY_ID                   = " + lngTransactingPartyID + "" +
                                  ", TRANSACTING_PARTY_PAN                  ='" + cmnService.J_ReplaceQuote(txtTPPAN.Text.Trim()) + "'" +
                                  ", TRANSACTING_PARTY_NAME                 ='" + cmnService.J_ReplaceQuote(txtTPName.Text.Trim()) + "'" +
                                  ", TRANSACTING_PARTY_GOVT_NON_GOVT_STATUS ='" + GovtStatus + "'" +
-                                 ", TRANSACTING_PARTY_FORM_60_61_INDICATOR ='" + ZeroBased + "'" +
+                                 ", TRANSACTING_PARTY_FORM_60_61_INDICATOR ='" + strForm6061Indicator + "'" +
                                  ", TRANSACTING_PARTY_FLAT_NO              ='" + cmnService.J_ReplaceQuote(txtTPFlatNo.Text.Trim()) + "'" +
                                  ", TRANSACTING_PARTY_FLOOR_NO             ='" + cmnService.J_ReplaceQuote(txtTPFloorNo.Text.Trim()) + "'" +
                                  ", TRANSACTING_PARTY_BUILDING_NAME        ='" + cmnService.J_ReplaceQuote(txtTPBuildingName.Text.Trim()) + "'" +
@@ -279,11 +279,11 @@ namespace PRINONEX.FormTrn
                                  ", TRANSACTING_PARTY_DISTRICT_ID          = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPDistrict, cmbTPDistrict.SelectedIndex) + "" +
                                  ", TRANSACTING_PARTY_PIN                  ='" + cmnService.J_ReplaceQuote(txtTPPIN.Text.Trim()) + "'" +
                                  ", JOINT_TRANSACTING_PARTY_ID             = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbJointSerialNo, cmbJointSerialNo.SelectedIndex) + "" +
-                                 ", TRANSACTION_DATE                       = " + PartyDate + "" +
+                                 ", TRANSACTION_DATE                       = " + strTransactionDate + "" +
                                  ", TRANSACTION_AMOUNT                     = " + cmnService.J_ReturnDoubleValue(txtTPAmount.Text) + "" +
                                  ", TRANSACTION_MODE_ID                    = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPMode, cmbTPMode.SelectedIndex) + "" +
                                  ", TRANSACTION_CODE_ID                    = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbTPCode, cmbTPCode.SelectedIndex) + "" +
-                                 ", JOINT_PARTY_SL_NO                      = " + lngJointPartyID + "" +
+                                 ", JOINT_PARTY_SL_NO                      = " + lngJointPartySlNo + "" +
                                  "  WHERE  TD_ID                           = " + lngSearchId + "";
 
                         if (!dmlService.J_ExecSql(dmlService.J_pCommand, strSQL))
@@ -459,7 +459,7 @@ namespace PRINONEX.FormTrn
         /// Loads the transaction chosen by lngSearchId into the form. Returns true when a row was
         /// found and shown, and false when none was found or an error occurred.
         /// </summary>
-        private bool ShowRecord(long BasicInfoId)
+        private bool ShowRecord(long lngTD_ID)
         {
             IDataReader cmnDataReader = null;
             string stateName = "";

@@ -109,7 +109,7 @@ namespace PRINONEX.FormTrn
          /// JOINT_TRANSACTING_PARTY_ID, plus one for the row itself. For example, two linked rows
          /// give a count of 3.
          /// </summary>
-         private void UPDATE_JOINT_COUNT(long lngTD_ID, long lngJointSrlNo)
+         private void UPDATE_JOINT_COUNT(long lngTD_ID, long lngJointTD_ID)
          {
              double dblCount = 0;
 
@@ -120,12 +120,12 @@ namespace PRINONEX.FormTrn
              dmlService.J_ExecSql(dmlService.J_pCommand, strSQL);
              // A value of zero or less means the row is not linked to another, so there is no
              // other count to refresh.
-             if (lngJointSrlNo > 0)
+             if (lngJointTD_ID > 0)
              {
                  // Recounts the rows linked to the referenced row so that its total includes the
                  // row just saved.
-                 dblCount = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(*) FROM TRN_TD WHERE JOINT_TRANSACTING_PARTY_ID = " + lngJointSrlNo + "")));
-                 strSQL = "UPDATE TRN_TD SET JOINT_PARTY_COUNT = " + (dblCount + 1) + " WHERE TD_ID = " + lngJointSrlNo + "";
+                 dblCount = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COUNT(*) FROM TRN_TD WHERE JOINT_TRANSACTING_PARTY_ID = " + lngJointTD_ID + "")));
+                 strSQL = "UPDATE TRN_TD SET JOINT_PARTY_COUNT = " + (dblCount + 1) + " WHERE TD_ID = " + lngJointTD_ID + "";
                  dmlService.J_ExecSql(dmlService.J_pCommand, strSQL);
              }
          }
