@@ -240,7 +240,7 @@ namespace PRINONEX.FormTrn
         }
 
         //###########Load FILER   Basic Information Details
-        private Boolean LoadBasicDetails(long Company,   long BasicInfoId)
+        private Boolean LoadBasicDetails(long FilerId,   long BasicInfoId)
         {
             IDataReader dataReader = null;
             string   tableRef = "";
@@ -275,7 +275,7 @@ namespace PRINONEX.FormTrn
                 + "             ON " + tableRef + ".FILER_STATE_ID    = MST_STATE.STATE_ID)"
                 + "      INNER JOIN MST_DISTRICT "
                 + "             ON " + tableRef + ".FILER_DISTRICT_ID= MST_DISTRICT.DISTRICT_ID)"
-                + "      WHERE   " + tableRef + ".FILER_ID            = " + Company + " ";
+                + "      WHERE   " + tableRef + ".FILER_ID            = " + FilerId + " ";
                 if (BasicInfoId > 0) strSQL = strSQL + " AND " + tableRef + ".BASIC_INFO_ID = " + BasicInfoId + " ";
                 dataReader = dmlService.J_ExecSqlReturnReader(strSQL);
                 if (dataReader == null) return false;
@@ -375,7 +375,7 @@ namespace PRINONEX.FormTrn
         }
 
         //GET   DDO DETAILS   IF EXIST
-        private void GetDDODetails(string strDDOName,   string strDDOTAN)
+        private void GetDDODetails(string strPartyName,   string strPartyPAN)
         {
             IDataReader dataReader = null;
             string strState = "";
@@ -608,12 +608,12 @@ namespace PRINONEX.FormTrn
 
                     if (txtTPPIN.Text.Length > 0)
                     {
-                        long intPIN = 0;
-                        // A PIN that does not parse leaves intPIN at 0 and is rejected with the
+                        long lngPIN = 0;
+                        // A PIN that does not parse leaves lngPIN at 0 and is rejected with the
                         // rest. Values below 110001 and exactly 999999 are also rejected. For
                         // example, 100000 fails and 110001 passes.
-                        bool parsed = long.TryParse(txtTPPIN.Text, out intPIN);
-                        if ((intPIN == 0) || (intPIN == 999999) || (intPIN < 110001))
+                        bool parsed = long.TryParse(txtTPPIN.Text, out lngPIN);
+                        if ((lngPIN == 0) || (lngPIN == 999999) || (lngPIN < 110001))
                         {
                             cmnService.J_UserMessage("Incorrect Format of PIN");
                             txtTPPIN.Select();
