@@ -201,19 +201,19 @@ namespace PRINONEX.FormTrn
 			{
 				// The Enterprise edition may import only .xlsx files.
 				if (PRINONEX.Classes.PRINONEX.T_pEditionType == PRINONEX.Classes.J_EditionType.Enterprise)
-					strFVUPath = cmnService.J_OpenFileDialog("Excel File | *.xlsx", "Excel File | *.xlsx", "Choose the Excel File to import");
+					strSelectedExcelPath = cmnService.J_OpenFileDialog("Excel File | *.xlsx", "Excel File | *.xlsx", "Choose the Excel File to import");
 				else
-					strFVUPath = cmnService.J_OpenFileDialog("Excel File | *.xls; *.xlsx", "Excel File | *.xls; *.xlsx", "Choose the Excel File to import");
+					strSelectedExcelPath = cmnService.J_OpenFileDialog("Excel File | *.xls; *.xlsx", "Excel File | *.xls; *.xlsx", "Choose the Excel File to import");
 				// Creating a blank template is offered only while no workbook is chosen.
 				// Cancelling the dialog clears the path and re-enables it.
-				if (strFVUPath != "")
+				if (strSelectedExcelPath != "")
 				{
-					txtExcelPath.Text = strFVUPath;
+					txtExcelPath.Text = strSelectedExcelPath;
 					btnCreateBlankExcel.Enabled = false;
 				}
 				else
 				{
-					txtExcelPath.Text = strFVUPath;
+					txtExcelPath.Text = strSelectedExcelPath;
 					btnCreateBlankExcel.Enabled = true;
 				}
 			}

@@ -187,10 +187,10 @@ namespace PRINONEX.FormTrn
                 string strPartyName; strPartyName = string.Empty;
                 string strPAN; strPAN = string.Empty;
                 string strGOVT; strGOVT = string.Empty;
-                string strMisc; strMisc = string.Empty;
+                string strForm6061; strForm6061 = string.Empty;
                 string strFlatNo; strFlatNo = string.Empty;
                 string strFloorNo; strFloorNo = string.Empty;
-                string strBuildingNo; strBuildingNo = string.Empty;
+                string strBuildingName; strBuildingName = string.Empty;
                 string strBlockNo; strBlockNo = string.Empty;
                 string strRoad; strRoad = string.Empty;
                 string strCity; strCity = string.Empty;
@@ -250,7 +250,7 @@ namespace PRINONEX.FormTrn
                     // read here but nothing past 'Z'. The row part is lngLineCount + 1, which
                     // places the first data row on sheet row 2. For the third data row the PAN
                     // reference is (char)67 + "4", that is "C4".
-                    int cf = 64;
+                    int intColumnLetterBase = 64;
 
                     // Every value, including names and addresses, is upper-cased with the current
                     // culture before it is written.
@@ -258,10 +258,10 @@ namespace PRINONEX.FormTrn
                     strPartyName = Convert.ToString(item[1]).ToUpper();
                     strPAN = Convert.ToString(item[2]).ToUpper();
                     strGOVT = Convert.ToString(item[3]).ToUpper();
-                    strMisc = Convert.ToString(item[4]).ToUpper();
+                    strForm6061 = Convert.ToString(item[4]).ToUpper();
                     strFlatNo = Convert.ToString(item[5]).ToUpper();
                     strFloorNo = Convert.ToString(item[6]).ToUpper();
-                    strBuildingNo = Convert.ToString(item[7]).ToUpper();
+                    strBuildingName = Convert.ToString(item[7]).ToUpper();
                     strBlockNo = Convert.ToString(item[8]).ToUpper();
                     strRoad = Convert.ToString(item[9]).ToUpper();
                     strCity = Convert.ToString(item[10]).ToUpper();
@@ -277,8 +277,8 @@ namespace PRINONEX.FormTrn
                     // The first row whose 19 cells are all empty ends the read. Rows below it are
                     // ignored, not skipped, and lngLineCount stops there. A null cell counts as
                     // empty because Convert.ToString of DBNull returns an empty string.
-                    if (strSerialNo == "" && strPartyName == "" && strPAN == "" && strGOVT == "" && strMisc == "" && strFlatNo == "" &&
-                        strFloorNo == "" && strBuildingNo == "" && strBlockNo == "" && strRoad == "" && strCity == "" && strState == "" &&
+                    if (strSerialNo == "" && strPartyName == "" && strPAN == "" && strGOVT == "" && strForm6061 == "" && strFlatNo == "" &&
+                        strFloorNo == "" && strBuildingName == "" && strBlockNo == "" && strRoad == "" && strCity == "" && strState == "" &&
                         strDistrict == "" && strPin == "" && strJointSlNo == "" && strTranDate == "" && strTranMode == "" && strTranAmount == "" &&
                         strTranCode == "")
                     {
@@ -292,25 +292,25 @@ namespace PRINONEX.FormTrn
                         // to Col1..Col39 in ImportTextToTables, since BULK INSERT and the text
                         // driver both map fields by position.
                         cmnService.J_WriteLine(ref file, PrinoNex.T_WriteField(lngLineCount.ToString())
-                            + PrinoNex.T_WriteField(strSerialNo) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 1)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strPartyName) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 2)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strPAN) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 3)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strGOVT) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 4)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strMisc) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 5)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strFlatNo) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 6)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strFloorNo) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 7)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strBuildingNo) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 8)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strBlockNo) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 9)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strRoad) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 10)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strCity) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 11)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strState) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 12)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strDistrict) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 13)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strPin) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 14)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strJointSlNo) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 15)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strTranDate) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 16)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strTranMode) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 17)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strTranAmount) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 18)) + Convert.ToString(lngLineCount + 1))
-                            + PrinoNex.T_WriteField(strTranCode) + PrinoNex.T_WriteField(Convert.ToString((char)(cf + 19)) + Convert.ToString(lngLineCount + 1)));
+                            + PrinoNex.T_WriteField(strSerialNo) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 1)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strPartyName) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 2)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strPAN) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 3)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strGOVT) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 4)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strForm6061) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 5)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strFlatNo) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 6)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strFloorNo) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 7)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strBuildingName) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 8)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strBlockNo) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 9)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strRoad) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 10)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strCity) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 11)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strState) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 12)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strDistrict) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 13)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strPin) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 14)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strJointSlNo) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 15)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strTranDate) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 16)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strTranMode) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 17)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strTranAmount) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 18)) + Convert.ToString(lngLineCount + 1))
+                            + PrinoNex.T_WriteField(strTranCode) + PrinoNex.T_WriteField(Convert.ToString((char)(intColumnLetterBase + 19)) + Convert.ToString(lngLineCount + 1)));
                     }
                 }
 
@@ -350,14 +350,14 @@ namespace PRINONEX.FormTrn
             // schema.ini is written beside strTemporaryfileTD, not beside FilePath, and any
             // earlier schema.ini there is replaced. The text driver reads it from the folder of
             // the file it opens, and only the section named [txtfile.txt] applies to that file.
-            string strFileName = cmnService.J_GetDirectoryName(strTemporaryfileTD);
+            string strTextFileFolder = cmnService.J_GetDirectoryName(strTemporaryfileTD);
 
-            if (System.IO.File.Exists(System.IO.Path.Combine(strFileName, "schema.ini")))
+            if (System.IO.File.Exists(System.IO.Path.Combine(strTextFileFolder, "schema.ini")))
             {
-                System.IO.File.Delete(System.IO.Path.Combine(strFileName, "schema.ini"));
+                System.IO.File.Delete(System.IO.Path.Combine(strTextFileFolder, "schema.ini"));
             }
 
-            System.IO.StreamWriter objStreamWriter = new System.IO.StreamWriter(System.IO.Path.Combine(strFileName, "schema.ini"));
+            System.IO.StreamWriter objStreamWriter = new System.IO.StreamWriter(System.IO.Path.Combine(strTextFileFolder, "schema.ini"));
             objStreamWriter.WriteLine("[" + txtfile + ".txt]");
             objStreamWriter.WriteLine("ColNameHeader=" + (hdr == true ? "True" : "False") ?? "");
             // The caret delimiter must match the fieldterminator in the BULK INSERT below, so the
@@ -437,9 +437,9 @@ namespace PRINONEX.FormTrn
                     strSQL = "DROP TABLE " + "[" + tbl + "]";
                     dmlService.J_ExecSql(strSQL);
                 }
-                // The text driver treats strFileName as the database and txtfile.txt as the table,
+                // The text driver treats strTextFileFolder as the database and txtfile.txt as the table,
                 // so the file must sit in that folder under that name.
-                strSQL = "SELECT * INTO [" + tbl + "] FROM [Text; DATABASE=" + strFileName + "].[" + txtfile + ".txt]";
+                strSQL = "SELECT * INTO [" + tbl + "] FROM [Text; DATABASE=" + strTextFileFolder + "].[" + txtfile + ".txt]";
                 dmlService.J_ExecSql(strSQL);
             }
         }

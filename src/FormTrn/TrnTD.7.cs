@@ -23,9 +23,9 @@ namespace PRINONEX.FormTrn
 			// filter on ERR_SHEET.
 			string strErrorSheet = "";
 			
-			string strLeftSQL = "";
+			string strSubstringFunction = "";
 			
-			string strRightSQL = "";
+			string strUpperCaseFunction = "";
 			
 			try
 			{
@@ -38,12 +38,12 @@ namespace PRINONEX.FormTrn
 				switch (Classes.J_Var.J_pDatabaseType)
 				{
 					case PRINONEX.Classes.J_DatabaseType.SqlServer:
-						strLeftSQL = "SUBSTRING";
-						strRightSQL = "UPPER";
+						strSubstringFunction = "SUBSTRING";
+						strUpperCaseFunction = "UPPER";
 						break;
 					case PRINONEX.Classes.J_DatabaseType.MsAccess:
-						strLeftSQL = "MID";
-						strRightSQL = "UCASE";
+						strSubstringFunction = "MID";
+						strUpperCaseFunction = "UCASE";
 						break;
 				}
 				
@@ -153,16 +153,16 @@ namespace PRINONEX.FormTrn
 					strSQL = "SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY;
 					// Both values are read through J_ReturnInt32Value and then widened to long, so
 					// they are compared as integers.
-					long lngRowCount2 = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
+					long lngEntryCount = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 					
 					strSQL = "SELECT MAX(" + cmnService.J_SQLDBFormat(PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".SERIAL_NO", PRINONEX.Classes.J_SQLColFormat.ConvertToNumeric) + ") FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY;
-					long lngRowCount3 = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
+					long lngMaxSerialNo = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 					
 					// Serials that are distinct whole numbers starting at 1 have a maximum equal
 					// to the row count. Serials 1, 2, 3 give count 3 and maximum 3, which passes.
 					// Serials 1, 2, 4 give count 3 and maximum 4, which fails. Serials 2, 3, 4
 					// also fail. Any gap or offset makes the two numbers differ.
-					if (lngRowCount2 != lngRowCount3)
+					if (lngEntryCount != lngMaxSerialNo)
 					{
 						
 						// When the sequence fails, every serial cell in the table is flagged
@@ -239,13 +239,13 @@ namespace PRINONEX.FormTrn
 				// 'PANNOTAVBL' is exempt from the layout check. It is exactly 10 characters, so it
 				// also passes the length check above. Only PANs that passed the blank and length
 				// checks reach this one, because of the ERR_V filter.
-				strSQL = "SELECT COUNT(*) " + "     FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + " LEFT JOIN " + "            (SELECT ERR_CELL " + "             FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_ERR_VALIDATION_AIR + "             WHERE  ERR_SHEET = '" + strErrorSheet + "') AS ERR_V" + "      ON     " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN_CELL = ERR_V.ERR_CELL " + "      WHERE  ERR_V.ERR_CELL           IS NULL " + "      AND   (ISNUMERIC(LEFT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 2, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 3, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 4, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 5, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 6, 4))  = 0 " + "      OR     ISNUMERIC(RIGHT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   = -1) " + "      AND    " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN     <> 'PANNOTAVBL' ";
+				strSQL = "SELECT COUNT(*) " + "     FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + " LEFT JOIN " + "            (SELECT ERR_CELL " + "             FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_ERR_VALIDATION_AIR + "             WHERE  ERR_SHEET = '" + strErrorSheet + "') AS ERR_V" + "      ON     " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN_CELL = ERR_V.ERR_CELL " + "      WHERE  ERR_V.ERR_CELL           IS NULL " + "      AND   (ISNUMERIC(LEFT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 2, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 3, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 4, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 5, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 6, 4))  = 0 " + "      OR     ISNUMERIC(RIGHT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   = -1) " + "      AND    " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN     <> 'PANNOTAVBL' ";
 				lngRowCount = cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 				
 				if (lngRowCount > 0)
 				{
 					
-					strSQL = " INSERT INTO " + PRINONEX.Classes.PRINONEX.T_tblTEMP_ERR_VALIDATION_AIR + "(ERR_TYPE, ERR_CELL, ERR_COLUMN, ERR_SHEET, ERR_COLOR)" + "     SELECT 'Invalid value', " + "           " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN_CELL AS ERROR_CELL, " + "           'PAN_CELL', " + "           '" + strErrorSheet + "', " + "           'Chocolate'" + "     FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + " LEFT JOIN " + "            (SELECT ERR_CELL " + "             FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_ERR_VALIDATION_AIR + "             WHERE  ERR_SHEET = '" + strErrorSheet + "') AS ERR_V" + "      ON     " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN_CELL = ERR_V.ERR_CELL " + "      WHERE  ERR_V.ERR_CELL           IS NULL " + "      AND   (ISNUMERIC(LEFT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 2, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 3, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 4, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 5, 1)) <> 0 " + "      OR     ISNUMERIC(" + strLeftSQL + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 6, 4))  = 0 " + "      OR     ISNUMERIC(RIGHT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   = -1) " + "      AND    " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN     <> 'PANNOTAVBL' ";
+					strSQL = " INSERT INTO " + PRINONEX.Classes.PRINONEX.T_tblTEMP_ERR_VALIDATION_AIR + "(ERR_TYPE, ERR_CELL, ERR_COLUMN, ERR_SHEET, ERR_COLOR)" + "     SELECT 'Invalid value', " + "           " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN_CELL AS ERROR_CELL, " + "           'PAN_CELL', " + "           '" + strErrorSheet + "', " + "           'Chocolate'" + "     FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + " LEFT JOIN " + "            (SELECT ERR_CELL " + "             FROM   " + PRINONEX.Classes.PRINONEX.T_tblTEMP_ERR_VALIDATION_AIR + "             WHERE  ERR_SHEET = '" + strErrorSheet + "') AS ERR_V" + "      ON     " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN_CELL = ERR_V.ERR_CELL " + "      WHERE  ERR_V.ERR_CELL           IS NULL " + "      AND   (ISNUMERIC(LEFT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 2, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 3, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 4, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 5, 1)) <> 0 " + "      OR     ISNUMERIC(" + strSubstringFunction + "(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 6, 4))  = 0 " + "      OR     ISNUMERIC(RIGHT(" + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN, 1))   = -1) " + "      AND    " + PRINONEX.Classes.PRINONEX.T_tblTEMP_TRANSACTION_ENTRY + ".PAN     <> 'PANNOTAVBL' ";
 					if (!dmlService.J_ExecSql(strSQL))
 						return false;
 				}

@@ -232,7 +232,7 @@ namespace PRINONEX.FormTrn
         // clone of dgcViewDDO for concurrency check handling
         JVBCommon mainVB = new JVBCommon();
         string[,] strMatrix = null;
-        string strFVUPath = "";
+        string strSelectedExcelPath = "";
 
         string strNewOutputFileName = "";
         long lngBasicInfoID = 0;
