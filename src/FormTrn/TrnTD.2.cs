@@ -148,7 +148,7 @@ namespace PRINONEX.FormTrn
 						return;
 					}
 
-					string strFVUVerion;
+					string strFVUVersion;
 					string pFVUPath;
 
 					// Without Java the bundled installer from the startup folder is offered. The
@@ -169,14 +169,14 @@ namespace PRINONEX.FormTrn
 					// The validator version is looked up per financial year. The jar is expected
 					// in AIR_FVU_VERSION_<version>\FVU.jar under the startup path, e.g. version
 					// "5.2" gives AIR_FVU_VERSION_5.2\FVU.jar.
-					strFVUVerion = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(dmlService.J_pCommand, "SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)));
-					pFVUPath = "AIR_FVU_VERSION_" + strFVUVerion + "\\FVU.jar";
+					strFVUVersion = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(dmlService.J_pCommand, "SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)));
+					pFVUPath = "AIR_FVU_VERSION_" + strFVUVersion + "\\FVU.jar";
 
 					txtFVUPath.Text = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, pFVUPath);
 
 					// ValidateTextFile runs the jar through a batch file, or offers to install it when
 					// it is absent.
-					ValidateTextFile(strFVUVerion);
+					ValidateTextFile(strFVUVersion);
 				}
 				catch (System.Exception ex)
 				{

@@ -89,10 +89,10 @@ namespace PRINONEX.FormTrn
         {
             string FVUVersionNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FVU_VERSION_AIR FROM MST_ASSESSMENT WHERE ASST_ID = " + Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex)));
             StreamWriter objFileWriter = null;
-            // lngRecordCount numbers every line written: 1 for FH, 2 for BH, then 3 onward for
+            // intRecordCount numbers every line written: 1 for FH, 2 for BH, then 3 onward for
             // each TD line, primary or joint.
-            int lngRecordCount = 0;
-            int lngBatchTransactionsCount = 0;
+            int intRecordCount = 0;
+            int intBatchTransactionsCount = 0;
             string strBFSCode = "1";
             string strFormCode = "";
             string strMajorHead = "";
@@ -105,7 +105,7 @@ namespace PRINONEX.FormTrn
             string strRecords = string.Empty, strTransactionAmount = string.Empty, strCompanyName = string.Empty, strCompanyTAN = string.Empty, strCompanyPAN = string.Empty;
             string strCompanyFlatNo = string.Empty, strCompanyFloorNo = string.Empty, strCompanyBuildingName = string.Empty, strCompanyBlock = string.Empty, strCompanyRoad = string.Empty, strCompanyCity = string.Empty;
             string strCompanyDistrictCode = string.Empty, strCompanyStateCode = string.Empty, strCompanyPIN = string.Empty, strCompanyStatusCode = string.Empty, strCompanyCITCode = string.Empty;
-            string strFinancialYear = string.Empty, strFillingMedium = string.Empty, strRepresentativeName = string.Empty, strRepresntFathersName = string.Empty, strRepresentativeDesg = string.Empty;
+            string strFinancialYear = string.Empty, strFillingMedium = string.Empty, strRepresentativeName = string.Empty, strRepresentativeFathersName = string.Empty, strRepresentativeDesg = string.Empty;
             string strFillingDate = string.Empty, strFillingPlace = string.Empty;
 
             //--------------------------------------------------
@@ -123,10 +123,10 @@ namespace PRINONEX.FormTrn
                 objFileWriter = cmnService.J_ReturnStreamWriter(strInputFilePath);
                 //---------------------------------------------------------------------------
                 //---------------Writing FIle Header Start ---------------------
-                lngRecordCount++;
+                intRecordCount++;
                 // Record number 1. The literal values and the six trailing blanks form the file
                 // header, so their order must stay as written.
-                cmnService.J_WriteLine(ref objFileWriter, PrinoNex.T_WriteField(lngRecordCount.ToString()) +
+                cmnService.J_WriteLine(ref objFileWriter, PrinoNex.T_WriteField(intRecordCount.ToString()) +
                                                 PrinoNex.T_WriteField("FH") +
                                                 PrinoNex.T_WriteField("AIR") +
                                                 PrinoNex.T_WriteField("1") +
@@ -137,7 +137,7 @@ namespace PRINONEX.FormTrn
                 //---------------------------------------------------------------------------
                 #region BH
 
-                lngRecordCount++;
+                intRecordCount++;
 
                 // The three inner joins drop a filer whose state, district or status has no match;
                 // the left join lets a missing CIT code come back as DBNull.
@@ -196,7 +196,7 @@ namespace PRINONEX.FormTrn
                     strCompanyStatusCode = objDataReader["STATUS_CODE"].ToString();
                     strCompanyCITCode = objDataReader["CIT_CIB_CODE"].ToString();
                     strRepresentativeName = objDataReader["FILER_RP_NAME"].ToString();
-                    strRepresntFathersName = objDataReader["FILER_RP_FATHER_NAME"].ToString();
+                    strRepresentativeFathersName = objDataReader["FILER_RP_FATHER_NAME"].ToString();
                     strRepresentativeDesg = objDataReader["FILER_RP_DESIG"].ToString();
                 }
                 // Closed here because objDataReader is reused for the TD query below.
@@ -221,7 +221,7 @@ namespace PRINONEX.FormTrn
 
                 // Record number 2. The fields follow in a fixed order, with the count and amount
                 // taken from the queries above.
-                cmnService.J_WriteLine(ref objFileWriter, PrinoNex.T_WriteField(lngRecordCount.ToString()) +
+                cmnService.J_WriteLine(ref objFileWriter, PrinoNex.T_WriteField(intRecordCount.ToString()) +
                                             PrinoNex.T_WriteField("BH") +
                                             PrinoNex.T_WriteField("1") +
                                             PrinoNex.T_WriteField("O") +
@@ -247,7 +247,7 @@ namespace PRINONEX.FormTrn
                                             PrinoNex.T_WriteField(strCompanyCITCode) +
                                             PrinoNex.T_WriteField(strFillingMedium) +
                                             PrinoNex.T_WriteField(strRepresentativeName) +
-                                            PrinoNex.T_WriteField(strRepresntFathersName) +
+                                            PrinoNex.T_WriteField(strRepresentativeFathersName) +
                                             PrinoNex.T_WriteField(strRepresentativeDesg) +
                                             PrinoNex.T_WriteField(strFillingDate) +
                                             PrinoNex.T_WriteField(strFillingPlace) +
@@ -300,8 +300,8 @@ namespace PRINONEX.FormTrn
 
                 while (objDataReader.Read())
                 {
-                    lngRecordCount = lngRecordCount + 1;
-                    lngBatchTransactionsCount = lngBatchTransactionsCount + 1;
+                    intRecordCount = intRecordCount + 1;
+                    intBatchTransactionsCount = intBatchTransactionsCount + 1;
 
                     // Within a transaction, the row with JOINT_TRANSACTING_PARTY_ID 0 is the
                     // primary party and carries the amount and the filer's address block. Joint
@@ -325,7 +325,7 @@ namespace PRINONEX.FormTrn
                         strRecords = PrinoNex.T_WriteBlankField(10, "^");
                     }
 
-                    cmnService.J_WriteLine(ref objFileWriter, PrinoNex.T_WriteField(lngRecordCount.ToString()) +                                                        
+                    cmnService.J_WriteLine(ref objFileWriter, PrinoNex.T_WriteField(intRecordCount.ToString()) +                                                        
                                                             PrinoNex.T_WriteField("TD") +
                                                             PrinoNex.T_WriteField("1") +
                                                             PrinoNex.T_WriteField(objDataReader["JOINT_PARTY_SL_NO"].ToString()) +
