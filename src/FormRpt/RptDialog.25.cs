@@ -224,8 +224,7 @@ namespace PRINONEX.FormRpt
                     strMode = "No";
 
                 // rptcls is the report reference used by every OpenSubreport call and by the final
-                // preview, so it must be set before the first subreport is filled. The casts to
-                // ReportDocument below rely on crCorrectionLog being a Crystal ReportDocument.
+                // preview, so it must be set before the first subreport is filled.
                 objRpt = new crCorrectionLog();
                 rptcls = objRpt;
 
@@ -873,7 +872,7 @@ namespace PRINONEX.FormRpt
                                      "       OLD_VALUE" +
                                      "  FROM " + strTmpTable + "" +
                                      " ORDER BY CORRECTION_ID ";
-                    ((ReportDocument)rptcls).OpenSubreport("crSubRptCompanyDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strQueryString).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptCompanyDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strQueryString).Tables[0]);
                     // The drop comes after the subreport's rows have been fetched from the table.
                     // Moving it before that SELECT would leave nothing to read.
                     strSQL = " DROP TABLE " + strTmpTable + " ";
@@ -1300,7 +1299,7 @@ namespace PRINONEX.FormRpt
                                      "       OLD_VALUE" +
                                      "  FROM " + strTmpTable + "" +
                                      " ORDER BY CHALLAN_SL_NO, CORRECTION_ID ";
-                    ((ReportDocument)rptcls).OpenSubreport("crChallanUpdateDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strQueryString).Tables[0]);
+                    rptcls.OpenSubreport("crChallanUpdateDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strQueryString).Tables[0]);
                     // The drop follows the read for the same reason as in the company section.
                     strSQL = " DROP TABLE " + strTmpTable + " ";
                     dmlService.J_ExecSql(strSQL);
@@ -1897,7 +1896,7 @@ namespace PRINONEX.FormRpt
                                      "       OLD_VALUE" +
                                      "  FROM " + strTmpTable + "" +
                                      " ORDER BY CHALLAN_ID, DEDUCTEE_SL_NO, CORRECTION_ID ";
-                    ((ReportDocument)rptcls).OpenSubreport("crDeducteeUpdateDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strQueryString).Tables[0]);
+                    rptcls.OpenSubreport("crDeducteeUpdateDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strQueryString).Tables[0]);
                     strSQL = " DROP TABLE " + strTmpTable + " ";
                     dmlService.J_ExecSql(strSQL);
                 }
@@ -1970,7 +1969,7 @@ namespace PRINONEX.FormRpt
                   + "               WHERE COR_HDR_BATCH.BATCH_HEADER_ID             = " + cmnService.J_GenerateDataGridViewSelectedId(grdvDescription)
                   + "              AND    COR_TRN_CHALLAN.MODE                      = 'C9'" 
                   + "              ORDER BY COR_TRN_CHALLAN.TRN_CHALLAN_ID";
-                    ((ReportDocument)rptcls).OpenSubreport("crSubRptChallanDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strChallanAdded).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptChallanDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strChallanAdded).Tables[0]);
                 }
                 
                 /*
@@ -2047,7 +2046,7 @@ namespace PRINONEX.FormRpt
                     "              WHERE  COR_TRN_COMPANY.BATCH_HEADER_ID= " + cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) +
                     "              AND    COR_TRN_DEDUCTEE_DETAILS.MODE IN ('A','D','O')" +
                     "             ORDER BY COR_TRN_DEDUCTEE_DETAILS.TRN_DEDUCTEE_DETAIL_ID";
-                    ((ReportDocument)rptcls).OpenSubreport("crSubRptDeducteeDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strDeducteeAdded).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptDeducteeDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strDeducteeAdded).Tables[0]);
                 }
 
                 /* Correctios for Salary details 
@@ -2149,13 +2148,13 @@ namespace PRINONEX.FormRpt
                                                              "            AND   (COR_TRN_SALARY_DETAILS.MODE    <> ''" +
                                                              "            OR     COR_TRN_SALARY_DETAILS.PAN_UPDATION_INDICATOR = 1)" +
                                                              "            ORDER BY COR_TRN_SALARY_DETAILS.TRN_SALARY_DETAILS_ID";
-                    ((ReportDocument)rptcls).OpenSubreport("crSubRptSalaryDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSalaryDetailsAdded).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strSalaryDetailsAdded).Tables[0]);
                 }
 
                 // Sections[2] is picked by its position in the crCorrectionLog layout, and
                 // txtDatePH must sit in that section. Reordering the report's sections or moving
                 // the text object breaks this lookup, and the exception ends the whole log.
-                objTxt = (CrystalDecisions.CrystalReports.Engine.TextObject)((ReportDocument)rptcls).ReportDefinition.Sections[2].ReportObjects["txtDatePH"];
+                objTxt = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtDatePH"];
                 // Grid columns 4 and 2 are passed in the same order to both the start-date and
                 // end-date helpers.
                 objTxt.Text = "From : " + PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription, 2)) +
@@ -2166,7 +2165,7 @@ namespace PRINONEX.FormRpt
                 strSQL = "SELECT FA_YEAR      FROM   COR_HDR_BATCH,            MST_ASSESSMENT      WHERE  COR_HDR_BATCH.ASST_ID         = MST_ASSESSMENT.ASST_ID      AND    COR_HDR_BATCH.BATCH_HEADER_ID = " + cmnService.J_GenerateDataGridViewSelectedId(grdvDescription)
  ;
 
-                objTxt = (CrystalDecisions.CrystalReports.Engine.TextObject)((ReportDocument)rptcls).ReportDefinition.Sections[2].ReportObjects["txtFAYear"];
+                objTxt = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFAYear"];
                 objTxt.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
                 // The counts are inserted as literal numeric columns and strMode as a quoted

@@ -75,13 +75,13 @@ namespace PRINONEX.FormRpt
                     // FAYear shorter than 7 characters makes Substring throw, and the catch below
                     // reports it. Any Qtr other than Q1 to Q4 leaves the label empty.
                     if (Qtr == "Q1")
-                        QtrEnded = "June " + FAYear.ToString().Substring(0, 4);
+                        QtrEnded = "June " + FAYear.Substring(0, 4);
                     else if (Qtr == "Q2")
-                        QtrEnded = "September " + FAYear.ToString().Substring(0, 4);
+                        QtrEnded = "September " + FAYear.Substring(0, 4);
                     else if (Qtr == "Q3")
-                        QtrEnded = "December " + FAYear.ToString().Substring(0, 4);
+                        QtrEnded = "December " + FAYear.Substring(0, 4);
                     else if (Qtr == "Q4")
-                        QtrEnded = "March " + FAYear.ToString().Substring(0, 2) + FAYear.ToString().Substring(5, 2);
+                        QtrEnded = "March " + FAYear.Substring(0, 2) + FAYear.Substring(5, 2);
 
                     // These three counts decide which detail subreports get filled. They are also
                     // embedded in the header row as quoted text columns, so the report can tell

@@ -126,7 +126,7 @@ namespace PRINONEX.FormRpt
 
                     txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
                     // This fixed label tells the reader which source the rows came from.
-                    txtOne.Text = System.Convert.ToString("Excel import");
+                    txtOne.Text = "Excel import";
 
 
                 }
@@ -268,7 +268,7 @@ namespace PRINONEX.FormRpt
 
                     txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
                     // This fixed label marks the report as coming from a regular return.
-                    txtOne.Text = System.Convert.ToString("Regular return");
+                    txtOne.Text = "Regular return";
 
                 }
                 else
@@ -412,7 +412,7 @@ namespace PRINONEX.FormRpt
 
                     txt = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
                     // This fixed label marks the report as coming from a correction return.
-                    txt.Text = System.Convert.ToString("Correction return");
+                    txt.Text = "Correction return";
 
                 }
               
@@ -428,7 +428,7 @@ namespace PRINONEX.FormRpt
                 if (Regular == null)
                     rptService.J_PreviewReport(ref rptcls, PRINONEX.Classes.PRINONEX.T_pCurrentForm, strQueryString, rptHeaders);
                 else
-                    rptService.J_PreviewReport(ref rptcls, (Form)this, strQueryString, rptHeaders);
+                    rptService.J_PreviewReport(ref rptcls, this, strQueryString, rptHeaders);
             }
             catch (Exception ex)
             { cmnService.J_UserMessage(ex.Message); }

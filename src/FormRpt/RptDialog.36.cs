@@ -121,7 +121,7 @@ namespace PRINONEX.FormRpt
 
                     // txtType is a fixed label naming the source, not a database value.
                     txtReportObj = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
-                    txtReportObj.Text = Convert.ToString("Excel import");
+                    txtReportObj.Text = "Excel import";
                 }
                 else if (Regular.ToUpper() == "TRUE")
                 {
@@ -251,7 +251,7 @@ namespace PRINONEX.FormRpt
                     txtReportObj = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
                     // Blank verified names are excluded in every listing, so a PAN whose
                     // VERIFIED_NAME is empty never appears.
-                    txtReportObj.Text = Convert.ToString("Regular return");
+                    txtReportObj.Text = "Regular return";
                 }
                 else
                 {
@@ -372,7 +372,7 @@ namespace PRINONEX.FormRpt
                     txtReportObj.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
                     txtReportObj = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
-                    txtReportObj.Text = Convert.ToString("Correction return");
+                    txtReportObj.Text = "Correction return";
                 }
 
                 // Each row of txtContent is a report text object name followed by the text to put

@@ -31,7 +31,7 @@ namespace PRINONEX.FormRpt
             {
                 PRINONEX.Reports.Certificates.crITR24QForm rptITR24QForm = new PRINONEX.Reports.Certificates.crITR24QForm();
 
-                // Every OpenSubreport call below casts rptcls back to crITR24QForm, so this
+                // Every OpenSubreport call below goes through rptcls, so this
                 // assignment has to precede them.
                 rptcls = rptITR24QForm;
 
@@ -91,13 +91,13 @@ namespace PRINONEX.FormRpt
                 // strQrtEnded empty, so the header's QTR_ENDED column comes out as an empty
                 // literal.
                 if (Qtr == "Q1")
-                    strQrtEnded = "June " + strQrtYear.ToString().Substring(0, 4);
+                    strQrtEnded = "June " + strQrtYear.Substring(0, 4);
                 else if (Qtr == "Q2")
-                    strQrtEnded = "September " + strQrtYear.ToString().Substring(0, 4); 
+                    strQrtEnded = "September " + strQrtYear.Substring(0, 4); 
                 else if (Qtr == "Q3")
-                    strQrtEnded = "December " + strQrtYear.ToString().Substring(0, 4); 
+                    strQrtEnded = "December " + strQrtYear.Substring(0, 4); 
                 else if (Qtr == "Q4")
-                    strQrtEnded = "March " + strQrtYear.ToString().Substring(0, 2) + strQrtYear.ToString().Substring(5, 2);
+                    strQrtEnded = "March " + strQrtYear.Substring(0, 2) + strQrtYear.Substring(5, 2);
 
                 // When MINISTRY_ID is greater than 0, the header shows the master ministry name.
                 // When it is 0, it shows the free-text MINISTRY_OTHER instead. An id matching
@@ -253,7 +253,7 @@ namespace PRINONEX.FormRpt
                                       "ORDER BY " + 
                                       "COR_TRN_CHALLAN.SL_NO ";
 
-                    ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptChallanDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery2).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptChallanDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery2).Tables[0]);
                 }
 
                 // Deductee Details
@@ -372,13 +372,13 @@ namespace PRINONEX.FormRpt
                     // only inside the branch that matches. Any other FORM_NO leaves every deductee
                     // subreport without a data source even when deductee rows exist.
                     if (srtForm == "24Q")
-                        ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptEmployeeDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
+                        rptcls.OpenSubreport("crSubRptEmployeeDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
                     else if (srtForm == "26Q")
-                        ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptDeductee_Details_26Q").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
+                        rptcls.OpenSubreport("crSubRptDeductee_Details_26Q").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
                     else if (srtForm == "27Q")
-                        ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptDeductee_Details_27Q").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
+                        rptcls.OpenSubreport("crSubRptDeductee_Details_27Q").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
                     else if (srtForm == "27EQ")
-                        ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptDeductee_Details_27EQ").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
+                        rptcls.OpenSubreport("crSubRptDeductee_Details_27EQ").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
 
                 }
 
@@ -408,7 +408,7 @@ namespace PRINONEX.FormRpt
                 strReportQuery4 = strReportQuery4 +
                                 "     ORDER BY SECTION_NO ";
 
-                ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptSectionDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery4).Tables[0]);
+                rptcls.OpenSubreport("crSubRptSectionDetail").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery4).Tables[0]);
 
                 // Reasons are limited to the batch's form number and sorted by reason code. This
                 // list is bound whether or not the batch has deductee rows.
@@ -421,7 +421,7 @@ namespace PRINONEX.FormRpt
                                 "  FROM   MST_REASON      "                                                           +
                                 "  WHERE  FORM_NO = '"+srtForm.Replace("'", "''")+"'" +
                                 "  ORDER BY REASON";
-                ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptRemarksForDeductions").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery5).Tables[0]);
+                rptcls.OpenSubreport("crSubRptRemarksForDeductions").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery5).Tables[0]);
 
                 // strReportQuery2 is reused here because the challan data set built from it has
                 // already been bound. Only remittances with INACTIVE_FLAG = 0 are listed.
@@ -433,7 +433,7 @@ namespace PRINONEX.FormRpt
                                 "  WHERE  INACTIVE_FLAG = 0"                                                         +
                                 "  ORDER BY REMITTANCE_DESC";
 
-                    ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptRemittance").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery2).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptRemittance").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery2).Tables[0]);
 
 
 
@@ -446,7 +446,7 @@ namespace PRINONEX.FormRpt
                                 "  FROM   MST_COUNTRY      "                                                      + 
                                 "  ORDER BY COUNTRY_DESC";
 
-                    ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptCountry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
+                    rptcls.OpenSubreport("crSubRptCountry").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
 
        
                 
@@ -602,7 +602,7 @@ namespace PRINONEX.FormRpt
                     strReportQuery2 = strReportQuery2 + "             WHERE  1=2";  // avoids fetching unwanted data from the database
                 }
 
-                ((PRINONEX.Reports.Certificates.crITR24QForm)rptcls).OpenSubreport("crSubRptSalaryDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery2).Tables[0]);
+                rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery2).Tables[0]);
 
                 
 

@@ -152,10 +152,10 @@ namespace PRINONEX.FormRpt
 				CrystalDecisions.CrystalReports.Engine.TextObject lblText;
 				// All three report classes must have txtQuarter and txtFAYear in section index 2,
 				// or the cast or lookup throws and the catch shows why, with no preview.
-				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) ((CrystalDecisions.CrystalReports.Engine.ReportDocument) this.rptcls).ReportDefinition.Sections[2].ReportObjects["txtQuarter" ];
+				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) this.rptcls.ReportDefinition.Sections[2].ReportObjects["txtQuarter" ];
 				lblText.Text = this.cmbCombo4.Text;
 
-				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) ((CrystalDecisions.CrystalReports.Engine.ReportDocument) this.rptcls).ReportDefinition.Sections[2].ReportObjects["txtFAYear" ];
+				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) this.rptcls.ReportDefinition.Sections[2].ReportObjects["txtFAYear" ];
 				lblText.Text = this.cmbCombo2.Text;
 
 				string[,] arrFormulaField =
@@ -279,7 +279,7 @@ namespace PRINONEX.FormRpt
 
 				// This report keeps txtReportTitle in section index 1, unlike the index 2 used for
 				// the other reports.
-				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) ((CrystalDecisions.CrystalReports.Engine.ReportDocument) this.rptcls).ReportDefinition.Sections[1].ReportObjects["txtReportTitle" ];
+				lblText = (CrystalDecisions.CrystalReports.Engine.TextObject) this.rptcls.ReportDefinition.Sections[1].ReportObjects["txtReportTitle" ];
 				lblText.Text = cmbCombo1.Text + " FA Year : " + cmbCombo2.Text;
 
 				string[,] arrFormulaField =
@@ -497,10 +497,10 @@ namespace PRINONEX.FormRpt
 					if (Convert.ToDouble(row["TAX_CREDIT_AMOUNT"].ToString()) == 0)
 					{
 						// An employee without a category is calculated as category "G".
-						if (string.IsNullOrEmpty(System.Convert.ToString(row["CATEGORY"].ToString())))
+						if (string.IsNullOrEmpty(row["CATEGORY"].ToString()))
 						    category = "G";
 						else
-						    category = System.Convert.ToString(row["CATEGORY"].ToString());
+						    category = row["CATEGORY"].ToString();
 
 						string strAssstId = System.Convert.ToString(row["ASST_ID"].ToString());
 						int nAssstId = System.Convert.ToInt32(row["ASST_ID"].ToString());
