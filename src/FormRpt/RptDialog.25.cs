@@ -47,7 +47,6 @@ namespace PRINONEX.FormRpt
 
 
             IDataReader dr, dr1;
-            crCorrectionLog   objRpt;
             CrystalDecisions.CrystalReports.Engine.TextObject objTxt;
             string[,]                       strFormula;
 
@@ -225,8 +224,7 @@ namespace PRINONEX.FormRpt
 
                 // rptcls is the report reference used by every OpenSubreport call and by the final
                 // preview, so it must be set before the first subreport is filled.
-                objRpt = new crCorrectionLog();
-                rptcls = objRpt;
+                rptcls = new crCorrectionLog();
 
     /////////// Batch Header Changes
                 if (lngModeBatchUpdation == 1)

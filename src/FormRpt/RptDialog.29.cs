@@ -30,8 +30,7 @@ namespace PRINONEX.FormRpt
         {
             try
             {
-                PRINONEX.Reports.Transaction.crAdvDeducteeSearch crReport = new PRINONEX.Reports.Transaction.crAdvDeducteeSearch();
-                rptcls = crReport;
+                rptcls = new PRINONEX.Reports.Transaction.crAdvDeducteeSearch();
 
                 CrystalDecisions.CrystalReports.Engine.TextObject txtObject;
                 txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCompanyName"];
@@ -75,8 +74,7 @@ namespace PRINONEX.FormRpt
         {
             try
             {
-                PRINONEX.Reports.Listing.crPANVerification crReport = new PRINONEX.Reports.Listing.crPANVerification();
-                rptcls = crReport;
+                rptcls = new PRINONEX.Reports.Listing.crPANVerification();
 
                 CrystalDecisions.CrystalReports.Engine.TextObject txtObject;
 
@@ -124,8 +122,7 @@ namespace PRINONEX.FormRpt
         {
             try
             {
-                PRINONEX.Reports.Transaction.crShortDeduction crReport = new PRINONEX.Reports.Transaction.crShortDeduction();
-                rptcls = crReport;
+                rptcls = new PRINONEX.Reports.Transaction.crShortDeduction();
 
                 string strTableName = "";
                 string strNameCol = "";
@@ -233,8 +230,7 @@ namespace PRINONEX.FormRpt
         {
             try
             {
-                PRINONEX.Reports.Transaction.crShortDeductionSD crReport = new PRINONEX.Reports.Transaction.crShortDeductionSD();
-                rptcls = crReport;
+                rptcls = new PRINONEX.Reports.Transaction.crShortDeductionSD();
 
 
                 // The table is aliased to TEMP_PREDICT_SHORT_DED_SD so the report sees the same
@@ -285,8 +281,7 @@ namespace PRINONEX.FormRpt
                 strCompanyName = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + BasicInfoID));
 
 
-                PRINONEX.Reports.Transaction.crShortDeductionSD crReport = new PRINONEX.Reports.Transaction.crShortDeductionSD();
-                rptcls = crReport;
+                rptcls = new PRINONEX.Reports.Transaction.crShortDeductionSD();
 
 
                 // This uses the correction temp table but keeps the same alias and columns as the

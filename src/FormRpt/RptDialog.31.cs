@@ -20,8 +20,7 @@ namespace PRINONEX.FormRpt
         /// </summary>
         public void PrintLateDeductionCorr(long BasicInfoID, string strDeducteeName, string strDeducteePAN, string ReportFooter)
         {
-            Reports.Transaction.crLateDeduction rpt = new Reports.Transaction.crLateDeduction();
-            rptcls = rpt;
+            rptcls = new Reports.Transaction.crLateDeduction();
            
             // These four header values are read once for the batch. They are written into every
             // row as literal columns, so the report needs no join back to the batch tables.

@@ -21,8 +21,7 @@ namespace PRINONEX.FormRpt
 
                 dmlService.J_ExecSql(strSQL);
 
-                crCorrectionCertForm16A26Q cor = new crCorrectionCertForm16A26Q();
-                rptcls = cor;
+                rptcls = new crCorrectionCertForm16A26Q();
 
                 lngBasicInfoID = cmnService.J_ReturnInt32Value(cmnService.J_GenerateDataGridViewSelectedId(grdvDescription1));
 

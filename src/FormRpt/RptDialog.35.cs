@@ -32,8 +32,7 @@ namespace PRINONEX.FormRpt
             {
                 // rptcls must point at the report before the header is filled. Every text object
                 // below is looked up through it.
-                crInvalidPAN objInvalidPAN = new crInvalidPAN();
-                rptcls = objInvalidPAN;
+                rptcls = new crInvalidPAN();
 
                 if (Regular == null)
                 {

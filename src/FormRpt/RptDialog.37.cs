@@ -29,11 +29,9 @@ namespace PRINONEX.FormRpt
             IDataReader dataReader = null;
             try
             {
-                PRINONEX.Reports.Certificates.crITR24QForm rptITR24QForm = new PRINONEX.Reports.Certificates.crITR24QForm();
-
                 // Every OpenSubreport call below goes through rptcls, so this
                 // assignment has to precede them.
-                rptcls = rptITR24QForm;
+                rptcls = new PRINONEX.Reports.Certificates.crITR24QForm();
 
                 // The batch id comes from the row selected in grdvDescription and is spliced into
                 // every query in this method.

@@ -84,20 +84,17 @@ namespace PRINONEX.FormRpt
 
 				if (s == "Month Section")
 				{
-					crDeducteeWithoutChallanSectionWise rptSummary = new crDeducteeWithoutChallanSectionWise();
-					this.rptcls = rptSummary;
+					this.rptcls = new crDeducteeWithoutChallanSectionWise();
 					strTitle = "Deductee Entries Without Challan [Section Wise]";
 				}
 				else if (s == "Month")
 				{
-					crDeducteeWithoutChallanMonthWise rptSummary = new crDeducteeWithoutChallanMonthWise();
-					this.rptcls = rptSummary;
+					this.rptcls = new crDeducteeWithoutChallanMonthWise();
 					strTitle = "Deductee Entries Without Challan [Month Wise]";
 				}
 				else if (s == "Month Section Deductee")
 				{
-					crDeducteeWithoutChallanDeducteeWise rptSummary = new crDeducteeWithoutChallanDeducteeWise();
-					this.rptcls = rptSummary;
+					this.rptcls = new crDeducteeWithoutChallanDeducteeWise();
 					strTitle = "Deductee Entries Without Challan [Deductee Wise]";
 				}
 
@@ -274,8 +271,7 @@ namespace PRINONEX.FormRpt
 				}
 
 				CrystalDecisions.CrystalReports.Engine.TextObject lblText;
-				crEmployeesSDNotFound rptSummary = new crEmployeesSDNotFound();
-				this.rptcls = rptSummary;
+				this.rptcls = new crEmployeesSDNotFound();
 
 				// This report keeps txtReportTitle in section index 1, unlike the index 2 used for
 				// the other reports.
@@ -487,8 +483,7 @@ namespace PRINONEX.FormRpt
                             AND    MST_ASSESSMENT.ASST_ID       = " + Convert.ToInt32(Support.GetItemData(this.cmbCombo1, this.cmbCombo1.SelectedIndex)) + @"
                             AND    TRN_BASIC_INFO.FORM_NO       ='24Q' ";
 
-				DataSet DS = new DataSet();
-				DS = dmlService.J_ExecSqlReturnDataSet(strSQL);
+				DataSet DS = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
 				foreach (DataRow row in DS.Tables[0].Rows)
 				{
@@ -502,11 +497,10 @@ namespace PRINONEX.FormRpt
 						else
 						    category = row["CATEGORY"].ToString();
 
-						string strAssstId = System.Convert.ToString(row["ASST_ID"].ToString());
 						int nAssstId = System.Convert.ToInt32(row["ASST_ID"].ToString());
 						double nTotalIncome = System.Convert.ToDouble(row["TOTAL_INCOME"].ToString());
 
-						PrinoNex.CalculateIncomeTaxAmount(System.Convert.ToInt32(row["ASST_ID"].ToString()), category, System.Convert.ToDouble(row["TOTAL_INCOME"].ToString()), out MedicalAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
+						PrinoNex.CalculateIncomeTaxAmount(nAssstId, category, nTotalIncome, out MedicalAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
 
 						// A computed credit of zero or less leaves the row unchanged.
 						if (TaxCreditAmt > 0)

@@ -38,7 +38,6 @@ namespace PRINONEX.FormRpt
 				strSelectedGridItemsWithSearch = "";
 
 				if (dmlService.J_ReturnNoOfRows("SELECT Count(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED,J_QueryType.DirectQuery) > arrSelectedEmployeeId.Length) {
-					J_objDataSetMaster = new System.Data.DataSet();
 					strSQL = "SELECT ITEM_ID, ITEM_DETAIL, ITEM_NAME FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED; //== Data From Partial Selected grid from Frmet Report Generation ==
 					J_objDataSetMaster = dmlService.J_ExecSqlReturnDataSet(strSQL);
 					boolSelectGridSelectAll = false;
