@@ -2088,8 +2088,8 @@ namespace PRINONEX.FormRpt
                     // stays the same in every case, so the subreport field name does not change.
                     arrFormula3 = new string[,]
                         {
-                            {"COR_HDR_BATCH.ASST_ID >= " + 8 ,"F","COR_TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT","F"},
-                            {"COR_HDR_BATCH.ASST_ID >= " + 6 + " AND COR_HDR_BATCH.ASST_ID <= " + 7,"F","COR_TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT","F"}
+                            {"COR_HDR_BATCH.ASST_ID >= " + cls.T_FinancialYearID.F2012_13ID ,"F","COR_TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT","F"},
+                            {"COR_HDR_BATCH.ASST_ID >= " + cls.T_FinancialYearID.F2010_11ID + " AND COR_HDR_BATCH.ASST_ID <= " + cls.T_FinancialYearID.F2011_12ID,"F","COR_TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT","F"}
                         };
 
                     // This caption uses the same threshold of 8 as arrFormula3. ASST_ID 8 gives
@@ -2097,8 +2097,8 @@ namespace PRINONEX.FormRpt
                     // threshold changes in one array, it must change in the other.
                     arrFormula4 = new string[,]
                         {
-                            {"COR_HDR_BATCH.ASST_ID >= " + 8,"F","Deductions U/s 80CCG :","T"},
-                            {"COR_HDR_BATCH.ASST_ID < " + 8,"F","Deductions U/s 80CCF :","T"}
+                            {"COR_HDR_BATCH.ASST_ID >= " + cls.T_FinancialYearID.F2012_13ID,"F","Deductions U/s 80CCG :","T"},
+                            {"COR_HDR_BATCH.ASST_ID < " + cls.T_FinancialYearID.F2012_13ID,"F","Deductions U/s 80CCF :","T"}
                         };
 
 

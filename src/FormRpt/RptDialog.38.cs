@@ -521,7 +521,7 @@ namespace PRINONEX.FormRpt
 		{
 			// The demo video opens only for one report index. Other reports ignore the click.
 			int I = PRINONEX.Classes.J_Var.J_pReportEnumIndex;
-            if (I == 10061)
+            if (I == (int)J_Reports.CertForm1624QPartB)
                 System.Diagnostics.Process.Start("https://www.youtube.com/watch?v=rXQTehsQh9k");
         }
 

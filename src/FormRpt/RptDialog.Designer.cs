@@ -238,14 +238,14 @@ namespace PRINONEX.FormRpt
 
 						#region == Subreport 2 - Salary Details Query ==
 						string[,] arrTaskCode80CCFDedAmount = new string[,] {
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 8, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 6 + " AND TRN_BASIC_INFO.ASST_ID <= " + 7, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
 						};
 						string[,] arrTaskCode80CCFGrossAmount = new string[,] {
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 8, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_GROSS_AMOUNT", "F" },
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 6 + " AND TRN_BASIC_INFO.ASST_ID <= " + 7, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_GROSS_AMOUNT", "F" },
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
 						};
-						if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= 14) {
+						if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= T_FinancialYearID.F2018_19ID) {
 							J_strSubReperotQuery = "SELECT SALARY_DETAILS_ID," +
 														"                EMPLOYEE_ID, " +
 														"                TS_GS_SEC_17_1, " +
@@ -543,7 +543,7 @@ namespace PRINONEX.FormRpt
 						#endregion
 						#endregion
 
-						if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= 14) {
+						if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= T_FinancialYearID.F2018_19ID) {
 							rptcls = new PRINONEX.Reports.Certificates.crCertForm1624Q1819();
 						} else {
 							rptcls = new PRINONEX.Reports.Certificates.crCertForm1624Q();
@@ -742,15 +742,15 @@ namespace PRINONEX.FormRpt
 
 					#region == Subreport 2 - Salary Details Query ==
 					string[,] arrTaskCode80CCFDedAmount2 = new string[,] {
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 8, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 6 + " AND TRN_BASIC_INFO.ASST_ID <= " + 7, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
 						};
 					string[,] arrTaskCode80CCFGrossAmount2 = new string[,] {
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 8, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_GROSS_AMOUNT", "F" },
-									{ "TRN_BASIC_INFO.ASST_ID >= " + 6 + " AND TRN_BASIC_INFO.ASST_ID <= " + 7, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_GROSS_AMOUNT", "F" },
+									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
 						};
 
-					if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= 14) {
+					if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= T_FinancialYearID.F2018_19ID) {
 						J_strSubReperotQuery = "SELECT SALARY_DETAILS_ID," +
 														"                EMPLOYEE_ID, " +
 														"                TS_GS_SEC_17_1, " +
@@ -1048,7 +1048,7 @@ namespace PRINONEX.FormRpt
 					#endregion
 					#endregion
 
-					if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= 14) {
+					if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= T_FinancialYearID.F2018_19ID) {
 						rptcls = new PRINONEX.Reports.Certificates.crCertForm1624Q1819();
 					} else {
 						rptcls = new PRINONEX.Reports.Certificates.crCertForm1624Q();
