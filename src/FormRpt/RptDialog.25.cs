@@ -35,7 +35,7 @@ namespace PRINONEX.FormRpt
             long lngModeDeducteesConsidered = 0;
             long lngModePANUpdation         = 0;
             long lngNewChallanAdded         = 0;
-            long lngDelModeDeducteesAdded   = 0;
+            long lngNewChallanDeductees     = 0;
             long lngModePANUpdationInSD     = 0;
             long lngModeUpdationInSD        = 0;
             long lngC3ChangesTotal          = 0;
@@ -43,7 +43,7 @@ namespace PRINONEX.FormRpt
             string strMode = "";
             long lngAsstID;
             long lngModeDeducteesUpdated;
-            long lngAddModeDeducteesAdded;
+            long lngDeducteesAddedDeleted;
 
 
             IDataReader dr, dr1;
@@ -143,7 +143,7 @@ namespace PRINONEX.FormRpt
 
                 // Mode 'O' deductees are printed as DEDUCTEES_ADDED_NEW_CHALLAN. They are listed
                 // as "Add" in the added/deleted deductee subreport.
-                lngDelModeDeducteesAdded =
+                lngNewChallanDeductees =
                     cmnService.J_ReturnInt32Value
                     (
                         System.Convert.ToString
@@ -197,7 +197,7 @@ namespace PRINONEX.FormRpt
                     );
                 // Only D and A rows are counted. This is printed as DEDUCTEE_ADD_DELETE and,
                 // together with the 'O' count, opens the added/deleted deductee list.
-                lngAddModeDeducteesAdded =
+                lngDeducteesAddedDeleted =
                     cmnService.J_ReturnInt32Value
                     (
                         System.Convert.ToString
@@ -212,7 +212,7 @@ namespace PRINONEX.FormRpt
 
 
                 lngC3ChangesTotal = lngModeBatchUpdation + lngModeChallanUpdation + lngModeDeducteesConsidered + lngModePANUpdation;
-                lngC3ChangesTotal = lngC3ChangesTotal + lngNewChallanAdded + lngDelModeDeducteesAdded + lngModePANUpdationInSD + lngModeUpdationInSD;
+                lngC3ChangesTotal = lngC3ChangesTotal + lngNewChallanAdded + lngNewChallanDeductees + lngModePANUpdationInSD + lngModeUpdationInSD;
 
 
                 // strMode is placed between quotes in the main report query, so it must never
@@ -1974,7 +1974,7 @@ namespace PRINONEX.FormRpt
                  D Mode
                  *  A
                  */
-                if (lngAddModeDeducteesAdded > 0 || lngDelModeDeducteesAdded > 0)
+                if (lngDeducteesAddedDeleted > 0 || lngNewChallanDeductees > 0)
                 {
                     // This subreport opens on either the D/A count or the 'O' count. It lists rows
                     // of all three modes together.
@@ -2183,10 +2183,10 @@ namespace PRINONEX.FormRpt
                               "                     " + lngModeChallanUpdation + "        AS CHALLAN_UPDATES," +
                               "                     " + lngModeDeducteesUpdated + "                   AS DEDUCTEE_UPDATES," +
                               "                     " + lngModeDeducteesConsidered + "                   AS TOTAL_C3_CHANGES," +
-                              "                     " + lngAddModeDeducteesAdded + "                 AS DEDUCTEE_ADD_DELETE," +
+                              "                     " + lngDeducteesAddedDeleted + "                 AS DEDUCTEE_ADD_DELETE," +
                               "                     " + lngModePANUpdation + "                 AS PAN_UPDATES," +
                               "                     " + lngNewChallanAdded + "            AS NEW_CHALLAN_ADDED," +
-                              "                     " + lngDelModeDeducteesAdded + "           AS DEDUCTEES_ADDED_NEW_CHALLAN," +
+                              "                     " + lngNewChallanDeductees + "           AS DEDUCTEES_ADDED_NEW_CHALLAN," +
                               "                     " + lngModePANUpdationInSD + "               AS SD_PAN_UPDATES," +
                               "                     " + lngModeUpdationInSD + "                  AS SD_UPDATES" +
                                      "             FROM    COR_TRN_COMPANY," +

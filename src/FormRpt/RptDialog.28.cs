@@ -421,7 +421,7 @@ namespace PRINONEX.FormRpt
                     // These conditions are fragments such as "='01'", marked FLAG_TRUE, and are
                     // applied to the DEDUCTEE_CODE column passed with them. Only the non-24Q query
                     // uses this array. A code other than 01 or 02 matches neither row.
-                    string[,] strCaseCompareForDeducteeCode24Q = 
+                    string[,] strCaseCompareForDeducteeCode = 
                     { 
                         {
                             "='01'",
@@ -462,7 +462,7 @@ namespace PRINONEX.FormRpt
                     // 24Q. Each form's report reads it in its own way. The 27Q result is a nested
                     // expression built from strCaseCompareForGrossing, so that array must be
                     // declared first.
-                    string[,] strCaseCompareForAmbiguousFiled = 
+                    string[,] strCaseCompareForGrossingUpOrPurchase = 
                     { 
                         // For Form No. 27Q
                         {
@@ -550,7 +550,7 @@ namespace PRINONEX.FormRpt
                         "                    COR_HDR_BATCH.QTR                             AS QTR, " +
                         "                    'DEDUCTEE_CODE'                               AS DEDUCTEE_CODE, " +
                         "                    " + cmnService.J_SQLDBFormat(strCaseCompareForCashBookEntry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY, " +
-                        "                    " + cmnService.J_SQLDBFormat(strCaseCompareForAmbiguousFiled, J_SQLColFormat.Case_End) + "  AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
+                        "                    " + cmnService.J_SQLDBFormat(strCaseCompareForGrossingUpOrPurchase, J_SQLColFormat.Case_End) + "  AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
                         "                    COR_TRN_DEDUCTEE_DETAILS.SL_NO                AS SL_NO " +
                         "             FROM   (((((((COR_HDR_BATCH INNER JOIN COR_TRN_CHALLAN " +
                         "                     ON COR_HDR_BATCH.BATCH_HEADER_ID   = COR_TRN_CHALLAN.BATCH_HEADER_ID) " +
@@ -625,9 +625,9 @@ namespace PRINONEX.FormRpt
                         strQueryString = strQueryString + " MST_ASSESSMENT.FA_YEAR             AS FA_YEAR, " +
                         "                    COR_HDR_BATCH.FORM_NO                         AS FORM_NO, " +
                         "                    COR_HDR_BATCH.QTR                             AS QTR, " +
-                        "                    " + cmnService.J_SQLDBFormat("COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_CODE", J_SQLColFormat.Case_End, strCaseCompareForDeducteeCode24Q) + " AS DEDUCTEE_CODE, " +
+                        "                    " + cmnService.J_SQLDBFormat("COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_CODE", J_SQLColFormat.Case_End, strCaseCompareForDeducteeCode) + " AS DEDUCTEE_CODE, " +
                         "                    " + cmnService.J_SQLDBFormat(strCaseCompareForCashBookEntry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY, " +
-                        "                    " + cmnService.J_SQLDBFormat(strCaseCompareForAmbiguousFiled, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
+                        "                    " + cmnService.J_SQLDBFormat(strCaseCompareForGrossingUpOrPurchase, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
                         "                    COR_TRN_DEDUCTEE_DETAILS.SL_NO                AS SL_NO " +
                         "             FROM   (((((((COR_HDR_BATCH INNER JOIN COR_TRN_CHALLAN " +
                         "                     ON COR_HDR_BATCH.BATCH_HEADER_ID   = COR_TRN_CHALLAN.BATCH_HEADER_ID) " +
@@ -717,7 +717,7 @@ namespace PRINONEX.FormRpt
                     // 9 or 8 reads the 80CCG amount, and 7 or 6 reads the 80CCF amount. An ASST_ID
                     // of 5 or below matches neither row. The ranges do not overlap, so row order
                     // does not change the result. ASST_ID is also selected.
-                    string[,] strCaseCompareForAmbiguousFiled = 
+                    string[,] strCaseCompareForSec80CCFOr80CCG = 
                     { 
                         {
                             "COR_HDR_BATCH.ASST_ID >= 8",
@@ -769,7 +769,7 @@ namespace PRINONEX.FormRpt
                     "                    COR_TRN_SALARY_DETAILS.TAX_PAYABLE," +
                     "                    COR_TRN_SALARY_DETAILS.TOTAL_TDS_DEDUCTED," +
                     "                    COR_TRN_SALARY_DETAILS.SHORTFALL_TAX," +
-                    "                    " + cmnService.J_SQLDBFormat(strCaseCompareForAmbiguousFiled, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
+                    "                    " + cmnService.J_SQLDBFormat(strCaseCompareForSec80CCFOr80CCG, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
                     "                    COR_HDR_BATCH.ASST_ID " +
                     "             FROM   COR_TRN_COMPANY," +
                     "                    COR_HDR_BATCH," +
