@@ -263,7 +263,7 @@ namespace PRINONEX.FormRpt
         /// batch header with this id. Convert.ToString turns a missing value into an empty string,
         /// so an unknown id gives blank header text rather than an error.
         /// </summary>
-        public void PrintShortDeductionCorrSD(long BasicInfoID)
+        public void PrintShortDeductionCorrSD(long BatchHeaderID)
         {
             try
             {
@@ -273,12 +273,12 @@ namespace PRINONEX.FormRpt
                 string strFAYear;
                 string strCompanyName;
 
-                strFormNo = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FORM_NO FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID = " + BasicInfoID));
-                strQtr = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT QTR FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID = " + BasicInfoID));
+                strFormNo = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FORM_NO FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID = " + BatchHeaderID));
+                strQtr = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT QTR FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID = " + BatchHeaderID));
                 // The financial year comes through ASST_ID on the batch, so a batch with no
                 // matching MST_ASSESSMENT row gives an empty year.
-                strFAYear = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_ASSESSMENT.FA_YEAR FROM COR_HDR_BATCH, MST_ASSESSMENT WHERE COR_HDR_BATCH.ASST_ID = MST_ASSESSMENT.ASST_ID AND COR_HDR_BATCH.BATCH_HEADER_ID = " + BasicInfoID));
-                strCompanyName = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + BasicInfoID));
+                strFAYear = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_ASSESSMENT.FA_YEAR FROM COR_HDR_BATCH, MST_ASSESSMENT WHERE COR_HDR_BATCH.ASST_ID = MST_ASSESSMENT.ASST_ID AND COR_HDR_BATCH.BATCH_HEADER_ID = " + BatchHeaderID));
+                strCompanyName = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + BatchHeaderID));
 
 
                 rptcls = new PRINONEX.Reports.Transaction.crShortDeductionSD();

@@ -19,7 +19,7 @@ namespace PRINONEX.FormRpt
     public partial class RptDialog : Form
     {
 
-        public void PrintLatePaymentCorr(long BasicInfoID, string strDeducteeName, string strDeducteePAN, string ReportFooter)
+        public void PrintLatePaymentCorr(long BatchHeaderID, string strDeducteeName, string strDeducteePAN, string ReportFooter)
         {
             // A new report object is created on every call. It is passed by ref to the preview.
             rptcls = new crLatePayment();
@@ -27,27 +27,27 @@ namespace PRINONEX.FormRpt
             // The batch header values below come from single-value queries. Convert.ToString turns
             // a null or DBNull result into an empty string. With no matching batch, the Q4 A/S
             // check is false and the report texts stay blank.
-            string strFormType = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_CATEGORY.CATEGORY_CODE FROM COR_TRN_COMPANY, " +
+            string strCategoryCode = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_CATEGORY.CATEGORY_CODE FROM COR_TRN_COMPANY, " +
                     "MST_CATEGORY WHERE COR_TRN_COMPANY.D_CATEGORY_ID = MST_CATEGORY.CATEGORY_ID AND " +
-                    "COR_TRN_COMPANY.BATCH_HEADER_ID = " + BasicInfoID + ""));
+                    "COR_TRN_COMPANY.BATCH_HEADER_ID = " + BatchHeaderID + ""));
 
             string _FAYear = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_ASSESSMENT.FA_YEAR FROM COR_HDR_BATCH, " +
               "MST_ASSESSMENT WHERE COR_HDR_BATCH.ASST_ID = MST_ASSESSMENT.ASST_ID AND " +
-              "COR_HDR_BATCH.BATCH_HEADER_ID =" + BasicInfoID + ""));
+              "COR_HDR_BATCH.BATCH_HEADER_ID =" + BatchHeaderID + ""));
             string _Quarter = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT QTR " +
                       "FROM   COR_HDR_BATCH WHERE  " +
-                      "BATCH_HEADER_ID =" + BasicInfoID + ""));
+                      "BATCH_HEADER_ID =" + BatchHeaderID + ""));
             string _Form = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FORM_NO " +
                    "FROM   COR_HDR_BATCH WHERE  " +
-                   "BATCH_HEADER_ID =" + BasicInfoID + ""));
+                   "BATCH_HEADER_ID =" + BatchHeaderID + ""));
             // This gives the company name followed by the TAN in brackets, for example
             // "Name[TAN]", shown in txtCompanyTANNo.
             string _CompanyTAN = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME + '[' + TAN_NO + ']' " +
                     "FROM   COR_HDR_BATCH, COR_HDR_COMPANY WHERE " +
                     "COR_HDR_BATCH.BATCH_HEADER_ID = COR_HDR_COMPANY.BATCH_HEADER_ID AND " +
-                    "COR_HDR_BATCH.BATCH_HEADER_ID =" + BasicInfoID + ""));
+                    "COR_HDR_BATCH.BATCH_HEADER_ID =" + BatchHeaderID + ""));
 
-            string _DeductionDate = "";
+            string _DepositDueDate = "";
 
             // The rate is per month of delay: 1% for form 27EQ and 1.5% for every other form. The
             // value is written straight into the SQL text, so LATE_FEE = TAX_DEPOSITED_AMOUNT *
@@ -66,7 +66,7 @@ namespace PRINONEX.FormRpt
                 // the 7th of June. A deduction in September of 2014 gets the 10th of October
                 // instead. In this Q4 branch for category A or S, March deductions also get the
                 // 7th of April. When DEDUCTED_DATE is null, PAYMENT_DATE is used as is.
-                if (_Quarter == "Q4" && (strFormType == "A" || strFormType == "S")) _DeductionDate = "CONVERT(DATETIME, " +
+                if (_Quarter == "Q4" && (strCategoryCode == "A" || strCategoryCode == "S")) _DepositDueDate = "CONVERT(DATETIME, " +
                                                                              "CASE WHEN COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NULL " +
                                                                              "     THEN CAST(COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE AS CHAR)" +
                                                                              "     ELSE CASE WHEN (MONTH(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 9 " +
@@ -82,7 +82,7 @@ namespace PRINONEX.FormRpt
                                                                              "                    END " +
                                                                              "          END " +
                                                                              "END,103)";
-                else _DeductionDate = "CONVERT(DATETIME, " +
+                else _DepositDueDate = "CONVERT(DATETIME, " +
                                       "CASE WHEN COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NULL " +
                                       "     THEN CAST(COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE AS CHAR)" +
                                       "     ELSE CASE WHEN (MONTH(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 9 " +
@@ -111,7 +111,7 @@ namespace PRINONEX.FormRpt
                                 "       COR_TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT,\r\n" +
                                 "       COR_TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT,\r\n" +
                                 "       COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, \r\n" +
-                                "       CONVERT(CHAR(10),"+ _DeductionDate+ ",103)  AS LAST_DATE, " +
+                                "       CONVERT(CHAR(10),"+ _DepositDueDate+ ",103)  AS LAST_DATE, " +
                                 "       COR_TRN_CHALLAN.DEPOSIT_DATE              AS CHALLAN_DEPOSIT_DATE, " +
                                 " case when COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE = " +
                                 "DATEADD(d,-1,DATEADD(mm, DATEDIFF(m,0,COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE)+1,0)) " +
@@ -133,8 +133,8 @@ namespace PRINONEX.FormRpt
                                 "       WHERE  COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID = COR_TRN_CHALLAN.TRN_CHALLAN_ID \r\n" +
                                 "       AND    COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n " +
                                         "       AND    CONVERT(CHAR(8),COR_TRN_CHALLAN.DEPOSIT_DATE,112)" + 
-                                                                                                                " > CONVERT(CHAR(8)," + _DeductionDate + ",112)" +
-                                "       AND    COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BasicInfoID + " ";
+                                                                                                                " > CONVERT(CHAR(8)," + _DepositDueDate + ",112)" +
+                                "       AND    COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BatchHeaderID + " ";
 
             }
             else if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess)
@@ -142,7 +142,7 @@ namespace PRINONEX.FormRpt
                 // This is the Access form of the same deadline rule, built with IIF and CDATE. The
                 // March branch also checks COR_HDR_BATCH.FORM_NO, so the query below must join
                 // COR_HDR_BATCH. Without that join, Access cannot resolve the column.
-                if (_Quarter == "Q4" && (strFormType == "A" || strFormType == "S")) _DeductionDate = "IIF(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NULL, " +
+                if (_Quarter == "Q4" && (strCategoryCode == "A" || strCategoryCode == "S")) _DepositDueDate = "IIF(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NULL, " +
                                                                              "COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, " +
                                                                              "IIF((MONTH(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 9 " +
                                                                              "AND YEAR(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 2014) , " +
@@ -151,7 +151,7 @@ namespace PRINONEX.FormRpt
                                                                              "CDATE(\"07\"+RIGHT(CDATE(DATEADD(\"M\", 1, " + cmnService.J_SQLDBFormat("COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + ")), 8)), " +
                                                                              "CDATE(\"07\"+RIGHT(CDATE(DATEADD(\"M\", 1, " + cmnService.J_SQLDBFormat("COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + ")), 8)) " +
                                                                          ")))";
-                else _DeductionDate = "IIF(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NULL, " +
+                else _DepositDueDate = "IIF(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NULL, " +
                                       "COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, " +
                                       "IIF((MONTH(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 9 " +
                                       "AND YEAR(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) = 2014) , " +
@@ -171,7 +171,7 @@ namespace PRINONEX.FormRpt
                               "       COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME AS DEDUCTEE_NAME, \r\n" +
                               "       COR_TRN_DEDUCTEE_DETAILS.PAYMENT_AMOUNT,\r\n" +
                               "       COR_TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT,\r\n" +
-                              "       COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, " + _DeductionDate + " AS LAST_DATE, " +
+                              "       COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, " + _DepositDueDate + " AS LAST_DATE, " +
                               "COR_TRN_CHALLAN.DEPOSIT_DATE          AS CHALLAN_DEPOSIT_DATE, " +
                               "iif(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE = DateSerial(Year(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE), " +
                               "Month(COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE) + 1, 1) - 1, " +
@@ -194,8 +194,8 @@ namespace PRINONEX.FormRpt
                               "       WHERE  COR_HDR_BATCH.BATCH_HEADER_ID = COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID \r\n" +
                               "       AND    COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID = COR_TRN_CHALLAN.TRN_CHALLAN_ID \r\n" +
                               "       AND    COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n " +
-                              "       AND    COR_TRN_CHALLAN.DEPOSIT_DATE        > " + _DeductionDate + " " +
-                              "AND    COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BasicInfoID + " ";
+                              "       AND    COR_TRN_CHALLAN.DEPOSIT_DATE        > " + _DepositDueDate + " " +
+                              "AND    COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BatchHeaderID + " ";
             }
 
             // Filters are prefix matches, because '%' is appended after the escaped text. An empty
@@ -236,7 +236,7 @@ namespace PRINONEX.FormRpt
             string tableName = "";
             string nameCol = "";
             string panCol = "";
-            string areaPartyId = "";
+            string partyIdCol = "";
 
             // Form 24Q takes party name and PAN from the employee master; every other form uses
             // the deductee master. Both are aliased to DEDUCTEE_PAN and DEDUCTEE_NAME, so the same
@@ -246,14 +246,14 @@ namespace PRINONEX.FormRpt
                 tableName = "MST_EMPLOYEE";
                 nameCol = "EMPLOYEE_NAME";
                 panCol = "EMPLOYEE_PAN";
-                areaPartyId = "EMPLOYEE_ID";
+                partyIdCol = "EMPLOYEE_ID";
             }
             else
             {
                 tableName = "MST_DEDUCTEE";
                 nameCol = "DEDUCTEE_NAME";
                 panCol = "DEDUCTEE_PAN";
-                areaPartyId = "DEDUCTEE_ID";
+                partyIdCol = "DEDUCTEE_ID";
             }
 
             // TOTAL_DELAY is 1 plus the calendar months from payment to deduction, so the month of
@@ -271,7 +271,7 @@ namespace PRINONEX.FormRpt
                                  "'' AS IMPORT_DETAILS,'" + EscapeSqlLiteral(ReportFooter) + "' AS REPORT_FOOTER \r\n"+
                            "FROM    TRN_DEDUCTEE_DETAILS,                       \r\n" +
                                    "TRN_CHALLAN, \r\n" +
-                                   "TRN_BASIC_INFO,"+tableName+" WHERE   TRN_DEDUCTEE_DETAILS.PARTY_ID   = " + tableName + "."+areaPartyId+"  AND     TRN_DEDUCTEE_DETAILS.CHALLAN_ID = TRN_CHALLAN.CHALLAN_ID \r\n" +
+                                   "TRN_BASIC_INFO,"+tableName+" WHERE   TRN_DEDUCTEE_DETAILS.PARTY_ID   = " + tableName + "."+partyIdCol+"  AND     TRN_DEDUCTEE_DETAILS.CHALLAN_ID = TRN_CHALLAN.CHALLAN_ID \r\n" +
                               "AND     TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID       = TRN_BASIC_INFO.BASIC_INFO_ID \r\n" +
                               "AND      TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n" +
                               "AND      CONVERT(DATETIME, TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, 103)  > CONVERT(DATETIME, TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, 103)\r\n" +
@@ -287,7 +287,7 @@ namespace PRINONEX.FormRpt
                                  "'' AS IMPORT_DETAILS,'" + EscapeSqlLiteral(ReportFooter) + "' AS REPORT_FOOTER \r\n" +
                           "FROM    TRN_DEDUCTEE_DETAILS,                       \r\n" +
                                   "TRN_CHALLAN, \r\n" +
-                                  "TRN_BASIC_INFO,"+tableName+" WHERE   TRN_DEDUCTEE_DETAILS.PARTY_ID   = " + tableName + "." + areaPartyId + "  AND     TRN_DEDUCTEE_DETAILS.CHALLAN_ID = TRN_CHALLAN.CHALLAN_ID \r\n" +
+                                  "TRN_BASIC_INFO,"+tableName+" WHERE   TRN_DEDUCTEE_DETAILS.PARTY_ID   = " + tableName + "." + partyIdCol + "  AND     TRN_DEDUCTEE_DETAILS.CHALLAN_ID = TRN_CHALLAN.CHALLAN_ID \r\n" +
                           "AND      TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID       = TRN_BASIC_INFO.BASIC_INFO_ID \r\n" +
                           "AND      TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n" +
                           "AND      TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE  > TRN_DEDUCTEE_DETAILS.PAYMENT_DATE\r\n" +

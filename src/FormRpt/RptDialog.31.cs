@@ -18,17 +18,17 @@ namespace PRINONEX.FormRpt
         /// date. Each row carries the months of delay and the interest on the tax deposited.
         /// Optional name and PAN filters narrow the list before preview.
         /// </summary>
-        public void PrintLateDeductionCorr(long BasicInfoID, string strDeducteeName, string strDeducteePAN, string ReportFooter)
+        public void PrintLateDeductionCorr(long BatchHeaderID, string strDeducteeName, string strDeducteePAN, string ReportFooter)
         {
             rptcls = new Reports.Transaction.crLateDeduction();
            
             // These four header values are read once for the batch. They are written into every
             // row as literal columns, so the report needs no join back to the batch tables.
-            string FAYear = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_ASSESSMENT.FA_YEAR FROM COR_HDR_BATCH, MST_ASSESSMENT WHERE COR_HDR_BATCH.ASST_ID = MST_ASSESSMENT.ASST_ID AND COR_HDR_BATCH.BATCH_HEADER_ID =" + BasicInfoID));
-            string QTR    = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT QTR FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID =" + BasicInfoID));
-            string FormNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FORM_NO FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID =" + BasicInfoID));
+            string FAYear = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT MST_ASSESSMENT.FA_YEAR FROM COR_HDR_BATCH, MST_ASSESSMENT WHERE COR_HDR_BATCH.ASST_ID = MST_ASSESSMENT.ASST_ID AND COR_HDR_BATCH.BATCH_HEADER_ID =" + BatchHeaderID));
+            string QTR    = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT QTR FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID =" + BatchHeaderID));
+            string FormNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT FORM_NO FROM COR_HDR_BATCH WHERE BATCH_HEADER_ID =" + BatchHeaderID));
             // Produces one string shaped as "NAME[TAN]" for the report header.
-            string CompanyTANNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME + '[' + TAN_NO + ']' FROM COR_HDR_BATCH, COR_HDR_COMPANY WHERE COR_HDR_BATCH.BATCH_HEADER_ID = COR_HDR_COMPANY.BATCH_HEADER_ID AND COR_HDR_BATCH.BATCH_HEADER_ID =" + BasicInfoID));
+            string CompanyTANNo = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_NAME + '[' + TAN_NO + ']' FROM COR_HDR_BATCH, COR_HDR_COMPANY WHERE COR_HDR_BATCH.BATCH_HEADER_ID = COR_HDR_COMPANY.BATCH_HEADER_ID AND COR_HDR_BATCH.BATCH_HEADER_ID =" + BatchHeaderID));
 
             // TOTAL_DELAY is 1 plus the month boundaries crossed, so a partial month counts as a
             // whole one. A payment on 31 Jan deducted on 1 Feb gives 2. LATE_FEE is 1% of the tax
@@ -51,7 +51,7 @@ namespace PRINONEX.FormRpt
                                 "                           WHERE   COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID = COR_TRN_CHALLAN.TRN_CHALLAN_ID\r\n" +
                                 "                           AND     COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n" +
                                 "                           AND     CONVERT(DATETIME, COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE, 103)  > CONVERT(DATETIME, COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE, 103)\r\n" +
-                                "                           AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BasicInfoID + " ";
+                                "                           AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BatchHeaderID + " ";
             else if (J_Var.J_pDatabaseType == J_DatabaseType.MsAccess)
 
               strSQL = " SELECT  COR_TRN_CHALLAN.SL_NO         AS CHALLAN_SL_NO,\r\n" +
@@ -69,7 +69,7 @@ namespace PRINONEX.FormRpt
                             "                           WHERE   COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID = COR_TRN_CHALLAN.TRN_CHALLAN_ID\r\n" +
                             "                           AND     COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE IS NOT NULL \r\n" +
                             "                           AND     COR_TRN_DEDUCTEE_DETAILS.DEDUCTED_DATE  > COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE\r\n" +
-                            "                           AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BasicInfoID + " ";
+                            "                           AND     COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID    = " + BatchHeaderID + " ";
             
             // An empty string means no filter. A non-empty value is matched as a prefix through
             // LIKE 'value%'.
