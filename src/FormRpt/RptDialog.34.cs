@@ -335,60 +335,60 @@ namespace PRINONEX.FormRpt
                     //********************************************************************************************************
 
 
-                    TextObject txtsection;
+                    TextObject txtObject;
 
                     if (PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4) == "Q1")
                     {
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
 
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
 
                     }
                     else if (PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4) == "Q2")
                     {
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
 
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
                     }
                     else if (PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4) == "Q3")
                     {
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
 
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
                     }
                     else if (PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4) == "Q4")
                     {
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtStartDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterStartDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
 
-                        txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
-                        txtsection.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
+                        txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtEndDate"];
+                        txtObject.Text = PrinoNex.T_ReturnQuarterEndDate(PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 4), PrinoNex.T_GenerateDataGridViewSelectedItem(grdvDescription1, 2));
                     }
 
-                    txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtPlace"];
-                    txtsection.Text = txtTextBox1.Text;
+                    txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtPlace"];
+                    txtObject.Text = txtTextBox1.Text;
 
-                    txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtDate"];
-                    txtsection.Text = txtTextBox2.Text;
+                    txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtDate"];
+                    txtObject.Text = txtTextBox2.Text;
 
-                    txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtDesignation"];
-                    txtsection.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT DESIGNATION FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + lngBasicInfoID));
+                    txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtDesignation"];
+                    txtObject.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT DESIGNATION FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + lngBasicInfoID));
 
-                    txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFullName"];
-                    txtsection.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT PERSON_NAME FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + lngBasicInfoID));
+                    txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFullName"];
+                    txtObject.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT PERSON_NAME FROM COR_TRN_COMPANY WHERE BATCH_HEADER_ID = " + lngBasicInfoID));
 
 
-                    txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCITDesignation"];
-                    txtsection.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT CIT_DESIGNATION FROM MST_CIT_DETAILS WHERE CIT_ID = " + Convert.ToInt32(VB6.GetItemData(cmbComparisonCombo1, cmbComparisonCombo1.SelectedIndex))));
+                    txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCITDesignation"];
+                    txtObject.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT CIT_DESIGNATION FROM MST_CIT_DETAILS WHERE CIT_ID = " + Convert.ToInt32(VB6.GetItemData(cmbComparisonCombo1, cmbComparisonCombo1.SelectedIndex))));
 
-                    txtsection = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCITDetails"];
-                    txtsection.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT CIT_ADDRESS FROM MST_CIT_DETAILS WHERE CIT_ID = " + Convert.ToInt32(VB6.GetItemData(cmbComparisonCombo1, cmbComparisonCombo1.SelectedIndex))));
+                    txtObject = (TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCITDetails"];
+                    txtObject.Text = Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT CIT_ADDRESS FROM MST_CIT_DETAILS WHERE CIT_ID = " + Convert.ToInt32(VB6.GetItemData(cmbComparisonCombo1, cmbComparisonCombo1.SelectedIndex))));
 
                     rptcls.OpenSubreport("crSubRptSummaryOfPayment").SetDataSource(Ds_SummaryOfPayment.Tables[0]);
                     rptcls.OpenSubreport("crSubRptChlnDetails").SetDataSource(Ds_ChallanEntryDetails.Tables[0]);

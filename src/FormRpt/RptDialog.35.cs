@@ -67,11 +67,11 @@ namespace PRINONEX.FormRpt
                     // The header fields sit in Sections[2] of crInvalidPAN. If a section index or
                     // object name does not exist in the report layout, the lookup or cast throws.
                     // The catch below then shows only the message, and no preview opens.
-                    CrystalDecisions.CrystalReports.Engine.TextObject txtOne
+                    CrystalDecisions.CrystalReports.Engine.TextObject txtObject
                        = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCompany"];
                     // Convert.ToString turns a null or DBNull scalar into an empty string. If no
                     // row matches the ID, the header field is left blank and no error is raised.
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_TRANSACTING_PARTY.TAN_NO AS TAN_NO " +
@@ -80,8 +80,8 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtTAN"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtTAN"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_TRANSACTING_PARTY.PAN_NO AS PAN_NO " +
@@ -90,8 +90,8 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtPAN"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtPAN"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     // The financial year and assessment year come from MST_ASSESSMENT through
@@ -102,8 +102,8 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.ASST_ID = MST_ASSESSMENT.ASST_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFY"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFY"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_ASSESSMENT.ASST_YEAR AS ASST_YEAR " +
@@ -112,20 +112,20 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.ASST_ID = MST_ASSESSMENT.ASST_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtAY"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtAY"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT FORM_NO " +
                              "FROM   TRN_BASIC_INFO " +
                              "WHERE  BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFormNo"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFormNo"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
                     // This fixed label tells the reader which source the rows came from.
-                    txtOne.Text = "Excel import";
+                    txtObject.Text = "Excel import";
 
 
                 }
@@ -213,9 +213,9 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    CrystalDecisions.CrystalReports.Engine.TextObject txtOne
+                    CrystalDecisions.CrystalReports.Engine.TextObject txtObject
                        = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtCompany"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_TRANSACTING_PARTY.TAN_NO AS TAN_NO " +
@@ -224,8 +224,8 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtTAN"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtTAN"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_TRANSACTING_PARTY.PAN_NO AS PAN_NO " +
@@ -234,8 +234,8 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.COMPANY_ID = MST_TRANSACTING_PARTY.COMPANY_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtPAN"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtPAN"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_ASSESSMENT.FA_YEAR AS FA_YEAR " +
@@ -244,8 +244,8 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.ASST_ID = MST_ASSESSMENT.ASST_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFY"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFY"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT MST_ASSESSMENT.ASST_YEAR AS ASST_YEAR " +
@@ -254,20 +254,20 @@ namespace PRINONEX.FormRpt
                              "WHERE  TRN_BASIC_INFO.ASST_ID = MST_ASSESSMENT.ASST_ID " +
                              "AND    TRN_BASIC_INFO.BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtAY"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtAY"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
 
                     strSQL = "SELECT FORM_NO " +
                              "FROM   TRN_BASIC_INFO " +
                              "WHERE  BASIC_INFO_ID = " + BasicInfoBatchID + " ";
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFormNo"];
-                    txtOne.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtFormNo"];
+                    txtObject.Text = System.Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL));
 
-                    txtOne = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
+                    txtObject = (CrystalDecisions.CrystalReports.Engine.TextObject)rptcls.ReportDefinition.Sections[2].ReportObjects["txtType"];
                     // This fixed label marks the report as coming from a regular return.
-                    txtOne.Text = "Regular return";
+                    txtObject.Text = "Regular return";
 
                 }
                 else

@@ -316,16 +316,16 @@ namespace PRINONEX.FormRpt
 		/// Signs SourcePath onto LastPage and writes the result to SignedFilePath. Any failure is
 		/// shown to the user and reported as false, and no file is written.
 		/// </summary>
-		private bool Create_Signature(PDFSign PDFSign,string SourcePath, string SignedFilePath, string strPassword, int x , int y, int x1, int y1, int LastPage)
+		private bool Create_Signature(PDFSign PDFSign,string SourcePath, string SignedFilePath, string strPassword, int x , int y, int width, int height, int LastPage)
 		{
 			try
 			{
 				PDFSign.LoadPDFDocument(SourcePath);
 				PDFSign.SignaturePage = LastPage;
 				PDFSign.SignedBy = "Digitally signed by the " + PDFSign.DigitalSignatureCertificate.GetNameInfo(X509NameType.SimpleName, false);
-				// System.Drawing.Rectangle takes x, y, width and height, so x1 and y1 are the
-				// width and height of the signature box, not a second corner.
-				PDFSign.SignaturePosition = new System.Drawing.Rectangle(x, y, x1, y1);
+				// System.Drawing.Rectangle takes x, y, width and height, so width and height
+				// size the signature box; they are not a second corner.
+				PDFSign.SignaturePosition = new System.Drawing.Rectangle(x, y, width, height);
 				// The signing time is the local machine clock, formatted as year.month.day
 				// hour:minute.
 				PDFSign.SignatureText = PDFSign.SignedBy + "\n Date:" + DateTime.Now.ToString("yyyy.MM.dd HH:mm") + "\nReason:" + PDFSign.SigningReason;

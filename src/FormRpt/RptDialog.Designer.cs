@@ -34,7 +34,7 @@ namespace PRINONEX.FormRpt
 				#region == Consider Certificates for Selected Deductees ==
 				bool boolSelectGridSelectAll = true;
 				string[] arrSelectedEmployeeId = cmnService.J_GenerateDataGridViewSelectedId(grdvNewDescription).Split(',');
-				string[] arrSelectedEmployeeName = new string[arrSelectedEmployeeId.Length];
+				string[] arrSelectedEmployeePAN = new string[arrSelectedEmployeeId.Length];
 				strSelectedGridItemsWithSearch = "";
 
 				if (dmlService.J_ReturnNoOfRows("SELECT Count(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED,J_QueryType.DirectQuery) > arrSelectedEmployeeId.Length) {
@@ -42,11 +42,11 @@ namespace PRINONEX.FormRpt
 					J_objDataSetMaster = dmlService.J_ExecSqlReturnDataSet(strSQL);
 					boolSelectGridSelectAll = false;
 					arrSelectedEmployeeId = new string[J_objDataSetMaster.Tables[0].Rows.Count];
-					arrSelectedEmployeeName = new string[J_objDataSetMaster.Tables[0].Rows.Count];
+					arrSelectedEmployeePAN = new string[J_objDataSetMaster.Tables[0].Rows.Count];
 					for (int J_intLoopCounter = 0; J_intLoopCounter <= J_objDataSetMaster.Tables[0].Rows.Count - 1 ; J_intLoopCounter++) {
 						strSelectedGridItemsWithSearch = strSelectedGridItemsWithSearch + System.Convert.ToString(J_objDataSetMaster.Tables[0].Rows[J_intLoopCounter]["ITEM_ID"]) + ",";
 						arrSelectedEmployeeId[J_intLoopCounter] = System.Convert.ToString(J_objDataSetMaster.Tables[0].Rows[J_intLoopCounter]["ITEM_ID"]);
-						arrSelectedEmployeeName[J_intLoopCounter] = cmnService.J_Left(System.Convert.ToString(J_objDataSetMaster.Tables[0].Rows[J_intLoopCounter]["ITEM_NAME"]), 10);
+						arrSelectedEmployeePAN[J_intLoopCounter] = cmnService.J_Left(System.Convert.ToString(J_objDataSetMaster.Tables[0].Rows[J_intLoopCounter]["ITEM_NAME"]), 10);
 					}
 					strSelectedGridItemsWithSearch = strSelectedGridItemsWithSearch.Substring(0, strSelectedGridItemsWithSearch.Length - 1); //== Remove extra ',' ==
 				} else {
@@ -57,9 +57,9 @@ namespace PRINONEX.FormRpt
 				if (rbnExport.Checked || rbnPrinter.Checked) {
 					#region == Export or Print Report ==
 					if ( boolSelectGridSelectAll ) {
-						foreach (System.Windows.Forms.DataGridViewRow objSelectedGridEmployeeId in grdvNewDescription.Rows) {
-							if (objSelectedGridEmployeeId.Cells[0].Value != null && (bool)(objSelectedGridEmployeeId.Cells[0].Value) == true) {
-								arrSelectedEmployeeName[J_lngProduceStatus] = objSelectedGridEmployeeId.Cells[3].Value.ToString();
+						foreach (System.Windows.Forms.DataGridViewRow objSelectedGridRow in grdvNewDescription.Rows) {
+							if (objSelectedGridRow.Cells[0].Value != null && (bool)(objSelectedGridRow.Cells[0].Value) == true) {
+								arrSelectedEmployeePAN[J_lngProduceStatus] = objSelectedGridRow.Cells[3].Value.ToString();
 								J_lngProduceStatus++;
 							}
 						}
@@ -113,7 +113,7 @@ namespace PRINONEX.FormRpt
 						J_objPDFSign = null;
 					}
 					foreach (string J_strSelectedEmployeeId in arrSelectedEmployeeId) {
-						J_strEmployeeID             = arrSelectedEmployeeName[J_lngProduceStatus];
+						J_strEmployeeID             = arrSelectedEmployeePAN[J_lngProduceStatus];
 
 						#region == Form 16 PartB Columns of Records ==						
 						#region == Master Records ==
@@ -237,11 +237,11 @@ namespace PRINONEX.FormRpt
 						#endregion
 
 						#region == Subreport 2 - Salary Details Query ==
-						string[,] arrTaskCode80CCFDedAmount = new string[,] {
+						string[,] arrCaseSec80CCFDedAmount = new string[,] {
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
 						};
-						string[,] arrTaskCode80CCFGrossAmount = new string[,] {
+						string[,] arrCaseSec80CCFGrossAmount = new string[,] {
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_GROSS_AMOUNT", "F" },
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
 						};
@@ -329,8 +329,8 @@ namespace PRINONEX.FormRpt
 														"                TOTAL_TDS_DEDUCTED, " +
 														"                SHORTFALL_TAX, " +
 														"                ENTRY_MODE," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFDedAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFGrossAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFDedAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFGrossAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
 														"                TRN_BASIC_INFO.ASST_ID," +
 										"                '" + PRINONEX.Classes.PRINONEX.T_ShowColumnsForm16PartB.ToString() + "' AS FORM16C," +
 														"                REPORTED_TAXABLE_AMOUNT, " +
@@ -484,8 +484,8 @@ namespace PRINONEX.FormRpt
 														"                TOTAL_TDS_DEDUCTED, " +
 														"                SHORTFALL_TAX, " +
 														"                ENTRY_MODE," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFDedAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFGrossAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFDedAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFGrossAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
 														"                TRN_BASIC_INFO.ASST_ID," +
 										"                '" + PRINONEX.Classes.PRINONEX.T_ShowColumnsForm16PartB.ToString() + "' AS FORM16C," +
 														"                US_16_IA " +
@@ -741,11 +741,11 @@ namespace PRINONEX.FormRpt
 					#endregion
 
 					#region == Subreport 2 - Salary Details Query ==
-					string[,] arrTaskCode80CCFDedAmount2 = new string[,] {
+					string[,] arrCaseSec80CCFDedAmount = new string[,] {
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_DED_AMOUNT", "F" },
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_DED_AMOUNT", "F" }
 						};
-					string[,] arrTaskCode80CCFGrossAmount2 = new string[,] {
+					string[,] arrCaseSec80CCFGrossAmount = new string[,] {
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2012_13ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCG_GROSS_AMOUNT", "F" },
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
 						};
@@ -834,8 +834,8 @@ namespace PRINONEX.FormRpt
 														"                TOTAL_TDS_DEDUCTED, " +
 														"                SHORTFALL_TAX, " +
 														"                ENTRY_MODE," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFDedAmount2, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFGrossAmount2, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFDedAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFGrossAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
 														"                TRN_BASIC_INFO.ASST_ID," +
 										"                '" + PRINONEX.Classes.PRINONEX.T_ShowColumnsForm16PartB.ToString() + "' AS FORM16C," +
 														"                REPORTED_TAXABLE_AMOUNT, " +
@@ -989,8 +989,8 @@ namespace PRINONEX.FormRpt
 														"                TOTAL_TDS_DEDUCTED, " +
 														"                SHORTFALL_TAX, " +
 														"                ENTRY_MODE," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFDedAmount2, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
-										cmnService.J_SQLDBFormat(arrTaskCode80CCFGrossAmount2, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFDedAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_DED_AMOUNT," +
+										cmnService.J_SQLDBFormat(arrCaseSec80CCFGrossAmount, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS CVIA_SEC80CCF_GROSS_AMOUNT," +
 														"                TRN_BASIC_INFO.ASST_ID," +
 										"                '" + PRINONEX.Classes.PRINONEX.T_ShowColumnsForm16PartB.ToString() + "' AS FORM16C," +
 														"                US_16_IA " +
