@@ -43,9 +43,9 @@ namespace PRINONEX.FormRpt
                 string strReportQuery4 = "";
                 string strReportQuery5 = "";
                 string strQrtEnded = "";
-                string srtForm = "", Qtr = "";
+                string strFormNo = "", Qtr = "";
                 int ASST_ID = 0;
-                string strQrtYear = "";
+                string strFAYear = "";
 
                 // These counts serve two purposes. They decide whether the challan and deductee
                 // subreports get a data source, and the salary count also gates the salary query.
@@ -72,14 +72,14 @@ namespace PRINONEX.FormRpt
                 // is shown.
                 if (dataReader == null) return;
                 // Only the last row read survives this loop. If the batch row is missing, ASST_ID
-                // stays 0 and Qtr and srtForm stay empty, so none of the form-specific branches
+                // stays 0 and Qtr and strFormNo stay empty, so none of the form-specific branches
                 // below match.
                 while (dataReader.Read())
                 {
                     ASST_ID = Convert.ToInt32(dataReader["ASST_ID"]);
-                    strQrtYear = Convert.ToString(dataReader["FA_YEAR"]);
+                    strFAYear = Convert.ToString(dataReader["FA_YEAR"]);
                     Qtr = Convert.ToString(dataReader["QTR"]);
-                    srtForm = Convert.ToString(dataReader["FORM_NO"]);
+                    strFormNo = Convert.ToString(dataReader["FORM_NO"]);
                 }
                 // The reader is closed before any of the later queries run.
                 dataReader.Close();
@@ -89,18 +89,18 @@ namespace PRINONEX.FormRpt
                 // strQrtEnded empty, so the header's QTR_ENDED column comes out as an empty
                 // literal.
                 if (Qtr == "Q1")
-                    strQrtEnded = "June " + strQrtYear.Substring(0, 4);
+                    strQrtEnded = "June " + strFAYear.Substring(0, 4);
                 else if (Qtr == "Q2")
-                    strQrtEnded = "September " + strQrtYear.Substring(0, 4); 
+                    strQrtEnded = "September " + strFAYear.Substring(0, 4); 
                 else if (Qtr == "Q3")
-                    strQrtEnded = "December " + strQrtYear.Substring(0, 4); 
+                    strQrtEnded = "December " + strFAYear.Substring(0, 4); 
                 else if (Qtr == "Q4")
-                    strQrtEnded = "March " + strQrtYear.Substring(0, 2) + strQrtYear.Substring(5, 2);
+                    strQrtEnded = "March " + strFAYear.Substring(0, 2) + strFAYear.Substring(5, 2);
 
                 // When MINISTRY_ID is greater than 0, the header shows the master ministry name.
                 // When it is 0, it shows the free-text MINISTRY_OTHER instead. An id matching
                 // neither row falls outside both conditions.
-                string[,] strArryOthers = {{ "COR_TRN_COMPANY.MINISTRY_ID > 0", "F", "MST_MINISTRY.MINISTRY_NAME", "F" },
+                string[,] strArrayMinistry = {{ "COR_TRN_COMPANY.MINISTRY_ID > 0", "F", "MST_MINISTRY.MINISTRY_NAME", "F" },
                                            { "COR_TRN_COMPANY.MINISTRY_ID = 0", "F", "COR_TRN_COMPANY.MINISTRY_OTHER", "F" }};
                 string[,] strArryPRN = {{ "TRN_BASIC_INFO.PRN_NO <> ''", "F", "Yes", "T" },
                                            { "TRN_BASIC_INFO.PRN_NO = ''", "F", "No", "T" }};
@@ -159,7 +159,7 @@ namespace PRINONEX.FormRpt
                      " COR_TRN_COMPANY.P_ALT_EMAIL" +                                                    "                 AS P_ALT_EMAIL, " +
                      " D_STATE.STATE_NAME" +                                                             "                 AS D_STATE_NAME, " +
                      " COR_TRN_COMPANY.MINISTRY_OTHER" +                                                 "                 AS MINISTRY_OTHER," +                     
-                      cmnService.J_SQLDBFormat(strArryOthers, J_SQLColFormat.Case_End) +                   "        AS MINISTRY," +
+                      cmnService.J_SQLDBFormat(strArrayMinistry, J_SQLColFormat.Case_End) +                   "        AS MINISTRY," +
                      " COR_HDR_BATCH.RECEIPT_NO" +                                                       "                 AS RECEIPT_NO," +                     
                      " COR_HDR_BATCH.FORM_NO" +                                                          "                 AS FORM_NO," +                    
                      " COR_HDR_BATCH.QTR" +                                                              "                 AS QTR," +                 
@@ -193,13 +193,13 @@ namespace PRINONEX.FormRpt
                 {
                     // BOOK_ENTRY = 1 is reported as mode 'B' and every other value as 'C', so a
                     // null or unexpected BOOK_ENTRY also shows as 'C'.
-                    string[,] strArrayBookEntry3 = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "'B'", "F" }, 
+                    string[,] strArrayTdsMode = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "'B'", "F" }, 
 												             { "COR_TRN_CHALLAN.BOOK_ENTRY <> 1 ", "F", "'C'", "F" }};
 
                     // The challan number column takes CHALLAN_NO when BOOK_ENTRY is 0 and
                     // TRANSFER_VOUCHER_NO when it is 1. Other values fall to the else part that
                     // the helper adds.
-                    string[,] strArrayBookEntry4 = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 0 ", "F", "COR_TRN_CHALLAN.CHALLAN_NO", "F" }, 
+                    string[,] strArrayChallanNo = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 0 ", "F", "COR_TRN_CHALLAN.CHALLAN_NO", "F" }, 
 												             { "COR_TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "COR_TRN_CHALLAN.TRANSFER_VOUCHER_NO", "F" }};
 
                     // Challans are joined to COR_TRN_COMPANY and COR_HDR_BATCH on BATCH_HEADER_ID
@@ -217,7 +217,7 @@ namespace PRINONEX.FormRpt
                                                " MST_SECTION.SECTION_NAME" +                                                                           "         AS SECTION_NO, " +  
                                                " MST_SECTION.SECTION_DESCRIPTION" +                                                                    "         AS SECTION_DESCRIPTION, " +  
                                                " COR_TRN_CHALLAN.BSR_CODE" +                                                                           "         AS BSR_CODE, " +  
-                                                cmnService.J_SQLDBFormat(strArrayBookEntry4, J_SQLColFormat.Case_End, J_ElsePart.YES) +                    "     AS CHALLAN_NO, " + 
+                                                cmnService.J_SQLDBFormat(strArrayChallanNo, J_SQLColFormat.Case_End, J_ElsePart.YES) +                    "     AS CHALLAN_NO, " + 
                                                " COR_TRN_CHALLAN.CHEQUE_NO" +                                                                          "         AS CHEQUE_NO, " + 
                                                " COR_TRN_CHALLAN.TDS" +                                                                                "         AS TDS, " + 
                                                " COR_TRN_CHALLAN.SURCHARGE" +                                                                          "         AS SURCHARGE, " + 
@@ -226,7 +226,7 @@ namespace PRINONEX.FormRpt
                                                " COR_TRN_CHALLAN.LATE_FEE" +                                                                           "         AS LATE_FEE, " +
                                                " COR_TRN_CHALLAN.OTHERS" +                                                                             "         AS OTHERS, " +
                                                " COR_TRN_CHALLAN.SL_NO" +                                                                              "         AS SL_NO, " +
-                                               "  " + cmnService.J_SQLDBFormat(strArrayBookEntry3, J_SQLColFormat.Case_End, J_ElsePart.YES) +                    "       AS MODE_OF_TDS_DEPOSIT, " + 
+                                               "  " + cmnService.J_SQLDBFormat(strArrayTdsMode, J_SQLColFormat.Case_End, J_ElsePart.YES) +                    "       AS MODE_OF_TDS_DEPOSIT, " + 
                                                " MST_MINOR_HEAD.MINOR_HEAD_CODE" +                                                                     "         AS MINOR_HEAD, " +  
                                                " MST_MINOR_HEAD.MINOR_HEAD_DESC" +                                                                     "         AS MINOR_HEAD_DETAILS, " +   
                                                " COR_TRN_CHALLAN.TOT_TAX" +                                                                            "         AS TOT_TAX, " +
@@ -257,26 +257,26 @@ namespace PRINONEX.FormRpt
                 // Deductee Details
                 if (lngDeducteeCount > 0)
                 {
-                    // The text column follows BOOK_ENTRY the same way as strArrayBookEntry5: 1
+                    // The text column follows BOOK_ENTRY the same way as strArrayChallanNo: 1
                     // picks TRANSFER_VOUCHER_NO and 0 picks CHALLAN_NO.
-                    string[,] strArrayBookEntry1 = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "TRANSFER_VOUCHER_NO", "F" }, 
+                    string[,] strArrayChallanNoText = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "TRANSFER_VOUCHER_NO", "F" }, 
 					                                 { "COR_TRN_CHALLAN.BOOK_ENTRY = 0 ", "F", "CHALLAN_NO", "F" }};
-                    // This is the nested mapping used inside strArrayBookEntry3: 'Y' shows as
+                    // This is the nested mapping used inside strArrayGrossingUpOrPurchase: 'Y' shows as
                     // "Yes" and 'N' shows as blank.
-                    string[,] strArrayBookEntry2 = { { "='Y'", "T", "Yes", "T" }, { "='N'", "T", "", "T" } };
+                    string[,] strArrayGrossingUp = { { "='Y'", "T", "Yes", "T" }, { "='N'", "T", "", "T" } };
                     // This becomes the single GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE column,
                     // whose meaning changes with the form. For 27Q it is the grossing-up indicator
-                    // mapped through strArrayBookEntry2, for 27EQ it is the total purchase value,
+                    // mapped through strArrayGrossingUp, for 27EQ it is the total purchase value,
                     // and for 26Q and 24Q it is empty.
-                    string[,] strArrayBookEntry3 = { { "COR_HDR_BATCH.FORM_NO = '27Q'", "F", cmnService.J_SQLDBFormat("COR_TRN_DEDUCTEE_DETAILS.GROSSING_UP_INDICATOR", J_SQLColFormat.Case_End, strArrayBookEntry2), "F" },
+                    string[,] strArrayGrossingUpOrPurchase = { { "COR_HDR_BATCH.FORM_NO = '27Q'", "F", cmnService.J_SQLDBFormat("COR_TRN_DEDUCTEE_DETAILS.GROSSING_UP_INDICATOR", J_SQLColFormat.Case_End, strArrayGrossingUp), "F" },
                                                    { "COR_HDR_BATCH.FORM_NO = '27EQ'", "F", "COR_TRN_DEDUCTEE_DETAILS.TOT_VALUE_PURCHASE", "F" }, 
 										               { "COR_HDR_BATCH.FORM_NO = '26Q'", "F", "", "T" }, 
 										               { "COR_HDR_BATCH.FORM_NO = '24Q'", "F", "", "T" }};
 
                     // CASH_BOOK_ENTRY 1 is shown as "Y" and 0 as "N".
-                    string[,] strArrayBookEntry4 = { { "COR_TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY = 1", "F", "Y", "T" },
+                    string[,] strArrayCashBookEntry = { { "COR_TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY = 1", "F", "Y", "T" },
 												   { "COR_TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY = 0", "F", "N", "T" }};
-                    string[,] strArrayBookEntry5 = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 0 ", "F", "COR_TRN_CHALLAN.CHALLAN_NO", "F" }, 
+                    string[,] strArrayChallanNo = { { "COR_TRN_CHALLAN.BOOK_ENTRY = 0 ", "F", "COR_TRN_CHALLAN.CHALLAN_NO", "F" }, 
                                                  { "COR_TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "COR_TRN_CHALLAN.TRANSFER_VOUCHER_NO", "F" }};
 
                     // Deductee rows are inner-joined to their challan, so a deductee whose
@@ -287,8 +287,8 @@ namespace PRINONEX.FormRpt
                      " COR_TRN_COMPANY.COMPANY_NAME" +                                                                                       "                  AS COMPANY_NAME," + 
                      " COR_TRN_COMPANY.TAN_NO" +                                                                                             "                  AS TAN_NO," + 
                      " COR_TRN_CHALLAN.TRN_CHALLAN_ID" +                                                                                     "                  AS CHALLAN_ID," +  
-                     cmnService.J_SQLDBFormat(strArrayBookEntry5, J_SQLColFormat.Case_End, J_ElsePart.YES) +                            "     AS CHALLAN_NO," + 
-                     cmnService.J_SQLDBFormat(strArrayBookEntry1, J_SQLColFormat.Case_End, J_ElsePart.YES) +                            "     AS CHALLAN_NO_TEXT, " + 
+                     cmnService.J_SQLDBFormat(strArrayChallanNo, J_SQLColFormat.Case_End, J_ElsePart.YES) +                            "     AS CHALLAN_NO," + 
+                     cmnService.J_SQLDBFormat(strArrayChallanNoText, J_SQLColFormat.Case_End, J_ElsePart.YES) +                            "     AS CHALLAN_NO_TEXT, " + 
                      " COR_TRN_CHALLAN.BSR_CODE" +                                                                                           " AS BSR_CODE," +
                      " COR_TRN_CHALLAN.DEPOSIT_DATE" +                                                                                       " AS DEPOSIT_DATE," +
                      " COR_TRN_CHALLAN.CTRL_TOT_TAX" +                                                                                       " AS TOTAL_TDS," +
@@ -315,8 +315,8 @@ namespace PRINONEX.FormRpt
                      " COR_HDR_BATCH.FORM_NO" +                                                                                              " AS FORM_NO,"+
                      " COR_HDR_BATCH.QTR" +                                                                                                  " AS QTR,"+
                      " '' AS DEDUCTEE_CODE," +
-                     "" + cmnService.J_SQLDBFormat(strArrayBookEntry4, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY," +
-                     "" + cmnService.J_SQLDBFormat(strArrayBookEntry3, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE," +
+                     "" + cmnService.J_SQLDBFormat(strArrayCashBookEntry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY," +
+                     "" + cmnService.J_SQLDBFormat(strArrayGrossingUpOrPurchase, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE," +
                      " COR_TRN_CHALLAN.TDS" +                                                                                                " AS TDS," +
                      " COR_TRN_CHALLAN.SURCHARGE" +                                                                                          " AS SURCHARGE," +
                      " COR_TRN_CHALLAN.EDUCATION_CESS" +                                                                                     " AS EDUCATION_CESS," +
@@ -369,13 +369,13 @@ namespace PRINONEX.FormRpt
                     // Only these four form numbers bind the deductee subreport, and the query runs
                     // only inside the branch that matches. Any other FORM_NO leaves every deductee
                     // subreport without a data source even when deductee rows exist.
-                    if (srtForm == "24Q")
+                    if (strFormNo == "24Q")
                         rptcls.OpenSubreport("crSubRptEmployeeDetails").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
-                    else if (srtForm == "26Q")
+                    else if (strFormNo == "26Q")
                         rptcls.OpenSubreport("crSubRptDeductee_Details_26Q").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
-                    else if (srtForm == "27Q")
+                    else if (strFormNo == "27Q")
                         rptcls.OpenSubreport("crSubRptDeductee_Details_27Q").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
-                    else if (srtForm == "27EQ")
+                    else if (strFormNo == "27EQ")
                         rptcls.OpenSubreport("crSubRptDeductee_Details_27EQ").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery3).Tables[0]);
 
                 }
@@ -391,11 +391,11 @@ namespace PRINONEX.FormRpt
                                 "             ASST_ID              ,"                                               + 
                                 "             VALID_UPTO_ASST_ID         "                                       + 
                                 "   FROM   MST_SECTION      "                                                       +
-								"   WHERE  FORM_NAME = '"+srtForm.Replace("'", "''")+"' ";
+								"   WHERE  FORM_NAME = '"+strFormNo.Replace("'", "''")+"' ";
 
                 // For 26Q batches whose ASST_ID is above 7, section 194I is left out of the
                 // section reference list.
-                if (ASST_ID > 7 && srtForm == "26Q")
+                if (ASST_ID > 7 && strFormNo == "26Q")
                 {
                 strReportQuery4 = strReportQuery4 + 
 					            "     AND    SECTION_NO <> '194I' ";
@@ -417,7 +417,7 @@ namespace PRINONEX.FormRpt
                                 "             CERTIFICATE_REQD      ,"                                                + 
                                 "             CERTIFICATE_NOT_ALLOWED      "                                          + 
                                 "  FROM   MST_REASON      "                                                           +
-                                "  WHERE  FORM_NO = '"+srtForm.Replace("'", "''")+"'" +
+                                "  WHERE  FORM_NO = '"+strFormNo.Replace("'", "''")+"'" +
                                 "  ORDER BY REASON";
                 rptcls.OpenSubreport("crSubRptRemarksForDeductions").SetDataSource(dmlService.J_ExecSqlReturnDataSet(strReportQuery5).Tables[0]);
 
@@ -451,7 +451,7 @@ namespace PRINONEX.FormRpt
               
                 // TAX_DEDUCTED_HIGHER_RATE 1 is shown as "Yes" and 0 as "No". This mapping is used
                 // only on the ASST_ID > 8 path.
-                string[,] strArrayBookEntry1d = { { "COR_TRN_SALARY_DETAILS.TAX_DEDUCTED_HIGHER_RATE = 1", "T", "Yes", "T" }, 
+                string[,] strArrayHigherRate = { { "COR_TRN_SALARY_DETAILS.TAX_DEDUCTED_HIGHER_RATE = 1", "T", "Yes", "T" }, 
                                                    { "COR_TRN_SALARY_DETAILS.TAX_DEDUCTED_HIGHER_RATE = 0", "T", "No", "T" }};
 
                 // The literal zero columns keep the column names and positions that the salary
@@ -569,13 +569,13 @@ namespace PRINONEX.FormRpt
                 // where 1 maps to "Yes" and 0 to "No". For earlier assessments it is the constant
                 // 'NO'.
                 if (ASST_ID > 8)
-                    strReportQuery2 = strReportQuery2 + " " + cmnService.J_SQLDBFormat(strArrayBookEntry1d, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS TAX_DEDUCTED_HIGHER_RATE,";
+                    strReportQuery2 = strReportQuery2 + " " + cmnService.J_SQLDBFormat(strArrayHigherRate, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS TAX_DEDUCTED_HIGHER_RATE,";
                 else
                     strReportQuery2 = strReportQuery2 + " 'NO' AS  TAX_DEDUCTED_HIGHER_RATE,";
               // FAYEAR is the FA_YEAR value read at the start and spliced in with its quotes
               // doubled, not a joined column.
               strReportQuery2 = strReportQuery2 + 
-                    "              '"+strQrtYear.Replace("'", "''")+"'                    AS FAYEAR,"+
+                    "              '"+strFAYear.Replace("'", "''")+"'                    AS FAYEAR,"+
                     "              COR_TRN_COMPANY.PERSON_NAME         AS PERSON_NAME,"+
                     "              COR_TRN_COMPANY.DESIGNATION         AS DESIGNATION,"+
                     "              COR_TRN_COMPANY.ADDRESS3          AS P_ADDRESS3"+
@@ -588,7 +588,7 @@ namespace PRINONEX.FormRpt
                 // so the subreport is bound to an empty table that has the full column set. Join
                 // conditions for the comma-separated FROM exist only in the 24Q branch, which is
                 // why the false filter must replace the whole WHERE clause.
-                if (srtForm == "24Q" && Qtr == "Q4" && lngSalaryCount > 0)
+                if (strFormNo == "24Q" && Qtr == "Q4" && lngSalaryCount > 0)
                 {
                     strReportQuery2 = strReportQuery2 + "             WHERE COR_TRN_SALARY_DETAILS.BATCH_HEADER_ID = COR_TRN_COMPANY.BATCH_HEADER_ID" +
                                "              AND   COR_TRN_SALARY_DETAILS.BATCH_HEADER_ID = COR_HDR_BATCH.BATCH_HEADER_ID" +

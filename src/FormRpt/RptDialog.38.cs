@@ -25,8 +25,8 @@ namespace PRINONEX.FormRpt
 		{
 			try
 			{
-				string s =  string.Empty;
-				string q =  string.Empty;
+				string strGroupOrder =  string.Empty;
+				string strFormNo =  string.Empty;
 				string strTitle = "Deductee Entries Without Challan";
 				string sectionStr = string.Empty;
 
@@ -42,21 +42,21 @@ namespace PRINONEX.FormRpt
 				if (sectionStr != "" )
 					if (cmnService.J_Right(sectionStr, 1) == ",") sectionStr = cmnService.J_Mid(sectionStr, 0, sectionStr.Length - 1);
 
-                // If no sort option is checked, s stays empty and no report class is assigned
+                // If no sort option is checked, strGroupOrder stays empty and no report class is assigned
                 // below, so rptcls keeps whatever report it held before.
-                if (this.rbnSort1.Checked)  s = "Month Section";
-				else if (this.rbnSort2.Checked) s = "Month";
-				else if (this.rbnSort3.Checked) s = "Month Section Deductee";
+                if (this.rbnSort1.Checked)  strGroupOrder = "Month Section";
+				else if (this.rbnSort2.Checked) strGroupOrder = "Month";
+				else if (this.rbnSort3.Checked) strGroupOrder = "Month Section Deductee";
 
 				// Only 24Q reads parties from the employee master. Every other form, including an
-				// unrecognised combo text (q stays empty), reads from the deductee master.
+				// unrecognised combo text (strFormNo stays empty), reads from the deductee master.
 				if (this.cmbCombo3.Text == "24Q")
 				{
-					q =  "24Q";
+					strFormNo =  "24Q";
 				}
 				else if ((this.cmbCombo3.Text == "26Q") || (this.cmbCombo3.Text == "27Q") || (this.cmbCombo3.Text == "27EQ"))
 				{
-					q =  "";
+					strFormNo =  "";
 				} 
 
 				// These names are placed straight into the SQL text, so they must stay real table
@@ -67,7 +67,7 @@ namespace PRINONEX.FormRpt
 				partyPanCol = "";
 				partyIdCol = "";
 
-				if (q == "24Q")
+				if (strFormNo == "24Q")
 				{
 					partyTable = "MST_EMPLOYEE";
 					partyNameCol = "EMPLOYEE_NAME";
@@ -82,17 +82,17 @@ namespace PRINONEX.FormRpt
 					partyIdCol = "DEDUCTEE_ID";
 				}
 
-				if (s == "Month Section")
+				if (strGroupOrder == "Month Section")
 				{
 					this.rptcls = new crDeducteeWithoutChallanSectionWise();
 					strTitle = "Deductee Entries Without Challan [Section Wise]";
 				}
-				else if (s == "Month")
+				else if (strGroupOrder == "Month")
 				{
 					this.rptcls = new crDeducteeWithoutChallanMonthWise();
 					strTitle = "Deductee Entries Without Challan [Month Wise]";
 				}
-				else if (s == "Month Section Deductee")
+				else if (strGroupOrder == "Month Section Deductee")
 				{
 					this.rptcls = new crDeducteeWithoutChallanDeducteeWise();
 					strTitle = "Deductee Entries Without Challan [Deductee Wise]";
@@ -497,10 +497,10 @@ namespace PRINONEX.FormRpt
 						else
 						    category = row["CATEGORY"].ToString();
 
-						int nAssstId = System.Convert.ToInt32(row["ASST_ID"].ToString());
-						double nTotalIncome = System.Convert.ToDouble(row["TOTAL_INCOME"].ToString());
+						int intAsstId = System.Convert.ToInt32(row["ASST_ID"].ToString());
+						double dblTotalIncome = System.Convert.ToDouble(row["TOTAL_INCOME"].ToString());
 
-						PrinoNex.CalculateIncomeTaxAmount(nAssstId, category, nTotalIncome, out MedicalAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
+						PrinoNex.CalculateIncomeTaxAmount(intAsstId, category, dblTotalIncome, out MedicalAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
 
 						// A computed credit of zero or less leaves the row unchanged.
 						if (TaxCreditAmt > 0)
