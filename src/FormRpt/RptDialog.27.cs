@@ -376,7 +376,7 @@ namespace PRINONEX.FormRpt
                             {"TRN_BASIC_INFO.FORM_NO = '24Q'" , "F", "", "T"}
                         };
 
-                        string[,] ParamCashBookEndry = new string[,]
+                        string[,] ParamCashBookEntry = new string[,]
                         {
                             {"TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY = 1" , "F", "Y", "T"},
                             {"TRN_DEDUCTEE_DETAILS.CASH_BOOK_ENTRY = 0" , "F", "N", "T"}
@@ -434,7 +434,7 @@ namespace PRINONEX.FormRpt
                                                 "                    TRN_BASIC_INFO.FORM_NO                    AS FORM_NO, " +
                                                 "                    TRN_BASIC_INFO.QTR                        AS QTR, " +
                                                 "                   " + cmnService.J_SQLDBFormat("MST_EMPLOYEE.CATEGORY", J_SQLColFormat.Case_End, ParamDeducteeCode1) + " AS DEDUCTEE_CODE, " +
-                                                "                   " + cmnService.J_SQLDBFormat(ParamCashBookEndry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY, " +
+                                                "                   " + cmnService.J_SQLDBFormat(ParamCashBookEntry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY, " +
                                                 "                   " + cmnService.J_SQLDBFormat(ParamGROSSING_UP_TOTAL, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
                                                 "                    TRN_CHALLAN.TDS                 AS TDS, " +
                                                 "                    TRN_CHALLAN.SURCHARGE           AS SURCHARGE, " +
@@ -522,7 +522,7 @@ namespace PRINONEX.FormRpt
                                                     "                    TRN_BASIC_INFO.FORM_NO                    AS FORM_NO, " +
                                                     "                    TRN_BASIC_INFO.QTR                        AS QTR, " +
                                                     "                    MST_DEDUCTEE.DEDUCTEE_CODE                AS DEDUCTEE_CODE,  " +
-                                                    "                   " + cmnService.J_SQLDBFormat(ParamCashBookEndry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY,  " +
+                                                    "                   " + cmnService.J_SQLDBFormat(ParamCashBookEntry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY,  " +
                                                     "                   " + cmnService.J_SQLDBFormat(ParamGROSSING_UP_TOTAL, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
                                                     "                    TRN_CHALLAN.TDS                           AS TDS, " +
                                                     "                    TRN_CHALLAN.SURCHARGE                     AS SURCHARGE, " +
@@ -607,7 +607,7 @@ namespace PRINONEX.FormRpt
                                                 "                    TRN_BASIC_INFO.FORM_NO                                                           AS FORM_NO, " +
                                                 "                    TRN_BASIC_INFO.QTR                                                               AS QTR, " +
                                                 "                    MST_DEDUCTEE.DEDUCTEE_CODE                                                       AS DEDUCTEE_CODE,  " +
-                                                "                   " + cmnService.J_SQLDBFormat(ParamCashBookEndry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY,  " +
+                                                "                   " + cmnService.J_SQLDBFormat(ParamCashBookEntry, J_SQLColFormat.Case_End) + " AS CASH_BOOK_ENTRY,  " +
                                                 "                   " + cmnService.J_SQLDBFormat(ParamGROSSING_UP_TOTAL, J_SQLColFormat.Case_End) + " AS GROSSING_UP_INDICATOR_TOT_VALUE_PURCHASE, " +
                                                 "                    TRN_CHALLAN.TDS                                                                  AS TDS, " +
                                                 "                    TRN_CHALLAN.SURCHARGE                                                            AS SURCHARGE, " +
@@ -785,7 +785,7 @@ namespace PRINONEX.FormRpt
 
                     #region "Fetch Salary Details of Confirm Return"
 
-                    string[,] ParamSAL_001 = new string[,]  
+                    string[,] ParamHigherRate = new string[,]  
                         {
                             {"TRN_SALARY_DETAILS.TAX_DEDUCTED_HIGHER_RATE = 1" , "F", "Yes", "T"},                
                             {"TRN_SALARY_DETAILS.TAX_DEDUCTED_HIGHER_RATE = 0" , "F", "No", "T"}
@@ -902,7 +902,7 @@ namespace PRINONEX.FormRpt
                                         "                    TRN_SALARY_DETAILS.REPORTED_TAXABLE_AMOUNT, " +
                                         "                    TRN_SALARY_DETAILS.TOTAL_TAX_DEDUCTED_AMOUNT, " +
                                         "                    TRN_SALARY_DETAILS.PREVIOUS_TAX_DEDUCTED_TOTAL, " +
-                                        "                   " + cmnService.J_SQLDBFormat(ParamSAL_001, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS TAX_DEDUCTED_HIGHER_RATE, " +
+                                        "                   " + cmnService.J_SQLDBFormat(ParamHigherRate, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS TAX_DEDUCTED_HIGHER_RATE, " +
                                         "                    TRN_SALARY_DETAILS.LANDLORD_1_PAN, " +
                                         "                    TRN_SALARY_DETAILS.LENDER_1_PAN, " +
                                         "                    TRN_SALARY_DETAILS.US_16_IA, " +
