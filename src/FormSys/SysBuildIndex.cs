@@ -116,19 +116,19 @@ namespace PRINONEX.FormSys
             // year is finished.
             strSQL = @"SELECT COUNT(ASST_ID) FROM MST_ASSESSMENT";
 
-            Int32 int32Prc = Convert.ToInt32(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
+            Int32 int32AssessmentCount = Convert.ToInt32(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
             // This is integer division, so the first value is truncated. For example, 3 assessment
             // rows give 100 / 3 = 33, and 7 rows give 14.
-            Int32 int32Rtn = 100 / int32Prc;
+            Int32 int32Progress = 100 / int32AssessmentCount;
 
             // Only years that actually have basic info rows are visited, from the newest ASST_ID
             // to the oldest. Years that exist only in MST_ASSESSMENT do not advance the progress
             // value.
             strSQL = @"SELECT DISTINCT ASST_ID FROM TRN_BASIC_INFO ORDER BY ASST_ID DESC";
-            System.Data.DataSet dataSet1 = new System.Data.DataSet();
-            dataSet1 = dmlService.J_ExecSqlReturnDataSet(strSQL);
+            System.Data.DataSet dataSetAssessment = new System.Data.DataSet();
+            dataSetAssessment = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-            foreach (DataRow drwDataRow1 in dataSet1.Tables[0].Rows)
+            foreach (DataRow drwAssessment in dataSetAssessment.Tables[0].Rows)
             {
                 if (bgwWorkerBuildIndex.CancellationPending) { e.Cancel = true; return; }
                 System.Data.DataSet dataSetChallan = new System.Data.DataSet();
@@ -147,24 +147,24 @@ namespace PRINONEX.FormSys
                                   MST_ASSESSMENT 
                            WHERE  MST_ASSESSMENT.ASST_ID             = TRN_BASIC_INFO.ASST_ID
                            AND    TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                           AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(drwAssessment[0]) + @"
                            GROUP BY TRN_DEDUCTEE_DETAILS.CHALLAN_ID";
 
                 dataSetChallan = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                foreach (DataRow drwDataRow11 in dataSetChallan.Tables[0].Rows)
+                foreach (DataRow drwChallan in dataSetChallan.Tables[0].Rows)
                 {
                     // The summed values are pasted into the SQL as text. A voucher whose deduction
                     // amounts are all NULL sums to NULL, and that is written as an empty token in
                     // the statement. Each statement's success result is ignored, so one failing
                     // voucher does not stop the others.
                     strSQL = @"UPDATE TRN_CHALLAN 
-                               SET    CTRL_TDS       = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_TDS] + @",
-                                      CTRL_SURCHARGE = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_SURCHARGE] + @",
-                                      CTRL_EDU_CESS  = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_EDU_CESS] + @",
-                                      CTRL_TOT       = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_TOT] + @",
-                                      CTRL_TOT_TAX   = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_TOT_TAX] + @"
-                               WHERE  CHALLAN_ID     = " + drwDataRow11[(int)T_GET_CHALLAN.CHALLAN_ID] + @" ";
+                               SET    CTRL_TDS       = " + drwChallan[(int)T_GET_CHALLAN.CTRL_TDS] + @",
+                                      CTRL_SURCHARGE = " + drwChallan[(int)T_GET_CHALLAN.CTRL_SURCHARGE] + @",
+                                      CTRL_EDU_CESS  = " + drwChallan[(int)T_GET_CHALLAN.CTRL_EDU_CESS] + @",
+                                      CTRL_TOT       = " + drwChallan[(int)T_GET_CHALLAN.CTRL_TOT] + @",
+                                      CTRL_TOT_TAX   = " + drwChallan[(int)T_GET_CHALLAN.CTRL_TOT_TAX] + @"
+                               WHERE  CHALLAN_ID     = " + drwChallan[(int)T_GET_CHALLAN.CHALLAN_ID] + @" ";
                     if (!dmlService.J_ExecSql(strSQL)) { }
 
                 }
@@ -185,19 +185,19 @@ namespace PRINONEX.FormSys
                               MST_ASSESSMENT 
                        WHERE  MST_ASSESSMENT.ASST_ID             = COR_HDR_BATCH.ASST_ID
                        AND    COR_TRN_DEDUCTEE_DETAILS.BATCH_HEADER_ID = COR_HDR_BATCH.BATCH_HEADER_ID
-                       AND    COR_HDR_BATCH.ASST_ID             = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                       AND    COR_HDR_BATCH.ASST_ID             = " + Convert.ToInt32(drwAssessment[0]) + @"
                        GROUP BY COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID";
                 dataSetChallan = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                foreach (DataRow drwDataRow11 in dataSetChallan.Tables[0].Rows)
+                foreach (DataRow drwChallan in dataSetChallan.Tables[0].Rows)
                 {
                     strSQL = @"UPDATE COR_TRN_CHALLAN 
-                               SET    CTRL_TDS       = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_TDS] + @",
-                                      CTRL_SURCHARGE = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_SURCHARGE] + @",
-                                      CTRL_EDU_CESS  = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_EDU_CESS] + @",
-                                      CTRL_TOT       = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_TOT] + @",
-                                      CTRL_TOT_TAX   = " + drwDataRow11[(int)T_GET_CHALLAN.CTRL_TOT_TAX] + @"
-                               WHERE  TRN_CHALLAN_ID = " + drwDataRow11[(int)T_GET_CHALLAN.CHALLAN_ID] + @" ";
+                               SET    CTRL_TDS       = " + drwChallan[(int)T_GET_CHALLAN.CTRL_TDS] + @",
+                                      CTRL_SURCHARGE = " + drwChallan[(int)T_GET_CHALLAN.CTRL_SURCHARGE] + @",
+                                      CTRL_EDU_CESS  = " + drwChallan[(int)T_GET_CHALLAN.CTRL_EDU_CESS] + @",
+                                      CTRL_TOT       = " + drwChallan[(int)T_GET_CHALLAN.CTRL_TOT] + @",
+                                      CTRL_TOT_TAX   = " + drwChallan[(int)T_GET_CHALLAN.CTRL_TOT_TAX] + @"
+                               WHERE  TRN_CHALLAN_ID = " + drwChallan[(int)T_GET_CHALLAN.CHALLAN_ID] + @" ";
                     if (!dmlService.J_ExecSql(strSQL)) { }
                 }
 
@@ -212,7 +212,7 @@ namespace PRINONEX.FormSys
                            FROM   TRN_CHALLAN,
                                   TRN_BASIC_INFO
                            WHERE  TRN_CHALLAN.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                           AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                            GROUP BY TRN_CHALLAN.BASIC_INFO_ID, 
                                   TRN_CHALLAN.SL_NO
                            HAVING COUNT(TRN_CHALLAN.SL_NO) > 1";
@@ -229,28 +229,28 @@ namespace PRINONEX.FormSys
                                FROM   TRN_CHALLAN,
                                       TRN_BASIC_INFO
                                WHERE  TRN_CHALLAN.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                               AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                               AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                                GROUP BY TRN_CHALLAN.BASIC_INFO_ID, 
                                       TRN_CHALLAN.SL_NO
                                HAVING COUNT(TRN_CHALLAN.SL_NO) > 1";
                     dataSetChallan1 = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow111 in dataSetChallan1.Tables[0].Rows)
+                    foreach (DataRow drwBasicInfo in dataSetChallan1.Tables[0].Rows)
                     {
                         // All vouchers of that basic info are renumbered, not only the duplicated
                         // ones. Ordering by CHALLAN_ID keeps the order in which the rows were
                         // created. For example, IDs 7, 9 and 12 with serials 1, 1 and 2 become 1,
                         // 2 and 3.
-                        strSQL = @"SELECT CHALLAN_ID FROM TRN_CHALLAN WHERE BASIC_INFO_ID = " + drwDataRow111[0] + @" ORDER BY CHALLAN_ID";
+                        strSQL = @"SELECT CHALLAN_ID FROM TRN_CHALLAN WHERE BASIC_INFO_ID = " + drwBasicInfo[0] + @" ORDER BY CHALLAN_ID";
                         dataSetChallan = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
                         // Numbering always restarts at 1 for each basic info, so the result is a
                         // gap-free run of 1..n.
                         long lngSRNo = 1;
 
-                        foreach (DataRow drwDataRow11 in dataSetChallan.Tables[0].Rows)
+                        foreach (DataRow drwChallan in dataSetChallan.Tables[0].Rows)
                         {
-                            strSQL = @"UPDATE TRN_CHALLAN SET SL_NO = " + lngSRNo + @" WHERE CHALLAN_ID = " + drwDataRow11[0] + @"";
+                            strSQL = @"UPDATE TRN_CHALLAN SET SL_NO = " + lngSRNo + @" WHERE CHALLAN_ID = " + drwChallan[0] + @"";
                             if (!dmlService.J_ExecSql(strSQL)) { }
                             lngSRNo = lngSRNo + 1;
                         }
@@ -269,7 +269,7 @@ namespace PRINONEX.FormSys
                            FROM   TRN_DEDUCTEE_DETAILS,
                                   TRN_BASIC_INFO
                            WHERE  TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                           AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwAssessment[0]) + @"
                            GROUP BY CHALLAN_ID, SL_NO
                            HAVING COUNT(SL_NO) > 1 ";
 
@@ -283,26 +283,26 @@ namespace PRINONEX.FormSys
                                FROM   TRN_DEDUCTEE_DETAILS,
                                       TRN_BASIC_INFO
                                WHERE  TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                               AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                               AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwAssessment[0]) + @"
                                GROUP BY CHALLAN_ID, SL_NO
                                HAVING COUNT(SL_NO) > 1";
                     dataSetChallan = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow11 in dataSetChallan.Tables[0].Rows)
+                    foreach (DataRow drwChallan in dataSetChallan.Tables[0].Rows)
                     {
                         // Every deduction row of the voucher is renumbered in DEDUCTEE_DETAIL_ID
                         // order. The query is not limited to the current year, because a voucher's
                         // rows all hang off that one voucher.
-                        strSQL = "SELECT DEDUCTEE_DETAIL_ID FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwDataRow11[0] + @" ORDER BY DEDUCTEE_DETAIL_ID";
+                        strSQL = "SELECT DEDUCTEE_DETAIL_ID FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwChallan[0] + @" ORDER BY DEDUCTEE_DETAIL_ID";
                         dataSetDeductee = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
                         // Numbering restarts at 1 for each voucher. For example, detail IDs 40, 41
                         // and 55 get serials 1, 2 and 3.
                         long lngSNo = 1;
 
-                        foreach (DataRow drwDataRow111 in dataSetDeductee.Tables[0].Rows)
+                        foreach (DataRow drwDeductee in dataSetDeductee.Tables[0].Rows)
                         {
-                            strSQL = @"UPDATE TRN_DEDUCTEE_DETAILS SET SL_NO = " + lngSNo + @" WHERE DEDUCTEE_DETAIL_ID = " + drwDataRow111[0] + @"";
+                            strSQL = @"UPDATE TRN_DEDUCTEE_DETAILS SET SL_NO = " + lngSNo + @" WHERE DEDUCTEE_DETAIL_ID = " + drwDeductee[0] + @"";
                             if (!dmlService.J_ExecSql(strSQL)) { }
                             lngSNo = lngSNo + 1;
                         }
@@ -321,14 +321,14 @@ namespace PRINONEX.FormSys
                            GROUP BY CHALLAN_ID";
                 dataSetChallan = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                foreach (DataRow drwDataRow11 in dataSetChallan.Tables[0].Rows)
+                foreach (DataRow drwChallan in dataSetChallan.Tables[0].Rows)
                 {
                     // MAX(SL_NO) and COUNT(*) are equal only when serials are exactly 1..n with no
                     // gap and no repeat, as long as no serial is zero or negative.
-                    strSQL = @"SELECT MAX(SL_NO) FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwDataRow11[0];
+                    strSQL = @"SELECT MAX(SL_NO) FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwChallan[0];
                     Int64 int64MaxSlno = cmnService.J_ReturnInt64Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 
-                    strSQL = @"SELECT COUNT(*) FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwDataRow11[0];
+                    strSQL = @"SELECT COUNT(*) FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwChallan[0];
                     Int64 int64SlCnt = cmnService.J_ReturnInt64Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 
                     // A mismatch means a gap or an overrun. For example, serials 1, 2 and 4 give
@@ -338,16 +338,16 @@ namespace PRINONEX.FormSys
                     if (int64MaxSlno != int64SlCnt)
                     {
                         System.Data.DataSet dataSetDeductee = new System.Data.DataSet();
-                        strSQL = @"SELECT DEDUCTEE_DETAIL_ID FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwDataRow11[0] + @" ORDER BY DEDUCTEE_DETAIL_ID";
+                        strSQL = @"SELECT DEDUCTEE_DETAIL_ID FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwChallan[0] + @" ORDER BY DEDUCTEE_DETAIL_ID";
                         dataSetDeductee = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
                         // Renumbering again follows DEDUCTEE_DETAIL_ID order, so it agrees with
                         // the duplicate pass above.
                         long lngSlNo = 1;
 
-                        foreach (DataRow drwDataRow111 in dataSetDeductee.Tables[0].Rows)
+                        foreach (DataRow drwDeductee in dataSetDeductee.Tables[0].Rows)
                         {
-                            strSQL = @"UPDATE TRN_DEDUCTEE_DETAILS SET SL_NO = " + lngSlNo + @" WHERE DEDUCTEE_DETAIL_ID = " + drwDataRow111[0] + @"";
+                            strSQL = @"UPDATE TRN_DEDUCTEE_DETAILS SET SL_NO = " + lngSlNo + @" WHERE DEDUCTEE_DETAIL_ID = " + drwDeductee[0] + @"";
                             if (!dmlService.J_ExecSql(strSQL)) { }
                             lngSlNo = lngSlNo + 1;
                         }
@@ -365,7 +365,7 @@ namespace PRINONEX.FormSys
                            FROM   TRN_SALARY_DETAILS,
                                   TRN_BASIC_INFO
                            WHERE  TRN_SALARY_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                           AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwAssessment[0]) + @"
                            GROUP BY TRN_SALARY_DETAILS.BASIC_INFO_ID, SL_NO
                            HAVING COUNT(SL_NO) > 1";
                 if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL))) > 0)
@@ -376,25 +376,25 @@ namespace PRINONEX.FormSys
                                FROM   TRN_SALARY_DETAILS,
                                       TRN_BASIC_INFO
                                WHERE  TRN_SALARY_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                               AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                               AND    TRN_BASIC_INFO.ASST_ID = " + Convert.ToInt32(drwAssessment[0]) + @"
                                GROUP BY TRN_SALARY_DETAILS.BASIC_INFO_ID, SL_NO
                                HAVING COUNT(SL_NO) > 1";
                     dataSetChallan = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow11 in dataSetChallan.Tables[0].Rows)
+                    foreach (DataRow drwBasicInfo in dataSetChallan.Tables[0].Rows)
                     {
                         // There is no ORDER BY here, so the new serial order of salary rows
                         // follows whatever order the database returns. Unlike the voucher and
                         // deduction passes, this order is not guaranteed to follow
                         // SALARY_DETAILS_ID.
-                        strSQL = "SELECT SALARY_DETAILS_ID FROM TRN_SALARY_DETAILS WHERE BASIC_INFO_ID = " + drwDataRow11[0];
+                        strSQL = "SELECT SALARY_DETAILS_ID FROM TRN_SALARY_DETAILS WHERE BASIC_INFO_ID = " + drwBasicInfo[0];
                         dataSetSalary = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
                         long lngSNo = 1;
 
-                        foreach (DataRow drwDataRow111 in dataSetSalary.Tables[0].Rows)
+                        foreach (DataRow drwSalary in dataSetSalary.Tables[0].Rows)
                         {
-                            strSQL = @"UPDATE TRN_SALARY_DETAILS SET SL_NO = " + lngSNo + @" WHERE SALARY_DETAILS_ID = " + drwDataRow111[0] + @"";
+                            strSQL = @"UPDATE TRN_SALARY_DETAILS SET SL_NO = " + lngSNo + @" WHERE SALARY_DETAILS_ID = " + drwSalary[0] + @"";
                             if (!dmlService.J_ExecSql(strSQL)) { }
                             lngSNo = lngSNo + 1;
                         }
@@ -414,7 +414,7 @@ namespace PRINONEX.FormSys
                            FROM   TRN_CHALLAN,
                                   TRN_BASIC_INFO
                            WHERE  TRN_CHALLAN.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                           AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                            AND    TRN_CHALLAN.SL_NO         = 0 ";
                 if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL))) > 0)
                 {
@@ -425,17 +425,17 @@ namespace PRINONEX.FormSys
                                FROM   TRN_CHALLAN,
                                       TRN_BASIC_INFO
                                WHERE  TRN_CHALLAN.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                               AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                               AND    TRN_BASIC_INFO.ASST_ID    = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                                AND    TRN_CHALLAN.SL_NO         = 0 ";
                     dataSetChallan1 = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow111 in dataSetChallan1.Tables[0].Rows)
+                    foreach (DataRow drwChallan in dataSetChallan1.Tables[0].Rows)
                     {
                         // The maximum is read again for every zero row, and the update is done
                         // before the next row is read. That way several zero rows under the same
                         // basic info get consecutive numbers. For example, a maximum of 5 and two
                         // zero rows give 6, then 7.
-                        strSQL = @"SELECT MAX(SL_NO) FROM TRN_CHALLAN WHERE BASIC_INFO_ID = " + drwDataRow111[1];
+                        strSQL = @"SELECT MAX(SL_NO) FROM TRN_CHALLAN WHERE BASIC_INFO_ID = " + drwChallan[1];
 
                         long lngSRNo = 0;
 
@@ -443,7 +443,7 @@ namespace PRINONEX.FormSys
                         // becomes 1.
                         lngSRNo = cmnService.J_ReturnInt64Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 
-                        strSQL = @"UPDATE TRN_CHALLAN SET SL_NO = " + (lngSRNo + 1) + @" WHERE CHALLAN_ID = " + drwDataRow111[0] + @"";
+                        strSQL = @"UPDATE TRN_CHALLAN SET SL_NO = " + (lngSRNo + 1) + @" WHERE CHALLAN_ID = " + drwChallan[0] + @"";
                         dmlService.J_ExecSql(strSQL);
                     }
 
@@ -457,7 +457,7 @@ namespace PRINONEX.FormSys
                            FROM   TRN_DEDUCTEE_DETAILS,
                                   TRN_BASIC_INFO
                            WHERE  TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                           AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                            AND    TRN_DEDUCTEE_DETAILS.SL_NO         = 0 ";
 
                 if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL))) > 0)
@@ -469,22 +469,22 @@ namespace PRINONEX.FormSys
                                FROM   TRN_DEDUCTEE_DETAILS,
                                       TRN_BASIC_INFO
                                WHERE  TRN_DEDUCTEE_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                               AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                               AND    TRN_BASIC_INFO.ASST_ID             = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                                AND    TRN_DEDUCTEE_DETAILS.SL_NO         = 0 ";
                     dataSetDeductee1 = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow111 in dataSetDeductee1.Tables[0].Rows)
+                    foreach (DataRow drwDeductee in dataSetDeductee1.Tables[0].Rows)
                     {
                         // The maximum is taken across the whole voucher, not only the current
                         // year's rows. So a filled serial never collides with an existing one on
                         // the same voucher.
-                        strSQL = @"SELECT MAX(SL_NO) FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwDataRow111[1];
+                        strSQL = @"SELECT MAX(SL_NO) FROM TRN_DEDUCTEE_DETAILS WHERE CHALLAN_ID = " + drwDeductee[1];
 
                         long lngSNo = 0;
 
                         lngSNo = cmnService.J_ReturnInt64Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 
-                        strSQL = @"UPDATE TRN_DEDUCTEE_DETAILS SET SL_NO = " + (lngSNo + 1) + @" WHERE DEDUCTEE_DETAIL_ID = " + drwDataRow111[0] + @"";
+                        strSQL = @"UPDATE TRN_DEDUCTEE_DETAILS SET SL_NO = " + (lngSNo + 1) + @" WHERE DEDUCTEE_DETAIL_ID = " + drwDeductee[0] + @"";
                         dmlService.J_ExecSql(strSQL);
                     }
 
@@ -498,7 +498,7 @@ namespace PRINONEX.FormSys
                            FROM   TRN_SALARY_DETAILS,
                                   TRN_BASIC_INFO
                            WHERE  TRN_SALARY_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                           AND    TRN_BASIC_INFO.ASST_ID           = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                           AND    TRN_BASIC_INFO.ASST_ID           = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                            AND    TRN_SALARY_DETAILS.SL_NO         = 0 ";
 
                 if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL))) > 0)
@@ -510,19 +510,19 @@ namespace PRINONEX.FormSys
                                FROM   TRN_SALARY_DETAILS,
                                       TRN_BASIC_INFO
                                WHERE  TRN_SALARY_DETAILS.BASIC_INFO_ID = TRN_BASIC_INFO.BASIC_INFO_ID
-                               AND    TRN_BASIC_INFO.ASST_ID           = " + Convert.ToInt32(drwDataRow1[0]) + @"                               
+                               AND    TRN_BASIC_INFO.ASST_ID           = " + Convert.ToInt32(drwAssessment[0]) + @"                               
                                AND    TRN_SALARY_DETAILS.SL_NO         = 0 ";
                     dataSetSalary1 = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow111 in dataSetSalary1.Tables[0].Rows)
+                    foreach (DataRow drwSalary in dataSetSalary1.Tables[0].Rows)
                     {
-                        strSQL = @"SELECT MAX(SL_NO) FROM TRN_SALARY_DETAILS WHERE BASIC_INFO_ID = " + drwDataRow111[1];
+                        strSQL = @"SELECT MAX(SL_NO) FROM TRN_SALARY_DETAILS WHERE BASIC_INFO_ID = " + drwSalary[1];
 
                         long lngSNo = 0;
 
                         lngSNo = cmnService.J_ReturnInt64Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL)));
 
-                        strSQL = @"UPDATE TRN_SALARY_DETAILS SET SL_NO = " + (lngSNo + 1) + @" WHERE SALARY_DETAILS_ID = " + drwDataRow111[0] + @"";
+                        strSQL = @"UPDATE TRN_SALARY_DETAILS SET SL_NO = " + (lngSNo + 1) + @" WHERE SALARY_DETAILS_ID = " + drwSalary[0] + @"";
                         dmlService.J_ExecSql(strSQL);
                     }
 
@@ -537,7 +537,7 @@ namespace PRINONEX.FormSys
                            FROM   COR_TRN_SALARY_DETAILS,
                                   COR_HDR_BATCH
                            WHERE  COR_TRN_SALARY_DETAILS.BATCH_HEADER_ID = COR_HDR_BATCH.BATCH_HEADER_ID
-                           AND    COR_HDR_BATCH.ASST_ID = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                           AND    COR_HDR_BATCH.ASST_ID = " + Convert.ToInt32(drwAssessment[0]) + @"
                            GROUP BY COR_TRN_SALARY_DETAILS.BATCH_HEADER_ID, SL_NO
                            HAVING COUNT(SL_NO) > 1";
                 if (cmnService.J_ReturnInt32Value(Convert.ToString(dmlService.J_ExecSqlReturnScalar(strSQL))) > 0)
@@ -548,23 +548,23 @@ namespace PRINONEX.FormSys
                                FROM   COR_TRN_SALARY_DETAILS,
                                       COR_HDR_BATCH
                                WHERE  COR_TRN_SALARY_DETAILS.BATCH_HEADER_ID = COR_HDR_BATCH.BATCH_HEADER_ID
-                               AND    COR_HDR_BATCH.ASST_ID = " + Convert.ToInt32(drwDataRow1[0]) + @"
+                               AND    COR_HDR_BATCH.ASST_ID = " + Convert.ToInt32(drwAssessment[0]) + @"
                                GROUP BY COR_TRN_SALARY_DETAILS.BATCH_HEADER_ID, SL_NO
                                HAVING COUNT(SL_NO) > 1";
                     dataSetSalary = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                    foreach (DataRow drwDataRow11 in dataSetSalary.Tables[0].Rows)
+                    foreach (DataRow drwBatchHeader in dataSetSalary.Tables[0].Rows)
                     {
                         // Correction salary rows are renumbered in TRN_SALARY_DETAILS_ID order
                         // within each batch header, starting at 1.
-                        strSQL = "SELECT TRN_SALARY_DETAILS_ID FROM COR_TRN_SALARY_DETAILS WHERE BATCH_HEADER_ID = " + drwDataRow11[0] + @" ORDER BY TRN_SALARY_DETAILS_ID";
+                        strSQL = "SELECT TRN_SALARY_DETAILS_ID FROM COR_TRN_SALARY_DETAILS WHERE BATCH_HEADER_ID = " + drwBatchHeader[0] + @" ORDER BY TRN_SALARY_DETAILS_ID";
                         dataSetSalary = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
                         long lngSNo = 1;
 
-                        foreach (DataRow drwDataRow111 in dataSetSalary.Tables[0].Rows)
+                        foreach (DataRow drwSalary in dataSetSalary.Tables[0].Rows)
                         {
-                            strSQL = @"UPDATE COR_TRN_SALARY_DETAILS SET SL_NO = " + lngSNo + @" WHERE TRN_SALARY_DETAILS_ID = " + drwDataRow111[0] + @"";
+                            strSQL = @"UPDATE COR_TRN_SALARY_DETAILS SET SL_NO = " + lngSNo + @" WHERE TRN_SALARY_DETAILS_ID = " + drwSalary[0] + @"";
                             if (!dmlService.J_ExecSql(strSQL)) { }
                             lngSNo = lngSNo + 1;
                         }
@@ -582,14 +582,14 @@ namespace PRINONEX.FormSys
                 intExit = 1;
 
 
-                // The step added is int32Prc, the assessment count, not the first value of 100 /
+                // The step added is int32AssessmentCount, the assessment count, not the first value of 100 /
                 // count. For example, 4 years report 29, 33, 37 and 41. ProgressChanged clamps
                 // anything at or above 100.
-                int32Rtn = int32Rtn + int32Prc;
+                int32Progress = int32Progress + int32AssessmentCount;
 
                 // ReportProgress marshals the value to the UI thread. The worker does not wait for
                 // the bar to repaint.
-                bgwWorkerBuildIndex.ReportProgress(int32Rtn);
+                bgwWorkerBuildIndex.ReportProgress(int32Progress);
             }
 
             // This is the first step after the per-year loop, so it runs once per rebuild. Rows
@@ -625,12 +625,12 @@ namespace PRINONEX.FormSys
                                HAVING COUNT(SECTION_NAME) > 1";
                 dataSetFormSec = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                foreach (DataRow drwDataRow1 in dataSetFormSec.Tables[0].Rows)
+                foreach (DataRow drwSection in dataSetFormSec.Tables[0].Rows)
                 {
                     // The delete removes every row with that SECTION_ID, not just the extra
                     // copies. The insert below must follow, or the section disappears. If the
                     // delete fails, the insert still runs and adds yet another copy.
-                    strSQL = @"DELETE FROM MST_SECTION WHERE SECTION_ID = " + drwDataRow1[0] + @"";
+                    strSQL = @"DELETE FROM MST_SECTION WHERE SECTION_ID = " + drwSection[0] + @"";
                     if (!dmlService.J_ExecSql(strSQL)) { }
 
                     // Exactly one row is written back per duplicate group. SECTION_TYPE is not
@@ -648,15 +648,15 @@ namespace PRINONEX.FormSys
                                   ASST_ID,
                                   CERTIFICATE_ALLOWED
                                ) VALUES(" +
-                                  drwDataRow1[0] + @",
-                                  '" + Convert.ToString(drwDataRow1[1]).Replace("'", "''") + @"',
+                                  drwSection[0] + @",
+                                  '" + Convert.ToString(drwSection[1]).Replace("'", "''") + @"',
                                   '',
-                                  '" + Convert.ToString(drwDataRow1[2]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwDataRow1[3]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwDataRow1[4]).Replace("'", "''") + @"', " +
-                                  drwDataRow1[6] + @", " +
-                                  drwDataRow1[5] + @", " +
-                                  drwDataRow1[7] + @"
+                                  '" + Convert.ToString(drwSection[2]).Replace("'", "''") + @"',
+                                  '" + Convert.ToString(drwSection[3]).Replace("'", "''") + @"',
+                                  '" + Convert.ToString(drwSection[4]).Replace("'", "''") + @"', " +
+                                  drwSection[6] + @", " +
+                                  drwSection[5] + @", " +
+                                  drwSection[7] + @"
                                ) ";
                     dmlService.J_ExecSql(strSQL);
                 }
@@ -698,12 +698,12 @@ namespace PRINONEX.FormSys
                                HAVING COUNT(REASON_ID) > 1";
                 dataSetReason = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                foreach (DataRow drwDataRow1 in dataSetReason.Tables[0].Rows)
+                foreach (DataRow drwReason in dataSetReason.Tables[0].Rows)
                 {
                     // As with sections, every row of the REASON_ID is deleted and one copy is
                     // inserted back. CERTIFICATE_NOT_ALLOWED is written unquoted, so it must hold
                     // a numeric value.
-                    strSQL = @"DELETE FROM MST_REASON WHERE REASON_ID = " + drwDataRow1[0] + @"";
+                    strSQL = @"DELETE FROM MST_REASON WHERE REASON_ID = " + drwReason[0] + @"";
                     if (!dmlService.J_ExecSql(strSQL)) { }
 
                     strSQL = @"INSERT INTO MST_REASON (
@@ -714,12 +714,12 @@ namespace PRINONEX.FormSys
                                   CERTIFICATE_REQD,
                                   CERTIFICATE_NOT_ALLOWED
                                ) VALUES(" +
-                                  drwDataRow1[0] + @",
-                                  '" + Convert.ToString(drwDataRow1[1]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwDataRow1[2]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwDataRow1[3]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwDataRow1[4]).Replace("'", "''") + @"', " + 
-                                  drwDataRow1[5] + @") ";
+                                  drwReason[0] + @",
+                                  '" + Convert.ToString(drwReason[1]).Replace("'", "''") + @"',
+                                  '" + Convert.ToString(drwReason[2]).Replace("'", "''") + @"',
+                                  '" + Convert.ToString(drwReason[3]).Replace("'", "''") + @"',
+                                  '" + Convert.ToString(drwReason[4]).Replace("'", "''") + @"', " + 
+                                  drwReason[5] + @") ";
                     dmlService.J_ExecSql(strSQL);
                 }
 
@@ -749,20 +749,20 @@ namespace PRINONEX.FormSys
                                HAVING COUNT(MINOR_HEAD_CODE) > 1";
                 dataSetMinorHead = dmlService.J_ExecSqlReturnDataSet(strSQL);
 
-                foreach (DataRow drwDataRow1 in dataSetMinorHead.Tables[0].Rows)
+                foreach (DataRow drwMinorHead in dataSetMinorHead.Tables[0].Rows)
                 {
                     // The delete is by ID, so all copies go first and one is written back per
                     // group.
-                    strSQL = @"DELETE FROM MST_MINOR_HEAD WHERE MINOR_HEAD_ID = " + drwDataRow1[0] + @"";
+                    strSQL = @"DELETE FROM MST_MINOR_HEAD WHERE MINOR_HEAD_ID = " + drwMinorHead[0] + @"";
                     if (!dmlService.J_ExecSql(strSQL)) { }
 
                     strSQL = @"INSERT INTO MST_MINOR_HEAD (
                                   MINOR_HEAD_ID, 
                                   MINOR_HEAD_CODE, 
                                   MINOR_HEAD_DESC) VALUES(" +
-                                  drwDataRow1[0] + @",
-                                  '" + Convert.ToString(drwDataRow1[1]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwDataRow1[2]).Replace("'", "''") + @"') ";
+                                  drwMinorHead[0] + @",
+                                  '" + Convert.ToString(drwMinorHead[1]).Replace("'", "''") + @"',
+                                  '" + Convert.ToString(drwMinorHead[2]).Replace("'", "''") + @"') ";
                     dmlService.J_ExecSql(strSQL);
                 }
 
