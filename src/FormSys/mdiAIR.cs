@@ -1157,16 +1157,16 @@ namespace PRINONEX.FormSys
         /// </summary>
         private void tmrConn_Tick(System.Object sender, System.EventArgs e)
         {
-            string strDatabaseExists = "";
+            string strDatabaseFolder = "";
             
 
             //Check Database Connection
             if (J_Var.J_pDatabaseType == J_DatabaseType.SqlServer)
             {
-                // GetDatabasePathExists fills strDatabaseExists before either branch uses it. The
+                // GetDatabasePathExists fills strDatabaseFolder before either branch uses it. The
                 // SQL Server branch shows it in the text, and the Access branch combines it with
                 // the database file name.
-                PrinoNex.GetDatabasePathExists(out strDatabaseExists);
+                PrinoNex.GetDatabasePathExists(out strDatabaseFolder);
                 if (dmlService.J_ValidateConnection())
                 {
                     // The icon files are optional. When one is missing the old image stays, but
@@ -1176,7 +1176,7 @@ namespace PRINONEX.FormSys
 
                     sbBranchName.Tag = strDatabaseConnectedImage;
 
-                    sbText.Text = "Database(SS) Connected at : " + strDatabaseExists;
+                    sbText.Text = "Database(SS) Connected at : " + strDatabaseFolder;
                     sbText.ForeColor = System.Drawing.Color.Gainsboro;
                 }
                 else
@@ -1192,11 +1192,11 @@ namespace PRINONEX.FormSys
             }
             else
             {
-                PrinoNex.GetDatabasePathExists(out strDatabaseExists);
+                PrinoNex.GetDatabasePathExists(out strDatabaseFolder);
 
                 // For MS Access, "connected" means only that the database file exists at the
                 // reported path.
-                if (File.Exists(System.IO.Path.Combine(strDatabaseExists, J_Var.J_pMsAccessDatabaseName)))
+                if (File.Exists(System.IO.Path.Combine(strDatabaseFolder, J_Var.J_pMsAccessDatabaseName)))
                 {
                     if (File.Exists(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage)))
                         SetBranchImage(System.IO.Path.Combine(Application.StartupPath, strDatabaseConnectedImage));
@@ -1207,7 +1207,7 @@ namespace PRINONEX.FormSys
                     // change just the icon.
                     if (PRINONEX.Classes.PRINONEX.T_ClientServerMachine == 2)
                     {
-                    sbText.Text = "Database Connected at " + strDatabaseExists;
+                    sbText.Text = "Database Connected at " + strDatabaseFolder;
                     sbText.ForeColor = System.Drawing.Color.Gainsboro;
                     }
                     // Being reachable re-arms the disconnect flag. The first failed tick after
@@ -1331,13 +1331,13 @@ namespace PRINONEX.FormSys
         /// Matches children by Name, not by type, so the argument must equal the form's Name
         /// property.
         /// </summary>
-        private bool SameMenuClicked(string Form)
+        private bool SameMenuClicked(string FormName)
         {
             Form frmDummy = new Form();
 
             foreach (Form childForm in this.MdiChildren)
             {
-                if (childForm.Name == Form)
+                if (childForm.Name == FormName)
                 {
                     return true;
                 }
@@ -1350,13 +1350,13 @@ namespace PRINONEX.FormSys
         /// Walks every top-level menu and applies visibility to their submenus. The returned list
         /// holds each menu item visited, top-level ones included.
         /// </summary>
-        static public List<ToolStripMenuItem> EnableMenuItems(MenuStrip menuStrip, bool enableDesable)
+        static public List<ToolStripMenuItem> EnableMenuItems(MenuStrip menuStrip, bool blnVisible)
         {
             var menus = new List<ToolStripMenuItem>();
 
             foreach (ToolStripMenuItem item in menuStrip.Items)
             {
-                GetAllMenuItems(item, menus, enableDesable);
+                GetAllMenuItems(item, menus, blnVisible);
             }
             return menus;
         }
@@ -1397,7 +1397,7 @@ namespace PRINONEX.FormSys
         /// The item passed in is always added to the list, but its own visibility is never changed
         /// here. Only the child menu items below it are shown or hidden.
         /// </summary>
-        static public void GetAllMenuItems(ToolStripMenuItem item, List<ToolStripMenuItem> items, bool enableDesable)
+        static public void GetAllMenuItems(ToolStripMenuItem item, List<ToolStripMenuItem> items, bool blnVisible)
         {
             items.Add(item);
             foreach (ToolStripItem tsi in item.DropDownItems)
@@ -1413,14 +1413,14 @@ namespace PRINONEX.FormSys
                         // not its displayed text.
                         if (tsi.Name.Equals(dr["CHILD_MENU_NAME"].ToString()))
                         {
-                            tsi.Visible = enableDesable;
+                            tsi.Visible = blnVisible;
                             break;
                         }
                     }
 
                     // Recursion happens for every child menu item, matched or not, so deeper
                     // levels are always processed.
-                    GetAllMenuItems((ToolStripMenuItem)tsi, items, enableDesable);
+                    GetAllMenuItems((ToolStripMenuItem)tsi, items, blnVisible);
                 }
 
         }
