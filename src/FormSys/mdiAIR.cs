@@ -1375,21 +1375,21 @@ namespace PRINONEX.FormSys
                     {
                         if ((tsi as ToolStripMenuItem).HasDropDownItems)
                         {
-                            foreach (ToolStripItem subItem in GetMenuItems(tsi as ToolStripMenuItem))
+                            foreach (ToolStripItem subItem in GetMenuItems(tsi))
                                 yield return subItem;
                         }
 
-                        yield return tsi as ToolStripMenuItem;
+                        yield return tsi;
                     }
                     else if (tsi is ToolStripSeparator)
                     {
-                        yield return tsi as ToolStripSeparator;
+                        yield return tsi;
                     }
                 }
             }
             else if (item is ToolStripSeparator)
             {
-                yield return item as ToolStripSeparator;
+                yield return item;
             }
         }
 
