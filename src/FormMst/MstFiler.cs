@@ -292,7 +292,7 @@ namespace PRINONEX.FormMst
 
         internal static object T_ComboBoxValue(ComboBox cmbComboBox)
         {
-            return cmbComboBox.SelectedIndex < 0 ? (object)DBNull.Value : ((DataRowView)cmbComboBox.SelectedItem)[0];
+            return cmbComboBox.SelectedIndex < 0 ? DBNull.Value : ((DataRowView)cmbComboBox.SelectedItem)[0];
         }
 
         internal static void T_SelectComboBoxValue(ComboBox cmbComboBox, object Value)
