@@ -376,7 +376,7 @@ namespace PRINONEX.FormSys
             {
                 tmrWait.Enabled = false;
 
-                if (stbMessage.Items[0].Text != "")
+                if (stbMessage.Items[(int)J_PanelIndex.e00_DisplayText].Text != "")
                 {
                     tmrWait.Interval = 10000;
                     cmnService.J_PanelMessage(J_PanelIndex.e00_DisplayText, "");
