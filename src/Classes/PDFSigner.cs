@@ -15,7 +15,7 @@ namespace PRINONEX.Classes
     /// </summary>
     public class Cert
     {
-        public ICipherParameters Akp { get; private set; }
+        public ICipherParameters PrivateKey { get; private set; }
         public X509Certificate[] Chain { get; private set; }
 
         public Cert(string CertificatePath, string Password)
@@ -27,7 +27,7 @@ namespace PRINONEX.Classes
             foreach (string strAlias in store.Aliases)
             {
                 if (!store.IsKeyEntry(strAlias)) continue;
-                Akp = store.GetKey(strAlias).Key;
+                PrivateKey = store.GetKey(strAlias).Key;
                 X509CertificateEntry[] chain = store.GetCertificateChain(strAlias);
                 Chain = new X509Certificate[chain.Length];
                 for (int intI = 0; intI < chain.Length; intI++) Chain[intI] = chain[intI].Certificate;
@@ -74,7 +74,7 @@ namespace PRINONEX.Classes
                 if (metaData != null && metaData.Info != null) stamper.MoreInfo = metaData.Info;
 
                 PdfSignatureAppearance appearance = stamper.SignatureAppearance;
-                appearance.SetCrypto(cert.Akp, cert.Chain, null, PdfSignatureAppearance.WincerSigned);
+                appearance.SetCrypto(cert.PrivateKey, cert.Chain, null, PdfSignatureAppearance.WincerSigned);
                 appearance.Reason = Reason;
                 appearance.Contact = Contact;
                 appearance.Location = Location;
