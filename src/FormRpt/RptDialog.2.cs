@@ -14,10 +14,10 @@ namespace PRINONEX.FormRpt
         /// Report indexes that change how grid ticks behave. A tick in these reports clears every
         /// other tick and is not copied to the temp table.
         /// </summary>
-        private const int SingleRowReportIndex1 = 20130;
-        private const int SingleRowReportIndex2 = 20140;
-        private const int QuarterReturnReportIndex = 20190;
-        private const int SingleRowReportIndex3 = 20199;
+        private const int CorrectionStatementIndex = (int)J_Reports.CorrectionStatement;
+        private const int CorrectionLogIndex = (int)J_Reports.CorrectionLog;
+        private const int CorrectionStatementQuarterlyIndex = (int)J_Reports.CorrectionStatementQuarterly;
+        private const int ReturnReportCorrectionIndex = (int)J_Reports.ReturnReportCorrection;
 
         #region "Events"
 
@@ -28,10 +28,10 @@ namespace PRINONEX.FormRpt
             //this event is used for DataGridView CheckBox Cell to select the only one row
             try
             {
-                // The negated test is true when the index equals SingleRowReportIndex1,
-                // SingleRowReportIndex2 or SingleRowReportIndex3. Those reports allow one ticked
-                // row at a time.
-                if (!(J_Var.J_pReportEnumIndex != SingleRowReportIndex1 && J_Var.J_pReportEnumIndex != SingleRowReportIndex2) || J_Var.J_pReportEnumIndex == SingleRowReportIndex3)
+                // The negated test is true when the index equals CorrectionStatementIndex,
+                // CorrectionLogIndex or ReturnReportCorrectionIndex. Those reports allow one
+                // ticked row at a time.
+                if (!(J_Var.J_pReportEnumIndex != CorrectionStatementIndex && J_Var.J_pReportEnumIndex != CorrectionLogIndex) || J_Var.J_pReportEnumIndex == ReturnReportCorrectionIndex)
                 {
                     if (e.RowIndex != -1)
                     {
@@ -61,7 +61,7 @@ namespace PRINONEX.FormRpt
                         }
                     }
                 }
-                else if (J_Var.J_pReportEnumIndex == QuarterReturnReportIndex)
+                else if (J_Var.J_pReportEnumIndex == CorrectionStatementQuarterlyIndex)
                 {
                     if (e.RowIndex != -1)
                     {
@@ -160,8 +160,8 @@ namespace PRINONEX.FormRpt
         private void grdvDescription_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // The single-row report indexes return before the temp-table sync below. Their
-            // selection lives only in the grid ticks, and for QuarterReturnReportIndex also in
-            // Quarter, FinancialYear and FormNo.
+            // selection lives only in the grid ticks, and for
+            // CorrectionStatementQuarterlyIndex also in Quarter, FinancialYear and FormNo.
             switch (J_Var.J_pReportEnumIndex)
             {
                 case (int)J_Reports.DeducteeWiseQueryReport:
@@ -225,13 +225,13 @@ namespace PRINONEX.FormRpt
                         }
                     }
                     break;
-                case SingleRowReportIndex1:
+                case CorrectionStatementIndex:
                     return;
-                case SingleRowReportIndex2:
+                case CorrectionLogIndex:
                     return;
-                case QuarterReturnReportIndex:
+                case CorrectionStatementQuarterlyIndex:
                     return;
-                case SingleRowReportIndex3:
+                case ReturnReportCorrectionIndex:
                     return;
                 case (int)J_Reports.DeducteeEntriesWithoutChallan:
                     {

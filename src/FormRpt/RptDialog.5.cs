@@ -17,7 +17,7 @@ namespace PRINONEX.FormRpt
 			{
 			switch (J_Var.J_pReportEnumIndex)
 				{
-				    case (RptIndex.ErrorMsg):
+				    case (int)J_Reports.DeducteeWiseQueryReport:
 					    {                       
 						    if (cmnService.J_GenerateDataGridViewSelectedId(grdvNewDescription) == "")
 						    {
@@ -74,15 +74,15 @@ namespace PRINONEX.FormRpt
 					    }
 					// These report kinds return before the temp-table sync, so ticks in their
 					// grids never touch the temp table.
-					case (RptIndex.ErrorMsg3):
+					case CorrectionStatementIndex:
 					    return;
-					case (RptIndex.ErrorMsg4):
+					case CorrectionLogIndex:
 					    return;
-					case (RptIndex.ErrorMsg6):
+					case CorrectionStatementQuarterlyIndex:
 					    return;
-					case (RptIndex.ErrorMsg7):
+					case ReturnReportCorrectionIndex:
 					    return;
-				    case (RptIndex.ErrorMsg8):
+				    case (int)J_Reports.DeducteeEntriesWithoutChallan:
 					    {
 						    // All four combos must hold a real choice (index above 0); otherwise
 						    // the section list is hidden.
