@@ -648,7 +648,7 @@ namespace PRINONEX.FormRpt
                     {
                         // chkBox2 visibility is set whether or not the grid loads. It depends on
                         // whether cmbCombo1's item data is below 14.
-                        if (Convert.ToInt32(Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) < 14)
+                        if (Convert.ToInt32(Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) < T_FinancialYearID.F2018_19ID)
                             chkBox2.Visible = true;
                         else
                             chkBox2.Visible = false;
@@ -657,7 +657,7 @@ namespace PRINONEX.FormRpt
                     {
                         rbnExport_CheckedChanged(sender, e);
 
-                        if (Convert.ToInt32(Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) < 14)
+                        if (Convert.ToInt32(Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) < T_FinancialYearID.F2018_19ID)
                             chkBox2.Visible = true;
                         else
                             chkBox2.Visible = false;

@@ -465,7 +465,7 @@ namespace PRINONEX.FormRpt
 						// The grid and its search controls are shown and filled only when
 						// cmbCombo2's item data is below 9. Otherwise the whole panel is hidden
 						// and the method still returns true without filling anything.
-						if(Convert.ToInt32(GetItemData( cmbCombo2,cmbCombo2.SelectedIndex)) < 9)
+						if(Convert.ToInt32(GetItemData( cmbCombo2,cmbCombo2.SelectedIndex)) < T_FinancialYearID.F2013_14ID)
 						{
                             this.plnDetails.Visible = true;
                             this.lblGridViewTitle.Visible = true;
@@ -541,7 +541,7 @@ namespace PRINONEX.FormRpt
 						string[,] strParameter = {{"Section ID","0","", "R","","F",""},{"Section No","90","S", "","","T", ""},{"Section Description","200","S","","","T", "fill"} };
                         strSQL = "SELECT DISTINCT MST_SECTION.SECTION_ID AS SECTION_ID,            MST_SECTION.SECTION_NO          AS SECTION_NO,            MST_SECTION.SECTION_DESCRIPTION AS SECTION_DESCRIPTION      FROM   MST_SECTION,            TRN_CHALLAN,            TRN_BASIC_INFO      WHERE  MST_SECTION.SECTION_ID       = TRN_CHALLAN.SECTION_ID      AND    TRN_BASIC_INFO.BASIC_INFO_ID = TRN_CHALLAN.BASIC_INFO_ID      AND    TRN_BASIC_INFO.COMPANY_ID    = " + Convert.ToInt32(GetItemData(this.cmbCombo1,this.cmbCombo1.SelectedIndex)) + "      AND    TRN_BASIC_INFO.ASST_ID       = " + Convert.ToInt32(GetItemData(this.cmbCombo2, this.cmbCombo2.SelectedIndex)) + "      AND    TRN_BASIC_INFO.QTR          IN (" + strQTR + ")      AND    TRN_BASIC_INFO.FORM_NO      IN (" +frmno + ")     ORDER BY MST_SECTION.SECTION_NO";
 						
-						if(Convert.ToInt32(GetItemData(this.cmbCombo2,this.cmbCombo2.SelectedIndex)) < 9)
+						if(Convert.ToInt32(GetItemData(this.cmbCombo2,this.cmbCombo2.SelectedIndex)) < T_FinancialYearID.F2013_14ID)
 						{
                             this.plnDetails.Visible = true;
                             this.lblGridViewTitle.Visible = true;

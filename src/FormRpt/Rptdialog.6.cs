@@ -283,7 +283,7 @@ namespace PRINONEX.FormRpt
                         {
                             // Section numbers are required only when the selected year's item data
                             // is below 9. For other years, the section grid may stay empty.
-                            if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) < 9)
+                            if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) < T_FinancialYearID.F2013_14ID)
                             {
                                 if (cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) == "")
                                 {
@@ -339,7 +339,7 @@ namespace PRINONEX.FormRpt
                         }
                         if (cmbCombo2.SelectedIndex > 0)
                         {
-                            if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) < 9)
+                            if (Convert.ToInt32(Support.GetItemData(cmbCombo2, cmbCombo2.SelectedIndex)) < T_FinancialYearID.F2013_14ID)
                             {
                                 if (cmnService.J_GenerateDataGridViewSelectedId(grdvDescription) == "")
                                 {
