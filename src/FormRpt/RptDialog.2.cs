@@ -91,15 +91,15 @@ namespace PRINONEX.FormRpt
                         // Column positions matter more than the names here. Cell 4 holds the
                         // quarter, cell 2 the financial year and cell 3 the form number, as the
                         // assignments to Quarter, FinancialYear and FormNo below show.
-                        DataGridViewCell grdvcFinYear = grdvDescription.Rows[e.RowIndex].Cells[4];
-                        DataGridViewCell grdvcFinYear2 = grdvDescription.Rows[e.RowIndex].Cells[2];
+                        DataGridViewCell grdvcQuarter = grdvDescription.Rows[e.RowIndex].Cells[4];
+                        DataGridViewCell grdvcFinYear = grdvDescription.Rows[e.RowIndex].Cells[2];
                         DataGridViewCell grdvcFormNo = grdvDescription.Rows[e.RowIndex].Cells[3];
                         if (Convert.ToString(grdvcFormNo.Value) == "24Q")
                             rbnSort3.Text = "Employee";
                         else
                             rbnSort3.Text = "Deductee";
 
-                        if (Convert.ToString(grdvcFinYear.Value) == "Q4" && Convert.ToString(grdvcFormNo.Value) == "24Q") //means Q4 and 24Q
+                        if (Convert.ToString(grdvcQuarter.Value) == "Q4" && Convert.ToString(grdvcFormNo.Value) == "24Q") //means Q4 and 24Q
                         {
                             rbnSort4.Visible = true;
                             rbnSort4.Text = "Salary Details";
@@ -117,8 +117,8 @@ namespace PRINONEX.FormRpt
                         }
                         // These keep the quarter, year and form of the last clicked row for this
                         // report.
-                        Quarter = Convert.ToString(grdvcFinYear.Value);
-                        FinancialYear = Convert.ToString(grdvcFinYear2.Value);
+                        Quarter = Convert.ToString(grdvcQuarter.Value);
+                        FinancialYear = Convert.ToString(grdvcFinYear.Value);
                         FormNo = Convert.ToString(grdvcFormNo.Value);
                     }
                 }
@@ -323,11 +323,11 @@ namespace PRINONEX.FormRpt
                         }
                     }
                 }
-                intCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
-                if (intCount > 0)
+                lngSelectedCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
+                if (lngSelectedCount > 0)
                 {
                     lblSelected.Visible = true;
-                    lblSelected.Text = intCount + " record(s) selected";
+                    lblSelected.Text = lngSelectedCount + " record(s) selected";
                 }
                 else
                     lblSelected.Visible = false;
@@ -432,12 +432,12 @@ namespace PRINONEX.FormRpt
                                 }
                             }
                         }
-                        intCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
+                        lngSelectedCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
 
-                        if (intCount > 0)
+                        if (lngSelectedCount > 0)
                         {
                             lblSelected.Visible = true;
-                            lblSelected.Text = intCount + " record(s) selected";
+                            lblSelected.Text = lngSelectedCount + " record(s) selected";
                         }
                         else
                             lblSelected.Visible = false;
@@ -453,7 +453,7 @@ namespace PRINONEX.FormRpt
 
                         dmlService.J_ExecSql("DELETE FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED);
                         lblSelected.Visible = false;
-                        intCount = 0;
+                        lngSelectedCount = 0;
                     }
                     else
                     {
@@ -468,11 +468,11 @@ namespace PRINONEX.FormRpt
                             }
                         }
 
-                        intCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
-                        if (intCount > 0)
+                        lngSelectedCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
+                        if (lngSelectedCount > 0)
                         {
                             lblSelected.Visible = true;
-                            lblSelected.Text = intCount + " record(s) selected";
+                            lblSelected.Text = lngSelectedCount + " record(s) selected";
                         }
                         else
                             lblSelected.Visible = false;

@@ -178,11 +178,11 @@ namespace PRINONEX.FormRpt
 
                     // Counts the whole temp table rather than the visible rows, so items hidden by
                     // the current search still appear in the total.
-                    intCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
-                    if (intCount > 0)
+                    lngSelectedCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
+                    if (lngSelectedCount > 0)
                     {
                         lblCertificateShowSelected.Visible = true;
-                        lblCertificateShowSelected.Text = intCount + " record(s) selected";                        
+                        lblCertificateShowSelected.Text = lngSelectedCount + " record(s) selected";                        
                     }
                     else
                         lblCertificateShowSelected.Visible = false;
@@ -275,11 +275,11 @@ namespace PRINONEX.FormRpt
 						            }
 						        }
 						
-						        intCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
-						        if (intCount > 0)
+						        lngSelectedCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
+						        if (lngSelectedCount > 0)
 						        {
 						            lblCertificateShowSelected.Visible = true;
-						            lblCertificateShowSelected.Text = intCount + " record(s) selected";
+						            lblCertificateShowSelected.Text = lngSelectedCount + " record(s) selected";
 						        }
 						        else
 						            lblCertificateShowSelected.Visible = false;
@@ -295,7 +295,7 @@ namespace PRINONEX.FormRpt
 						        dmlService.J_ExecSql("DELETE FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED);
 						        lblSelected.Visible = false;
 						        lblCertificateShowSelected.Visible = false;
-						        intCount = 0;
+						        lngSelectedCount = 0;
 						    }
 						    else
 						    {
@@ -311,13 +311,13 @@ namespace PRINONEX.FormRpt
                                     }
                                 }
 						
-						        intCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
-						        if (intCount > 0)
+						        lngSelectedCount = dmlService.J_ReturnNoOfRows("SELECT COUNT(*) FROM " + PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED, J_QueryType.DirectQuery);
+						        if (lngSelectedCount > 0)
 						        {
 						            lblSelected.Visible = true;
-						            lblSelected.Text = intCount + " record(s) selected";
+						            lblSelected.Text = lngSelectedCount + " record(s) selected";
 						            lblCertificateShowSelected.Visible = true;
-						            lblCertificateShowSelected.Text = intCount + " record(s) selected";
+						            lblCertificateShowSelected.Text = lngSelectedCount + " record(s) selected";
 						        }
 						        else
 						        {

@@ -47,7 +47,7 @@ namespace PRINONEX.FormRpt
 
         bool blnCheck = false;
         bool blnExitGrid = true;
-        long intCount = 0;
+        long lngSelectedCount = 0;
 
         bool blnDeleteTempGridRecord = false;
         int intRecordCount = 0;
