@@ -725,10 +725,10 @@ namespace PRINONEX.FormRpt
                         // text between the first '[' and ']' of the company entry, joined to
                         // cmbCombo1's text. For example, "Sample [S01]" with "FY" gives
                         // Documents\S01_FY\Form16-PartB. The company text must contain a '[' or
-                        // indexing arrString[1] throws.
+                        // indexing arrCompanyParts[1] throws.
                         string myDocPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] arrString = cmbCombo2.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(myDocPath, Path.Combine((arrString[1] + "_" + cmbCombo1.Text), "Form16-PartB"));
+                        string[] arrCompanyParts = cmbCombo2.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(myDocPath, Path.Combine((arrCompanyParts[1] + "_" + cmbCombo1.Text), "Form16-PartB"));
 
                         this.grpExportToPDF.Text = "Digital Signature Details";
                         this.grpExportToPDF.Visible = true;
@@ -762,8 +762,8 @@ namespace PRINONEX.FormRpt
                         // bracketed part, and the path is Documents\<bracketed text>_<cmbCombo1
                         // text>\Form16-PartB.
                         string myDocPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] arrString = cmbCombo2.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(myDocPath, Path.Combine((arrString[1] + "_" + cmbCombo1.Text), "Form16-PartB"));
+                        string[] arrCompanyParts = cmbCombo2.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(myDocPath, Path.Combine((arrCompanyParts[1] + "_" + cmbCombo1.Text), "Form16-PartB"));
                         
                         this.grpExportToPDF.Text = "Digital Signature Details";
                         this.grpExportToPDF.Visible = true;

@@ -339,19 +339,19 @@ namespace PRINONEX.FormRpt
         private void btnCertificatePath_Click(object sender, EventArgs e)
         {
 
-            string strValidation = "";
+            string strCertificateFolderPath = "";
             switch (J_Var.J_pReportEnumIndex)
             {
 
                 case (int)J_Report.AirService.ProcessPartBCertificateFiling:
-                    // strValidation holds the chosen folder here and not a message. An empty
-                    // result keeps the previous path.
-                    strValidation = cmnService.J_OpenFolderDialog("Please choose the Traces Certificate path.");
-                    if (strValidation == "")
+                    // strCertificateFolderPath holds the chosen folder. An empty result keeps the
+                    // previous path.
+                    strCertificateFolderPath = cmnService.J_OpenFolderDialog("Please choose the Traces Certificate path.");
+                    if (strCertificateFolderPath == "")
                     {
                     }
                     else
-                        txtCertificatePath.Text = strValidation.Trim();
+                        txtCertificatePath.Text = strCertificateFolderPath.Trim();
                     break;
             }
         }
@@ -411,8 +411,8 @@ namespace PRINONEX.FormRpt
                         // Split on '[' and ']' puts the bracketed text at index 1. Text without a
                         // '[' yields one element, and [1] throws; there is no catch in this
                         // handler.
-                        string[] strCombo1Value = cmbCombo2.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form16"));
+                        string[] arrCompanyParts = cmbCombo2.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form16"));
                         grpExportToPDF.Text = "Digital Signature Details";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
@@ -435,8 +435,8 @@ namespace PRINONEX.FormRpt
                         /* For Digital Signature Option Buttons - Ends Here */
 
                         string strFolderRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] strCombo1Value = cmbCombo2.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form16"));
+                        string[] arrCompanyParts = cmbCombo2.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form16"));
                         grpExportToPDF.Text = "Export to PDF";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
@@ -481,9 +481,9 @@ namespace PRINONEX.FormRpt
                         rbnSort2.Location = new Point(150, 14);
                         /* For Digital Signature Option Buttons - Ends Here */
                         string strFolderRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] strCombo1Value = cmbCombo2.Text.Split('[', ']');
+                        string[] arrCompanyParts = cmbCombo2.Text.Split('[', ']');
                         // Same default folder rule as Form 16, with the subfolder Form16-PartB.
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form16-PartB"));
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form16-PartB"));
                         grpExportToPDF.Text = "Digital Signature Details";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
@@ -512,8 +512,8 @@ namespace PRINONEX.FormRpt
                         /* For Digital Signature Option Buttons - Ends Here */
 
                         string strFolderRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] strCombo1Value = cmbCombo2.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form16-PartB"));
+                        string[] arrCompanyParts = cmbCombo2.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form16-PartB"));
                         grpExportToPDF.Text = "Export to PDF";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
@@ -553,10 +553,10 @@ namespace PRINONEX.FormRpt
                         /* For Digital Signature Option Buttons - Ends Here */
 
                         string strFolderRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] strCombo1Value = cmbCombo3.Text.Split('[', ']');
+                        string[] arrCompanyParts = cmbCombo3.Text.Split('[', ']');
                         // Under ProcessForm24Q the subfolder is Form16A[26Q]. The folder button
                         // uses Form16A for the same report, so the two defaults differ.
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form16A[26Q]"));
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form16A[26Q]"));
                         grpExportToPDF.Text = "Export to PDF";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
@@ -587,8 +587,8 @@ namespace PRINONEX.FormRpt
                         /* For Digital Signature Option Buttons - Ends Here */
 
                         string strFolderRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] strCombo1Value = cmbCombo3.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form16A[27Q]"));
+                        string[] arrCompanyParts = cmbCombo3.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form16A[27Q]"));
                         grpExportToPDF.Text = "Export to PDF";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
@@ -619,8 +619,8 @@ namespace PRINONEX.FormRpt
                         /* For Digital Signature Option Buttons - Ends Here */
 
                         string strFolderRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                        string[] strCombo1Value = cmbCombo3.Text.Split('[', ']');
-                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(strCombo1Value[1] + "_" + cmbCombo1.Text, "Form27D[27EQ]"));
+                        string[] arrCompanyParts = cmbCombo3.Text.Split('[', ']');
+                        txtOutputFolderPath.Text = Path.Combine(strFolderRoot, Path.Combine(arrCompanyParts[1] + "_" + cmbCombo1.Text, "Form27D[27EQ]"));
                         grpExportToPDF.Text = "Export to PDF";
                         grpExportToPDF.Visible = true;
                         lblOutputFolderPath.Text = "Save to folder";
