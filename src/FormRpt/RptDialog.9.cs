@@ -253,7 +253,7 @@ namespace PRINONEX.FormRpt
                             // are past index 0.
                             if (cmbCombo3.SelectedIndex > 0 && cmbCombo4.SelectedIndex > 0)
                             {
-                                int intFromMonth = 0, intToMonth = 0;
+                                int intFromYear = 0, intToYear = 0;
                                 // The variable holds a year, not a month. Month item data of 3 or
                                 // below takes the later year of the cmbCombo2 text, built from its
                                 // first two and last two characters; anything above 3 takes its
@@ -261,26 +261,26 @@ namespace PRINONEX.FormRpt
                                 // and months 4 to 12 give 2023. If the text is not numeric there,
                                 // Convert.ToInt16 throws and the catch below returns false.
                                 if (!(Convert.ToInt32(GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)) > 3))
-                                    intFromMonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + 
+                                    intFromYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + 
                                                    cmnService.J_Right(cmbCombo2.Text, 2));
                                 else
-                                    intFromMonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
+                                    intFromYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
 
                                 if (!(Convert.ToInt32(GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)) > 3))
-                                    intToMonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + 
+                                    intToYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 2) + 
                                                  cmnService.J_Right(cmbCombo2.Text, 2));
                                 else
-                                    intToMonth = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
+                                    intToYear = Convert.ToInt16(cmnService.J_Left(cmbCombo2.Text, 4));
 
                                 // The end of the range depends on whether cmbCombo4's text is a
                                 // MONTH_DESC row in MST_MONTH. If it is not, the last day is taken
-                                // for month 4 of intToMonth, whatever cmbCombo4's item data holds.
+                                // for month 4 of intToYear, whatever cmbCombo4's item data holds.
                                 // If it is, that item data is used. The start date always comes
-                                // from cmbCombo3's item data and intFromMonth.
+                                // from cmbCombo3's item data and intFromYear.
                                 if (!(dmlService.J_IsRecordExist("MST_MONTH", "MONTH_DESC ='" + cmbCombo4.Text.Replace("'", "''") + "'")))
-                                    strPeriodFilter = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFromMonth))) + cmnService.J_DateOperator() + "  AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(4, intToMonth))) + cmnService.J_DateOperator() + " ";
+                                    strPeriodFilter = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFromYear))) + cmnService.J_DateOperator() + "  AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(4, intToYear))) + cmnService.J_DateOperator() + " ";
                                 else
-                                    strPeriodFilter = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFromMonth))) + cmnService.J_DateOperator() + "  AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intToMonth))) + cmnService.J_DateOperator() + " ";
+                                    strPeriodFilter = " AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE >= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetFirstDayOfMonth(Convert.ToInt32(GetItemData(cmbCombo3, cmbCombo3.SelectedIndex)), intFromYear))) + cmnService.J_DateOperator() + "  AND TRN_DEDUCTEE_DETAILS.PAYMENT_DATE <= " + cmnService.J_DateOperator() + dtService.J_ConvertMMddyyyy(Convert.ToString(PrinoNex.GetLastDayOfMonth(Convert.ToInt32(GetItemData(cmbCombo4, cmbCombo4.SelectedIndex)), intToYear))) + cmnService.J_DateOperator() + " ";
                             }
                         }
                         else if (rbnSort2.Checked)
@@ -441,9 +441,9 @@ namespace PRINONEX.FormRpt
 
                         // The checked item texts are quoted and comma-joined as they stand. "26Q"
                         // and "27Q" ticked give "'26Q','27Q',", trimmed just below.
-                        foreach (int intFormNoCount in clbListBox1.CheckedIndices)
+                        foreach (int intFormNoIndex in clbListBox1.CheckedIndices)
                         {
-                            strSelectedFormNo = strSelectedFormNo + "'" + clbListBox1.Items[intFormNoCount] + "',";
+                            strSelectedFormNo = strSelectedFormNo + "'" + clbListBox1.Items[intFormNoIndex] + "',";
                         }
 
                         if (cmnService.J_Right(strSelectedFormNo, 1) == ",")
@@ -451,9 +451,9 @@ namespace PRINONEX.FormRpt
 
                         string strSelectedQtr = "";
 
-                        foreach (int intQtrCount in clbListBox2.CheckedIndices)
+                        foreach (int intQtrIndex in clbListBox2.CheckedIndices)
                         {
-                            strSelectedQtr = strSelectedQtr + "'" + clbListBox2.Items[intQtrCount] + "',";
+                            strSelectedQtr = strSelectedQtr + "'" + clbListBox2.Items[intQtrIndex] + "',";
                         }
                         
                         if (cmnService.J_Right(strSelectedQtr, 1) == ",")

@@ -484,20 +484,20 @@ namespace PRINONEX.FormRpt
                         // deductee grid below is checked in every case.
                         if (grpCheckedListBox1.Visible == true)
                         {
-                            string varItemId = "";
+                            string strCheckedItems = "";
                             // Builds a quoted, comma-separated list of the checked items. For
                             // example, checking A and B gives "'A','B'" once the trailing comma is
                             // cut below. The list is only tested for emptiness, so this check
                             // fails exactly when nothing is checked.
-                            foreach (int varOption in clbListBox1.CheckedIndices)
+                            foreach (int intCheckedIndex in clbListBox1.CheckedIndices)
                             {
-                                varItemId = varItemId
-                                    + "'" + clbListBox1.Items[varOption] + "'" + ",";
+                                strCheckedItems = strCheckedItems
+                                    + "'" + clbListBox1.Items[intCheckedIndex] + "'" + ",";
                             }
-                            if (varItemId != "")
-                                if (cmnService.J_Right(varItemId, 1) == ",")
-                                    varItemId = cmnService.J_Mid(varItemId, 0, varItemId.Length - 1);
-                            if (varItemId == "")
+                            if (strCheckedItems != "")
+                                if (cmnService.J_Right(strCheckedItems, 1) == ",")
+                                    strCheckedItems = cmnService.J_Mid(strCheckedItems, 0, strCheckedItems.Length - 1);
+                            if (strCheckedItems == "")
                             {
                                 cmnService.J_UserMessage("Select at least one Section No.");
                                 grpCheckedListBox1.Focus();
@@ -539,7 +539,7 @@ namespace PRINONEX.FormRpt
                         // Counts the checked forms. The result equals CheckedIndices.Count, and
                         // zero means no form was ticked.
                         i = 0;
-                        foreach (int varOption in clbListBox1.CheckedIndices)
+                        foreach (int intCheckedIndex in clbListBox1.CheckedIndices)
                         {
                             i = i + 1;
                         }
@@ -591,17 +591,17 @@ namespace PRINONEX.FormRpt
                         // the check fails.
                         if (cmbCombo1.Text != "")
                         {
-                            string varCompanyName = "";
-                            varCompanyName = cmbCombo1.Text;
+                            string strCompanyName = "";
+                            strCompanyName = cmbCombo1.Text;
                             // When the text is longer than 12 characters, its last 12 characters
                             // are dropped before the name lookup, and the blank before the
                             // "[TAN]" with them, so "NAME [TAN]" is looked up as "NAME". Text of
                             // 12 characters or fewer is looked up whole.
-                            if (varCompanyName.Length > 12)
-                                varCompanyName = cmnService.J_Left(varCompanyName, varCompanyName.Length - 12).TrimEnd();
+                            if (strCompanyName.Length > 12)
+                                strCompanyName = cmnService.J_Left(strCompanyName, strCompanyName.Length - 12).TrimEnd();
                             // The name goes through J_ReplaceQuote before it is placed inside the
                             // quoted SQL literal.
-                            if (Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_ID FROM MST_TRANSACTING_PARTY WHERE COMPANY_NAME = '" + cmnService.J_ReplaceQuote(varCompanyName) + "'")) == "")
+                            if (Convert.ToString(dmlService.J_ExecSqlReturnScalar("SELECT COMPANY_ID FROM MST_TRANSACTING_PARTY WHERE COMPANY_NAME = '" + cmnService.J_ReplaceQuote(strCompanyName) + "'")) == "")
                             {
                                 cmnService.J_UserMessage("Company - Invalid");
                                 cmbCombo1.Select();
