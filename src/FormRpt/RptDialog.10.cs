@@ -25,12 +25,12 @@ namespace PRINONEX.FormRpt
                 string strQuarter = "";
                 string strFaYear = "";
                 string strCompany_Name = "";
-                string strNumber = "";
+                string strFormNo = "";
 
                 //Form 26Q
                 string strFaYear1 = "";
                 string strQuarter1 = "";
-                string strConcatnationValue = "";
+                string strCompanyName1 = "";
 
                 Classes.J_Var.J_pReportEnumIndex = (int)enmReport;
 
@@ -50,22 +50,22 @@ namespace PRINONEX.FormRpt
                         }
 
                         // The reader stays null when the bookmark table has no rows. The method
-                        // then returns with blnCheck false, before the address and date fields are
-                        // touched.
+                        // then returns with blnBookmarkFound false, before the address and date
+                        // fields are touched.
                         if (idrBookMark == null)
                         {
-                            blnCheck = false;
+                            blnBookmarkFound = false;
                             return;
                         }
 
-                        // blnCheck becomes true only if at least one joined row comes back. If
-                        // there are bookmark rows but none join to a company and an assessment,
+                        // blnBookmarkFound becomes true only if at least one joined row comes back.
+                        // If there are bookmark rows but none join to a company and an assessment,
                         // the earlier value is kept.
                         while (idrBookMark.Read())
                         {
                             strFaYear = Convert.ToString(idrBookMark["FA_YEAR"]);
                             strCompany_Name = Convert.ToString(idrBookMark["COMPANY_NAME"]);
-                            blnCheck = true;
+                            blnBookmarkFound = true;
                         }
                         idrBookMark.Close();
                         idrBookMark.Dispose();
@@ -111,14 +111,14 @@ namespace PRINONEX.FormRpt
 
                         if (idrBookMark == null)
                         {
-                            blnCheck = false;
+                            blnBookmarkFound = false;
                             return;
                         }
                         while (idrBookMark.Read())
                         {
                             strFaYear = Convert.ToString(idrBookMark["FA_YEAR"]);
                             strCompany_Name = Convert.ToString(idrBookMark["COMPANY_NAME"]);
-                            blnCheck = true;
+                            blnBookmarkFound = true;
                         }
                         idrBookMark.Close();
                         idrBookMark.Dispose();
@@ -156,7 +156,7 @@ namespace PRINONEX.FormRpt
                             idrBookMark = dmlService.J_ExecSqlReturnReader(strSQL);
 
                             // Unlike the 24Q cases, a null reader returns without setting
-                            // blnCheck, so it keeps its previous value.
+                            // blnBookmarkFound, so it keeps its previous value.
                             if (idrBookMark == null)
                             {
                                 return;
@@ -174,14 +174,14 @@ namespace PRINONEX.FormRpt
                                     strQuarter1 = "Q3";
                                 else if (Convert.ToString(idrBookMark["QUARTER"]) == "Q4")
                                     strQuarter1 = "Q4";
-                                strConcatnationValue = Convert.ToString(idrBookMark["COMPANY_NAME"]);
+                                strCompanyName1 = Convert.ToString(idrBookMark["COMPANY_NAME"]);
                             }
                             idrBookMark.Close();
                             idrBookMark.Dispose();
 
                             cmbCombo1.Text = strFaYear1;
                             cmbCombo2.Text = strQuarter1;
-                            cmbCombo3.Text = strConcatnationValue;
+                            cmbCombo3.Text = strCompanyName1;
                         }
 
                         // This runs outside the bookmark check, so it always looks up the address
@@ -223,14 +223,14 @@ namespace PRINONEX.FormRpt
                                     strQuarter1 = "Q3";
                                 else if (Convert.ToString(idrBookMark["QUARTER"]) == "Q4")
                                     strQuarter1 = "Q4";
-                                strConcatnationValue = Convert.ToString(idrBookMark["COMPANY_NAME"]);
+                                strCompanyName1 = Convert.ToString(idrBookMark["COMPANY_NAME"]);
                             }
                             idrBookMark.Close();
                             idrBookMark.Dispose();
 
                             cmbCombo1.Text = strFaYear1;
                             cmbCombo2.Text = strQuarter1;
-                            cmbCombo3.Text = strConcatnationValue;
+                            cmbCombo3.Text = strCompanyName1;
                         }
 
                         strSQL = "SELECT MST_TRANSACTING_PARTY.ADDRESS3\r\n                                   FROM   MST_TRANSACTING_PARTY\r\n                                   WHERE  MST_TRANSACTING_PARTY.COMPANY_ID=" + cmnService.J_GetComboBoxItemId(ref cmbCombo3, cmbCombo3.SelectedIndex) + " ";
@@ -272,14 +272,14 @@ namespace PRINONEX.FormRpt
                                     strQuarter1 = "Q3";
                                 else if (Convert.ToString(idrBookMark["QUARTER"]) == "Q4")
                                     strQuarter1 = "Q4";
-                                strConcatnationValue = Convert.ToString(idrBookMark["COMPANY_NAME"]);
+                                strCompanyName1 = Convert.ToString(idrBookMark["COMPANY_NAME"]);
                             }
                             idrBookMark.Close();
                             idrBookMark.Dispose();
 
                             cmbCombo1.Text = strFaYear1;
                             cmbCombo2.Text = strQuarter1;
-                            cmbCombo3.Text = strConcatnationValue;
+                            cmbCombo3.Text = strCompanyName1;
                         }
 
                         strSQL = "SELECT MST_TRANSACTING_PARTY.ADDRESS3\r\n                                   FROM   MST_TRANSACTING_PARTY\r\n                                   WHERE  MST_TRANSACTING_PARTY.COMPANY_ID=" + cmnService.J_GetComboBoxItemId(ref cmbCombo3, cmbCombo3.SelectedIndex) + " ";
@@ -319,13 +319,13 @@ namespace PRINONEX.FormRpt
                                 // Only the four known form names are copied. Anything else leaves
                                 // the form combo empty.
                                 if (Convert.ToString(idrBookMark["FORM_NAME"]) == "24Q")
-                                    strNumber = "24Q";
+                                    strFormNo = "24Q";
                                 else if (Convert.ToString(idrBookMark["FORM_NAME"]) == "26Q")
-                                    strNumber = "26Q";
+                                    strFormNo = "26Q";
                                 else if (Convert.ToString(idrBookMark["FORM_NAME"]) == "27Q")
-                                    strNumber = "27Q";
+                                    strFormNo = "27Q";
                                 else if (Convert.ToString(idrBookMark["FORM_NAME"]) == "27EQ")
-                                    strNumber = "27EQ";
+                                    strFormNo = "27EQ";
                                 if (Convert.ToString(idrBookMark["QUARTER"]) == "Q1")
                                     strQuarter = "Q1";
                                 else if (Convert.ToString(idrBookMark["QUARTER"]) == "Q2")
@@ -338,11 +338,11 @@ namespace PRINONEX.FormRpt
                             idrBookMark.Close();
                             idrBookMark.Dispose();
 
-                            // No address or date lookup follows for this report, and blnCheck is
-                            // not set.
+                            // No address or date lookup follows for this report, and
+                            // blnBookmarkFound is not set.
                             cmbCombo1.Text = strCompany_Name;
                             cmbCombo2.Text = strFaYear;
-                            cmbCombo3.Text = strNumber;
+                            cmbCombo3.Text = strFormNo;
                             cmbCombo4.Text = strQuarter;
                         }
                         break;

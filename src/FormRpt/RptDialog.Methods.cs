@@ -46,7 +46,7 @@ namespace PRINONEX.FormRpt
                             StrSQLChallan     = "", 
                             StrSQLDeductee    = "", 
                             StrQtrEnded       = "",
-                            StrRespectiveOffices = "";
+                            StrStatementTitle = "";
                     
                     // The other quarters end in the first calendar year of the financial year, so
                     // only its first four characters are used, for example "2015-16" gives "June
@@ -66,12 +66,12 @@ namespace PRINONEX.FormRpt
                     // gets the non-resident heading. A new form type therefore needs its own
                     // branch here.
                     if (FormNo == "27EQ")
-                        StrRespectiveOffices = "Quarterly statement of Tax Collection at Source under section 206C of Income-tax Act, 1961 for the quarter ended " + StrQtrEnded;
+                        StrStatementTitle = "Quarterly statement of Tax Collection at Source under section 206C of Income-tax Act, 1961 for the quarter ended " + StrQtrEnded;
                     else if(FormNo == "24Q")
-                        StrRespectiveOffices = "Quarterly statement of deduction of tax under sub-section (3) of section 200 of the Income-tax Act, 1961 in respect of salary for the quarter ended " + StrQtrEnded;
+                        StrStatementTitle = "Quarterly statement of deduction of tax under sub-section (3) of section 200 of the Income-tax Act, 1961 in respect of salary for the quarter ended " + StrQtrEnded;
                     else if(FormNo == "26Q")
-                        StrRespectiveOffices = "Quarterly statement of deduction of tax under sub-section (3) of section 200 of I.T. Act, 1961 in respect of payments other than Salary for the quarter ended " + StrQtrEnded;
-                    else StrRespectiveOffices = "Quarterly statement of deduction of tax under sub-section (3) of section 200 of I.T. Act, 1961 in respect of payments other than Salary made to non-residents for the quarter ended " + StrQtrEnded;
+                        StrStatementTitle = "Quarterly statement of deduction of tax under sub-section (3) of section 200 of I.T. Act, 1961 in respect of payments other than Salary for the quarter ended " + StrQtrEnded;
+                    else StrStatementTitle = "Quarterly statement of deduction of tax under sub-section (3) of section 200 of I.T. Act, 1961 in respect of payments other than Salary made to non-residents for the quarter ended " + StrQtrEnded;
 
                     // These counts are put into the main query as quoted text in CHALLAN_EXIST and
                     // DEDUCTEE_EXIST, so the report receives them as strings, for example '0', not
@@ -93,7 +93,7 @@ namespace PRINONEX.FormRpt
                     // When MINISTRY_ID is greater than zero, the name comes from the joined
                     // ministry table. When it is 0, the typed-in MINISTRY_OTHER text is used
                     // instead.
-                    string [,] StrMinStry = {
+                    string [,] StrMinistry = {
                                                 {"TRN_COMPANY_INFO.MINISTRY_ID > 0", "F", "MST_MINISTRY.MINISTRY_NAME",    "F"},
                                                 {"TRN_COMPANY_INFO.MINISTRY_ID = 0", "F", "TRN_COMPANY_INFO.MINISTRY_OTHER" ,    "F"}
                                             };
@@ -145,12 +145,12 @@ namespace PRINONEX.FormRpt
                              "        TRN_COMPANY_INFO.DDO_REG_NO            AS DDO_REG_NO, " +
                              "        TRN_COMPANY_INFO.D_STATE_ID            AS D_STATE_ID, " +
                              "        D_STATE.STATE_NAME                     AS D_STATE_NAME, " +
-                                      cmnService.J_SQLDBFormat(StrMinStry,J_SQLColFormat.Case_End)   + " AS MINISTRY, " +
+                                      cmnService.J_SQLDBFormat(StrMinistry,J_SQLColFormat.Case_End)   + " AS MINISTRY, " +
                              "        TRN_BASIC_INFO.RECEIPT_NO              AS RECEIPT_NO, " +
                                       cmnService.J_SQLDBFormat("TRN_BASIC_INFO.DATE_OF_FILING",J_SQLColFormat.DateFormatDDMMYYYY)   + " AS DATE_OF_FILING, " +
                              "        MST_ASSESSMENT.ASST_YEAR               AS ASST_YEAR, " +
                              "        MST_ASSESSMENT.FA_YEAR                 AS FA_YEAR, " +
-                             "        '" + StrRespectiveOffices + "'          AS QTR_ENDED, " +
+                             "        '" + StrStatementTitle + "'          AS QTR_ENDED, " +
                              "        '" + SqlText(FormNo) + "'                        AS FORMNO, " +
                              "        '" + LngChallanExist + "'               AS CHALLAN_EXIST, " +
                              "        '" + LngDeducteeExist + "'              AS DEDUCTEE_EXIST " +
@@ -181,7 +181,7 @@ namespace PRINONEX.FormRpt
 
                        // BOOK_ENTRY 1 shows as "Yes" and 0 as "No" in REMARKS. Any other value
                        // matches neither case.
-                       string [,] StrChallanNoTxt = {
+                       string [,] StrBookEntry = {
                                                 { "TRN_CHALLAN.BOOK_ENTRY = 1 ", "F", "Yes", "T"},
                                                 { "TRN_CHALLAN.BOOK_ENTRY    = 0 ", "F", "No" ,    "T"}
                                                  };
@@ -209,7 +209,7 @@ namespace PRINONEX.FormRpt
                                     "       TRN_CHALLAN.OTHERS              AS OTHERS, " +
                                     "       TRN_CHALLAN.INTEREST            AS INTEREST, " +
                                     "       TRN_CHALLAN.TOT_TAX             AS TOT_TAX, " +
-                                            cmnService.J_SQLDBFormat(StrChallanNoTxt,J_SQLColFormat.Case_End)   + " AS REMARKS, " +
+                                            cmnService.J_SQLDBFormat(StrBookEntry,J_SQLColFormat.Case_End)   + " AS REMARKS, " +
                                     "       MST_TRANSACTING_PARTY.PERSON_NAME         AS PERSON_NAME, " +
                                     "       MST_TRANSACTING_PARTY.DESIGNATION         AS DESIGNATION, " +
                                     "       MST_TRANSACTING_PARTY.P_ADDRESS3          AS P_ADDRESS3 " +
@@ -248,7 +248,7 @@ namespace PRINONEX.FormRpt
                     // These rows map the deductee category codes to labels, and the empty code
                     // maps to an empty label. They are not used in the deductee query below, so
                     // changing them does not change the report.
-                    string [,] StrQTR   =  {
+                    string [,] StrCategory   =  {
                                                 { "='G'", "T", "G - General",  "T"},
                                                 { "='W'", "T", "W - Female",  "T"},
                                                 { "='S'", "T", "S - Senior Citizen",  "T"},

@@ -45,7 +45,7 @@ namespace PRINONEX.FormRpt
         string FormNo = "";
         string strSelectedLabel = "";
 
-        bool blnCheck = false;
+        bool blnBookmarkFound = false;
         bool blnExitGrid = true;
         long lngSelectedCount = 0;
 
