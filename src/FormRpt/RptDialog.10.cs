@@ -416,7 +416,7 @@ namespace PRINONEX.FormRpt
             strSQL = "SELECT Count(*) FROM " + Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED;
             // Example: the input "5,9" gives a length of 2. With 3 rows in the temp table, the
             // result becomes all 3 stored ITEM_IDs.
-            if (Convert.ToInt64(dmlService.J_ExecSqlReturnScalar(strSQL)) > Convert.ToInt64(arrSplit.Length))
+            if (Convert.ToInt64(dmlService.J_ExecSqlReturnScalar(strSQL)) > arrSplit.Length)
             {
 
                 idsAllItems = new System.Data.DataSet();

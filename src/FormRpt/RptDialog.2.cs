@@ -304,7 +304,7 @@ namespace PRINONEX.FormRpt
                             }
                             else
                             {
-                                strSQL = ("DELETE FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(grdvRow.Cells[1].Value))) ?? "";
+                                strSQL = "DELETE FROM " + PRINONEX.Classes.PRINONEX.T_tblTEMP_REPORT_GRID_ITEMS_SELECTED + " WHERE ITEM_ID = " + cmnService.J_ReturnInt32Value(Convert.ToString(grdvRow.Cells[1].Value));
                                 dmlService.J_ExecSql(strSQL);
                             }
                         }

@@ -888,8 +888,7 @@ namespace PRINONEX.FormRpt
         /// </summary>
         private void cmbComparisonCombo2_Leave(object sender, EventArgs e)
         {
-            var itemCol = cmbComparisonCombo2.SelectedItem;
-            if (itemCol == null)
+            if (cmbComparisonCombo2.SelectedItem == null)
             {
                 cmnService.J_UserMessage("Data does not exist : " + cmbComparisonCombo2.Text);
                 cmbComparisonCombo2.Focus();

@@ -285,7 +285,7 @@ namespace PRINONEX.FormRpt
                         strValidation = "Select Folder to Save the Output File";
                     }
                     else
-                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath.ToString(), "Form16");
+                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath, "Form16");
                     break;
 
                 case (int)J_Report.AirService.ProcessPartBCertificateFiling:
@@ -295,7 +295,7 @@ namespace PRINONEX.FormRpt
                         strValidation = "Select Folder to Save the Output File";
                     }
                     else
-                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath.ToString(), "Form16-PartB");
+                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath, "Form16-PartB");
                     break;
 
                 case (int)J_Report.AirService.ProcessForm24Q:
@@ -305,7 +305,7 @@ namespace PRINONEX.FormRpt
                         strValidation = "Select Folder to Save the Output File";
                     }
                     else
-                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath.ToString(), "Form16A");
+                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath, "Form16A");
                     break;
 
                 case (int)J_Report.AirService.ProcessForm27Q:
@@ -315,7 +315,7 @@ namespace PRINONEX.FormRpt
                         strValidation = "Select Folder to Save the Output File";
                     }
                     else
-                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath.ToString(), "Form16A[27Q]");
+                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath, "Form16A[27Q]");
                     break;
 
                 case (int)J_Report.AirService.ProcessFormNo27EQ:
@@ -325,7 +325,7 @@ namespace PRINONEX.FormRpt
                         strValidation = "Select Folder to Save the Output File";
                     }
                     else
-                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath.ToString(), "Form27D[27EQ]");
+                        txtOutputFolderPath.Text = Path.Combine(strFolderOpenPath, "Form27D[27EQ]");
                     break;
             }
             // Runs for every report kind, including those with no case above, in which

@@ -53,13 +53,13 @@ namespace PRINONEX.FormRpt
                     // 2015". A quarter other than Q1 to Q4 leaves the date empty, and the heading
                     // then ends in "quarter ended " with nothing after it.
                     if (Qtr == "Q1") 
-                        StrQtrEnded = "June " + FAYear.ToString().Substring(0,4);
+                        StrQtrEnded = "June " + FAYear.Substring(0,4);
                     else if (Qtr == "Q2") 
-                        StrQtrEnded = "September " + FAYear.ToString().Substring(0, 4);
+                        StrQtrEnded = "September " + FAYear.Substring(0, 4);
                     else if (Qtr == "Q3")
-                        StrQtrEnded = "December " + FAYear.ToString().Substring(0, 4);
+                        StrQtrEnded = "December " + FAYear.Substring(0, 4);
                     else if (Qtr == "Q4")
-                        StrQtrEnded = "March " + FAYear.ToString().Substring(0, 2) + FAYear.ToString().Substring(5, 2);
+                        StrQtrEnded = "March " + FAYear.Substring(0, 2) + FAYear.Substring(5, 2);
 
 
                     // Any form number that is not 27EQ, 24Q or 26Q falls to the last branch and

@@ -591,8 +591,7 @@ namespace PRINONEX.FormRpt
                         // the check fails.
                         if (cmbCombo1.Text != "")
                         {
-                            string strCompanyName = "";
-                            strCompanyName = cmbCombo1.Text;
+                            string strCompanyName = cmbCombo1.Text;
                             // When the text is longer than 12 characters, its last 12 characters
                             // are dropped before the name lookup, and the blank before the
                             // "[TAN]" with them, so "NAME [TAN]" is looked up as "NAME". Text of
