@@ -7,7 +7,7 @@ namespace PRINONEX.Classes
     public static class J_ReportEnum
     {
         public const int REPORT_CERT_FORM16A26Q = (int)J_Reports.CertForm16A26Q;
-        public const int REPORT_CERT_FORM16624Q = (int)J_Reports.CertForm1624Q;
+        public const int REPORT_CERT_FORM1624Q = (int)J_Reports.CertForm1624Q;
         public const int REPORT_CERT_FORM1624Q_PARTB = (int)J_Reports.CertForm1624QPartB;
         public const int REPORT_CERT_FORM16A27Q = (int)J_Reports.CertForm16A27Q;
         public const int REPORT_CERT_FORM27D27EQ = (int)J_Reports.CertForm27D27EQ;

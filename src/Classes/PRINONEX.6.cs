@@ -663,7 +663,7 @@ namespace PRINONEX.Classes
             }
         }
 
-        public bool KillProcess()
+        public bool UnlockAllReturns()
         {
             try
             {

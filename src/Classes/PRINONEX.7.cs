@@ -883,7 +883,7 @@ namespace PRINONEX.Classes
         /// <summary>
         /// True only when the certificate file opens with this password.
         /// </summary>
-        public bool VERIFY_DIGITAL_SIGNATURE_PASSOWRD(string SignatureFilePath, string strPassword)
+        public bool VERIFY_DIGITAL_SIGNATURE_PASSWORD(string SignatureFilePath, string strPassword)
         {
             Cert cert = null;
 

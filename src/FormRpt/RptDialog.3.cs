@@ -127,7 +127,7 @@ namespace PRINONEX.FormRpt
                         return;
                     }
                     break;
-                case J_ReportEnum.REPORT_CERT_FORM16624Q:
+                case J_ReportEnum.REPORT_CERT_FORM1624Q:
                     // Group filtering is only considered when an entry after the first is
                     // selected; index 0 and no selection skip the whole block.
                     if (cmbCombo2.SelectedIndex > 0)
@@ -749,7 +749,7 @@ namespace PRINONEX.FormRpt
                         lblPassword.Visible = false;
                     }
                     break;
-                case J_ReportEnum.REPORT_CERT_FORM16624Q:
+                case J_ReportEnum.REPORT_CERT_FORM1624Q:
                     if (rbnSort1.Checked == true)
                     {
                         lblSignaturePath.Visible = true;

@@ -83,7 +83,7 @@ FROM   (((((COR_TRN_COMPANY
  INNER JOIN COR_TRN_CHALLAN              ON COR_HDR_BATCH.BATCH_HEADER_ID   = COR_TRN_CHALLAN.BATCH_HEADER_ID)
  INNER JOIN COR_TRN_DEDUCTEE_DETAILS              ON COR_TRN_CHALLAN.TRN_CHALLAN_ID  = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID) 
 WHERE  COR_HDR_BATCH.BATCH_HEADER_ID            = " + lngBasicInfoID + @"
-AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN       IN     (" + J_GenerateDataGridViewConcateItems(grdvDescription) + @") 
+AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN       IN     (" + J_GenerateDataGridViewConcatItems(grdvDescription) + @") 
 GROUP BY    COR_TRN_COMPANY.TRN_COMPANY_ID,
        COR_TRN_COMPANY.COMPANY_NAME,
        COR_TRN_COMPANY.TAN_NO,
@@ -136,7 +136,7 @@ ORDER BY COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME,
         AND    COR_TRN_CHALLAN.TRN_CHALLAN_ID     = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID
         AND    COR_TRN_DEDUCTEE_DETAILS.SECTION_ID= MST_SECTION.SECTION_ID
         AND    COR_HDR_BATCH.BATCH_HEADER_ID      = " + lngBasicInfoID + @"
-        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + @")
+        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + @")
         ORDER BY COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                 string strSubRptChlnDetails;
@@ -152,7 +152,7 @@ ORDER BY COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME,
            WHERE  COR_HDR_BATCH.BATCH_HEADER_ID     = COR_TRN_CHALLAN.BATCH_HEADER_ID
            AND    COR_TRN_CHALLAN.TRN_CHALLAN_ID    = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID
            AND    COR_HDR_BATCH.BATCH_HEADER_ID     = " + lngBasicInfoID + @"
-           AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + @")
+           AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + @")
            GROUP BY 
                   COR_TRN_DEDUCTEE_DETAILS.NAME_PAN,
                  COR_TRN_DEDUCTEE_DETAILS.NAME_PAN,
@@ -181,7 +181,7 @@ ORDER BY COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME,
                                   ON COR_TRN_CHALLAN.TRN_CHALLAN_ID        =  COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID)
                         WHERE  COR_TRN_CHALLAN.BOOK_ENTRY            = 1
                         AND    COR_HDR_BATCH.BATCH_HEADER_ID         = " + lngBasicInfoID + @"
-                        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + @") 
+                        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + @") 
                         GROUP BY COR_TRN_COMPANY.TRN_COMPANY_ID,
                                 COR_TRN_DEDUCTEE_DETAILS.NAME_PAN,
                                 COR_TRN_CHALLAN.TRN_CHALLAN_ID,
@@ -217,7 +217,7 @@ ORDER BY COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME,
        AND    COR_TRN_CHALLAN.SECTION_ID     = MST_SECTION.SECTION_ID
        AND    COR_HDR_BATCH.ASST_ID        = MST_ASSESSMENT.ASST_ID
        AND    COR_HDR_BATCH.BATCH_HEADER_ID  = " + lngBasicInfoID + @"
-       AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + @")
+       AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + @")
        ORDER BY COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                 string strSubRptChallanEntry;
@@ -240,7 +240,7 @@ ORDER BY COR_TRN_DEDUCTEE_DETAILS.DEDUCTEE_NAME,
                                     ON COR_TRN_CHALLAN.TRN_CHALLAN_ID  = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID)
                        WHERE  COR_TRN_CHALLAN.BOOK_ENTRY        = 0
                        AND    COR_HDR_BATCH.BATCH_HEADER_ID   = " + lngBasicInfoID + @"
-                       AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + @")
+                       AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + @")
                        GROUP BY COR_TRN_COMPANY.TRN_COMPANY_ID,
                              COR_TRN_CHALLAN.TRN_CHALLAN_ID,
                              COR_TRN_CHALLAN.SECTION_ID,

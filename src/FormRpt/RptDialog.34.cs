@@ -112,7 +112,7 @@ namespace PRINONEX.FormRpt
 
                            "AND " +
 
-                           "COR_TRN_DEDUCTEE_DETAILS.NAME_PAN       IN     (" + J_GenerateDataGridViewConcateItems(grdvDescription) + ")     " +
+                           "COR_TRN_DEDUCTEE_DETAILS.NAME_PAN       IN     (" + J_GenerateDataGridViewConcatItems(grdvDescription) + ")     " +
 
                            "GROUP BY " +
                            "COR_TRN_COMPANY.TRN_COMPANY_ID,      " +
@@ -182,7 +182,7 @@ namespace PRINONEX.FormRpt
                              "        AND    COR_TRN_CHALLAN.TRN_CHALLAN_ID     = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID" +
                              "        AND    COR_TRN_DEDUCTEE_DETAILS.SECTION_ID= MST_SECTION.SECTION_ID" +
                              "        AND    COR_HDR_BATCH.BATCH_HEADER_ID      = " + lngBasicInfoID + "" +
-                             "        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + ")" +
+                             "        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + ")" +
                              "        ORDER BY COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                     Ds_SummaryOfPayment = dmlService.J_ExecSqlReturnDataSet(strSQL);
@@ -205,7 +205,7 @@ namespace PRINONEX.FormRpt
                              "           WHERE  COR_HDR_BATCH.BATCH_HEADER_ID     = COR_TRN_CHALLAN.BATCH_HEADER_ID" +
                              "           AND    COR_TRN_CHALLAN.TRN_CHALLAN_ID    = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID" +
                              "           AND    COR_HDR_BATCH.BATCH_HEADER_ID     = " + lngBasicInfoID + "" +
-                             "           AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + ")" +
+                             "           AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + ")" +
                              "           GROUP BY " +
                              "                 COR_TRN_DEDUCTEE_DETAILS.NAME_PAN," +
                              "                 COR_TRN_DEDUCTEE_DETAILS.NAME_PAN," +
@@ -247,7 +247,7 @@ namespace PRINONEX.FormRpt
 
                            "                        WHERE  COR_TRN_CHALLAN.BOOK_ENTRY            = 1" +
                            "                        AND    COR_HDR_BATCH.BATCH_HEADER_ID         = " + lngBasicInfoID + "" +
-                           "                        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + ")" +
+                           "                        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + ")" +
                            "                        GROUP BY COR_TRN_COMPANY.TRN_COMPANY_ID," +
                            "                               COR_TRN_DEDUCTEE_DETAILS.NAME_PAN," +
                            "                               COR_TRN_CHALLAN.TRN_CHALLAN_ID," +
@@ -290,7 +290,7 @@ namespace PRINONEX.FormRpt
                            "        AND    COR_TRN_CHALLAN.SECTION_ID     = MST_SECTION.SECTION_ID" +
                            "        AND    COR_HDR_BATCH.ASST_ID        = MST_ASSESSMENT.ASST_ID" +
                            "        AND    COR_HDR_BATCH.BATCH_HEADER_ID  = " + lngBasicInfoID + "" +
-                            "        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + ")" +
+                            "        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + ")" +
                            "        ORDER BY COR_TRN_DEDUCTEE_DETAILS.PAYMENT_DATE";
 
                     Ds_AnnextureSummaryOfPayment = dmlService.J_ExecSqlReturnDataSet(strSQL);
@@ -318,7 +318,7 @@ namespace PRINONEX.FormRpt
                            "                                    ON COR_TRN_CHALLAN.TRN_CHALLAN_ID  = COR_TRN_DEDUCTEE_DETAILS.TRN_CHALLAN_ID)" +
                            "                        WHERE  COR_TRN_CHALLAN.BOOK_ENTRY        = 0" +
                            "                        AND    COR_HDR_BATCH.BATCH_HEADER_ID   = " + lngBasicInfoID + "           " +
-                           "                        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcateItems(grdvDescription) + ")" +
+                           "                        AND    COR_TRN_DEDUCTEE_DETAILS.NAME_PAN IN (" + J_GenerateDataGridViewConcatItems(grdvDescription) + ")" +
                            "                        GROUP BY COR_TRN_COMPANY.TRN_COMPANY_ID," +
                            "                              COR_TRN_CHALLAN.TRN_CHALLAN_ID," +
                            "                              COR_TRN_CHALLAN.SECTION_ID," +

@@ -296,7 +296,7 @@ namespace PRINONEX.FormRpt
 		/// quoted item. For example, cells "04" and "2024" give '042024'. The leading comma is then
 		/// removed, and an empty or unticked grid returns an empty string.
 		/// </summary>
-		public string J_GenerateDataGridViewConcateItems(DataGridView dataGridView)
+		public string J_GenerateDataGridViewConcatItems(DataGridView dataGridView)
 		{
 			string CheckedDataGridList = "";
 			if (dataGridView.RowCount > 0)
@@ -460,7 +460,7 @@ namespace PRINONEX.FormRpt
 		private void UpdateTaxCreditAmount(string strEmployeeIds)
 		{
 			double IncomeTaxAmt = 0;
-			double MedicalAmt = 0;
+			double CessAmt = 0;
 			double TaxCreditAmt = 0;
 			double SurchargeAmt = 0;
 			string category = String.Empty;
@@ -500,7 +500,7 @@ namespace PRINONEX.FormRpt
 						int intAsstId = System.Convert.ToInt32(row["ASST_ID"].ToString());
 						double dblTotalIncome = System.Convert.ToDouble(row["TOTAL_INCOME"].ToString());
 
-						PrinoNex.CalculateIncomeTaxAmount(intAsstId, category, dblTotalIncome, out MedicalAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
+						PrinoNex.CalculateIncomeTaxAmount(intAsstId, category, dblTotalIncome, out CessAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
 
 						// A computed credit of zero or less leaves the row unchanged.
 						if (TaxCreditAmt > 0)

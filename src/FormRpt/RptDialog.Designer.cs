@@ -12,11 +12,11 @@ namespace PRINONEX.FormRpt
 			System.Data.DataSet J_objDataSetAnnextureA;
 			System.Data.DataSet J_objDataSetAnnextureB;			
 
-			string J_strEmployeeID                  = "";
+			string J_strEmployeePAN                  = "";
 			string J_strAnnextureAQuery             = "";
 			string J_strAnnextureBQuery             = "";
 			string J_strSubreport                   = "";
-			string J_strSubReperotQuery             = "";
+			string J_strSubReportQuery             = "";
 			string J_strSignaturePath               = "";
 			string J_strExportPath                  = "";
 			string J_strExportPDFFolder             = "";
@@ -113,7 +113,7 @@ namespace PRINONEX.FormRpt
 						J_objPDFSign = null;
 					}
 					foreach (string J_strSelectedEmployeeId in arrSelectedEmployeeId) {
-						J_strEmployeeID             = arrSelectedEmployeePAN[J_lngProduceStatus];
+						J_strEmployeePAN             = arrSelectedEmployeePAN[J_lngProduceStatus];
 
 						#region == Form 16 PartB Columns of Records ==						
 						#region == Master Records ==
@@ -246,7 +246,7 @@ namespace PRINONEX.FormRpt
 									{ "TRN_BASIC_INFO.ASST_ID >= " + T_FinancialYearID.F2010_11ID + " AND TRN_BASIC_INFO.ASST_ID <= " + T_FinancialYearID.F2011_12ID, "F", "TRN_SALARY_DETAILS.CVIA_SEC80CCF_GROSS_AMOUNT", "F" }
 						};
 						if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= T_FinancialYearID.F2018_19ID) {
-							J_strSubReperotQuery = "SELECT SALARY_DETAILS_ID," +
+							J_strSubReportQuery = "SELECT SALARY_DETAILS_ID," +
 														"                EMPLOYEE_ID, " +
 														"                TS_GS_SEC_17_1, " +
 														"                TS_GS_SEC_17_2, " +
@@ -401,7 +401,7 @@ namespace PRINONEX.FormRpt
 														" AND   TRN_BASIC_INFO.FORM_NO  ='24Q' " +
 														" AND   TRN_SALARY_DETAILS.EMPLOYEE_ID IN (" + J_strSelectedEmployeeId + ") "; //== SubReportID = crSubRptSalaryDetails ==
 						} else {
-							J_strSubReperotQuery = "SELECT SALARY_DETAILS_ID," +
+							J_strSubReportQuery = "SELECT SALARY_DETAILS_ID," +
 														"                EMPLOYEE_ID, " +
 														"                TS_GS_SEC_17_1, " +
 														"                TS_GS_SEC_17_2, " +
@@ -555,7 +555,7 @@ namespace PRINONEX.FormRpt
 
 						J_objDataSetDeductedSummary = dmlService.J_ExecSqlReturnDataSet(J_strSubreport);
 						rptcls.OpenSubreport("crSubRptDeductedSummary").SetDataSource(J_objDataSetDeductedSummary.Tables[0]);
-						J_objDataSetDeducteeDetails = dmlService.J_ExecSqlReturnDataSet(J_strSubReperotQuery);				
+						J_objDataSetDeducteeDetails = dmlService.J_ExecSqlReturnDataSet(J_strSubReportQuery);				
 						if (J_Var.J_pReportEnumIndex == (int)J_Reports.CertForm1624QPartB)
 							ApplyForm16PartBOptions(J_objDataSetDeducteeDetails.Tables[0]);
 						rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(J_objDataSetDeducteeDetails.Tables[0]);
@@ -570,16 +570,16 @@ namespace PRINONEX.FormRpt
 							return;
 						} else {
 							if (J_Var.J_pReportEnumIndex == (int)J_Reports.CertForm1624QPartB)
-								MergeForm16PartA(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"), J_strEmployeeID);
+								MergeForm16PartA(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"), J_strEmployeePAN);
 							iTextSharp.text.pdf.PdfReader J_objPDF = new iTextSharp.text.pdf.PdfReader(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"));
 							int J_lngPages = J_objPDF.NumberOfPages;
 							if (rbnExport.Checked) {
 								int J_intSuffixCounter = 0;
-								while (cmnService.J_IsFileExist(System.IO.Path.Combine(J_strExportPath, J_strEmployeeID) + ".pdf")) {
+								while (cmnService.J_IsFileExist(System.IO.Path.Combine(J_strExportPath, J_strEmployeePAN) + ".pdf")) {
 									J_intSuffixCounter++;
-									J_strEmployeeID = J_strEmployeeID.Substring(0, System.Math.Min(10, J_strEmployeeID.Length)) + "_" + J_intSuffixCounter;
+									J_strEmployeePAN = J_strEmployeePAN.Substring(0, System.Math.Min(10, J_strEmployeePAN.Length)) + "_" + J_intSuffixCounter;
 								}
-								if (!Create_Signature(J_objPDFSign, System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"), System.IO.Path.Combine(J_strExportPath, J_strEmployeeID) + ".pdf", txtSignaturePassword.Text, 400, 10, 100, 50, J_lngPages)) {
+								if (!Create_Signature(J_objPDFSign, System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId + ".pdf"), System.IO.Path.Combine(J_strExportPath, J_strEmployeePAN) + ".pdf", txtSignaturePassword.Text, 400, 10, 100, 50, J_lngPages)) {
 									System.IO.File.Delete(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId) + ".pdf");
 									System.IO.Directory.Delete(J_strExportPDFFolder);
 									txtSignaturePath.Select();
@@ -588,12 +588,12 @@ namespace PRINONEX.FormRpt
 							} else {
 								int J_intLoopCounter = 0;
 								do {
-									if (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, J_strEmployeeID) + ".pdf")) {
+									if (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, J_strEmployeePAN) + ".pdf")) {
 										J_intLoopCounter++;
-										J_strEmployeeID = J_strEmployeeID.Substring(0, System.Math.Min(10, J_strEmployeeID.Length)) + "_" + J_intLoopCounter;
+										J_strEmployeePAN = J_strEmployeePAN.Substring(0, System.Math.Min(10, J_strEmployeePAN.Length)) + "_" + J_intLoopCounter;
 									}
-								} while (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, J_strEmployeeID) + ".pdf"));
-								System.IO.File.Copy(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId) + ".pdf", System.IO.Path.Combine(txtOutputFolderPath.Text, J_strEmployeeID) + ".pdf");
+								} while (cmnService.J_IsFileExist(System.IO.Path.Combine(txtOutputFolderPath.Text, J_strEmployeePAN) + ".pdf"));
+								System.IO.File.Copy(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId) + ".pdf", System.IO.Path.Combine(txtOutputFolderPath.Text, J_strEmployeePAN) + ".pdf");
 							}
 							System.IO.File.Delete(System.IO.Path.Combine(J_strExportPDFFolder, J_strSelectedEmployeeId) + ".pdf");
 						}
@@ -751,7 +751,7 @@ namespace PRINONEX.FormRpt
 						};
 
 					if (System.Convert.ToInt32(Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbCombo1, cmbCombo1.SelectedIndex)) >= T_FinancialYearID.F2018_19ID) {
-						J_strSubReperotQuery = "SELECT SALARY_DETAILS_ID," +
+						J_strSubReportQuery = "SELECT SALARY_DETAILS_ID," +
 														"                EMPLOYEE_ID, " +
 														"                TS_GS_SEC_17_1, " +
 														"                TS_GS_SEC_17_2, " +
@@ -906,7 +906,7 @@ namespace PRINONEX.FormRpt
 														" AND   TRN_BASIC_INFO.FORM_NO  ='24Q' " +
 														" AND   TRN_SALARY_DETAILS.EMPLOYEE_ID IN (" + strSelectedGridItemsWithSearch + ") "; //== SubReport ID = crSubRptSalaryDetails ==
 					} else {
-						J_strSubReperotQuery = "SELECT SALARY_DETAILS_ID," +
+						J_strSubReportQuery = "SELECT SALARY_DETAILS_ID," +
 														"                EMPLOYEE_ID, " +
 														"                TS_GS_SEC_17_1, " +
 														"                TS_GS_SEC_17_2, " +
@@ -1064,7 +1064,7 @@ namespace PRINONEX.FormRpt
 
 					J_objDataSetDeductedSummary = dmlService.J_ExecSqlReturnDataSet(J_strSubreport);
 					rptcls.OpenSubreport("crSubRptDeductedSummary").SetDataSource(J_objDataSetDeductedSummary.Tables[0]);
-					J_objDataSetDeducteeDetails = dmlService.J_ExecSqlReturnDataSet(J_strSubReperotQuery);				
+					J_objDataSetDeducteeDetails = dmlService.J_ExecSqlReturnDataSet(J_strSubReportQuery);				
 					if (J_Var.J_pReportEnumIndex == (int)J_Reports.CertForm1624QPartB)
 						ApplyForm16PartBOptions(J_objDataSetDeducteeDetails.Tables[0]);
 					rptcls.OpenSubreport("crSubRptSalaryDetails").SetDataSource(J_objDataSetDeducteeDetails.Tables[0]);

@@ -683,7 +683,7 @@ namespace PRINONEX.FormRpt
                                 // Path and password are trimmed before verification, so
                                 // surrounding spaces in either box do not count. A false result
                                 // keeps focus in the password box.
-                                if (!PrinoNex.VERIFY_DIGITAL_SIGNATURE_PASSOWRD(txtSignaturePath.Text.Trim(), txtSignaturePassword.Text.Trim()))
+                                if (!PrinoNex.VERIFY_DIGITAL_SIGNATURE_PASSWORD(txtSignaturePath.Text.Trim(), txtSignaturePassword.Text.Trim()))
                                 {
                                     cmnService.J_UserMessage("Wrong digital signature password");
                                     txtSignaturePassword.Select();
@@ -738,7 +738,7 @@ namespace PRINONEX.FormRpt
 
                                 // Same signature rule as for CertForm1624Q. The path must be
                                 // chosen, then the trimmed path and password must verify.
-                                if (!PrinoNex.VERIFY_DIGITAL_SIGNATURE_PASSOWRD(txtSignaturePath.Text.Trim(), txtSignaturePassword.Text.Trim()))
+                                if (!PrinoNex.VERIFY_DIGITAL_SIGNATURE_PASSWORD(txtSignaturePath.Text.Trim(), txtSignaturePassword.Text.Trim()))
                                 {
                                     cmnService.J_UserMessage("Wrong digital signature password");
                                     txtSignaturePassword.Select();
@@ -878,8 +878,8 @@ namespace PRINONEX.FormRpt
                         }
                         // The correction certificates need a checked batch in grdvDescription1
                         // first. Only then are the deductees in grdvDescription checked, through
-                        // this form's own J_GenerateDataGridViewConcateItems.
-                        if (J_GenerateDataGridViewConcateItems(grdvDescription) == "")
+                        // this form's own J_GenerateDataGridViewConcatItems.
+                        if (J_GenerateDataGridViewConcatItems(grdvDescription) == "")
                         {
                             cmnService.J_UserMessage("Select at least one Deductee");
                             chkSelectDeselect.Select();
@@ -893,7 +893,7 @@ namespace PRINONEX.FormRpt
                             grdvDescription1.Select();
                             return false;
                         }
-                        if (J_GenerateDataGridViewConcateItems(grdvDescription) == "")
+                        if (J_GenerateDataGridViewConcatItems(grdvDescription) == "")
                         {
                             cmnService.J_UserMessage("Select at least one Deductee");
                             chkSelectDeselect.Select();
@@ -907,7 +907,7 @@ namespace PRINONEX.FormRpt
                             grdvDescription1.Select();
                             return false;
                         }
-                        if (J_GenerateDataGridViewConcateItems(grdvDescription) == "")
+                        if (J_GenerateDataGridViewConcatItems(grdvDescription) == "")
                         {
                             cmnService.J_UserMessage("Select at least one Deductee");
                             chkSelectDeselect.Select();

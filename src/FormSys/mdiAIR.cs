@@ -84,7 +84,7 @@ namespace PRINONEX.FormSys
             InitializeComponent();
         }
 
-        public void mdiForm24G_Load(Object sender, EventArgs e)
+        public void mdiAIR_Load(Object sender, EventArgs e)
         {
             // A pending exit request from elsewhere ends the form before any registry or database
             // work is done.
@@ -328,7 +328,7 @@ namespace PRINONEX.FormSys
 
         }
 
-        private void mdiForm24G_Activated(Object sender, EventArgs e)
+        private void mdiAIR_Activated(Object sender, EventArgs e)
         {
             try
             {
@@ -409,7 +409,7 @@ namespace PRINONEX.FormSys
             cmnService.J_ShowChildForm(new PRINONEX.FormPar.MstState(), this, "State Master");
         }
 
-        private void mnuAO_Click(object sender, EventArgs e)
+        private void mnuFiler_Click(object sender, EventArgs e)
         {
             if (!CheckMdiChildren())
                 return;
@@ -775,7 +775,7 @@ namespace PRINONEX.FormSys
             // The default button is No, so pressing Enter does not unlock returns held by other
             // machines.
             if(cmnService.J_UserMessage("This will unlock all the returns currently being used by all machines.\n Are you sure you want to start this process ??", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
-                PrinoNex.KillProcess();
+                PrinoNex.UnlockAllReturns();
    
         }
 
@@ -1425,7 +1425,7 @@ namespace PRINONEX.FormSys
 
         }
 
-        private void mdiForm24G_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void mdiAIR_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
         }
 
@@ -1532,7 +1532,7 @@ namespace PRINONEX.FormSys
             this.mnuFiler.Name = "mnuFiler";
             this.mnuFiler.Size = new System.Drawing.Size(169, 22);
             this.mnuFiler.Text = "Filer";
-            this.mnuFiler.Click += new System.EventHandler(this.mnuAO_Click);
+            this.mnuFiler.Click += new System.EventHandler(this.mnuFiler_Click);
             // 
             // toolStripSeparator1
             // 
@@ -1788,9 +1788,9 @@ namespace PRINONEX.FormSys
             this.Name = "mdiAIR";
             this.Text = "                                                                                                                                                               ";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Activated += new System.EventHandler(this.mdiForm24G_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mdiForm24G_FormClosing);
-            this.Load += new System.EventHandler(this.mdiForm24G_Load);
+            this.Activated += new System.EventHandler(this.mdiAIR_Activated);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mdiAIR_FormClosing);
+            this.Load += new System.EventHandler(this.mdiAIR_Load);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.stbMessage.ResumeLayout(false);
