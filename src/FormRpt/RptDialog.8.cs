@@ -20,7 +20,7 @@ namespace PRINONEX.FormRpt
                 int value = i;
                 Invoke((MethodInvoker)delegate
                 {
-                    (PRINONEX.Classes.J_Var.frmMain.stbMessage.Items[7] as ToolStripProgressBar).Value = value;
+                    (PRINONEX.Classes.J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar] as ToolStripProgressBar).Value = value;
                 });
                 Thread.Sleep(100);
             }

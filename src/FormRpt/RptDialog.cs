@@ -331,8 +331,8 @@ namespace PRINONEX.FormRpt
                     // restore the cursor.
                     if (!ValidateFields(J_Reports.EmloyeeList))
                     {
-                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 100;
-                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 0;
+                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 100;
+                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 0;
                         ThreadProgress.Abort();
                         this.Cursor = System.Windows.Forms.Cursors.Default;
                         return;
@@ -425,8 +425,8 @@ namespace PRINONEX.FormRpt
                             TrnMessageForm.StartPosition = FormStartPosition.CenterScreen;
                             TrnMessageForm.lblMessage2.Text = "Certificates can only be generated for the first quarter using the Trial Version.";
                             TrnMessageForm.Show();
-                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 100;
-                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 0;
+                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 100;
+                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 0;
                             ThreadProgress.Abort();
                             this.Cursor = System.Windows.Forms.Cursors.Default;
                             return;
@@ -454,8 +454,8 @@ namespace PRINONEX.FormRpt
                             TrnMessageForm.StartPosition = FormStartPosition.CenterScreen;
                             TrnMessageForm.lblMessage2.Text = "Certificates can only be generated for the first quarter using the Trial Version.";
                             TrnMessageForm.Show();
-                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 100;
-                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 0;
+                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 100;
+                            ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 0;
                             ThreadProgress.Abort();
                             this.Cursor = System.Windows.Forms.Cursors.Default;
                             return;
@@ -603,8 +603,8 @@ namespace PRINONEX.FormRpt
                 case (int)J_Reports.CertForm1624Q:
                     if (!(ValidateFields(J_Reports.CertForm1624Q)))
                     {
-                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 100;
-                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 0;
+                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 100;
+                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 0;
                         ThreadProgress.Abort();
                         this.Cursor = System.Windows.Forms.Cursors.Default;
                         return;
@@ -615,8 +615,8 @@ namespace PRINONEX.FormRpt
                 case (int)J_Reports.CertForm1624QPartB:
                     if (!(ValidateFields(J_Reports.CertForm1624QPartB)))
                     {
-                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 100;
-                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[7]).Value = 0;
+                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 100;
+                        ((ToolStripProgressBar)J_Var.frmMain.stbMessage.Items[(int)J_PanelIndex.e06_ProgressBar]).Value = 0;
                         ThreadProgress.Abort();
                         this.Cursor = System.Windows.Forms.Cursors.Default;
                         return;
