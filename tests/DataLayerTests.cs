@@ -113,12 +113,12 @@ namespace PRINONEX.Tests
         [Fact]
         public void DateLiteralsAreStoredOnceAndCompareAndReadBackAsDates()
         {
-            // PRINONEX.8.cs's backup log row, read back by mdiAIR's backup alert.
+            // PRINONEX.BackupAndRegistry.cs's backup log row, read back by mdiAIR's backup alert.
             Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_BACKUP ( BACKUP_DATE, BACKUP_TIME, BACKUP_PATH, BACKUP_FILE_NAME, BACKUP_NOTES) VALUES ( #12/05/2026#, '09:15:00', '/opt/prinonex', 'PRINON-20261205-091500.mdb', '')"));
             object backupDate = dmlService.J_ExecSqlReturnScalar("SELECT TOP 1 BACKUP_DATE FROM TRN_BACKUP ORDER BY BACKUP_ID DESC");
             Assert.Equal(new DateTime(2026, 12, 5), Convert.ToDateTime(Convert.ToString(backupDate)));
 
-            // PRINONEX.2.cs: which assessment year a date falls in.
+            // PRINONEX.TextAndMonths.cs: which assessment year a date falls in.
             string strSQL = "SELECT ASST_ID FROM " + "   MST_ASSESSMENT WHERE  #06/15/2021#" + "        BETWEEN START_DATE AND END_DATE";
             Assert.Equal(17, Convert.ToInt32(dmlService.J_ReturnId(strSQL)));
             Assert.Equal(17, Convert.ToInt32(dmlService.J_ReturnId("SELECT ASST_ID FROM MST_ASSESSMENT WHERE #03/31/2022# BETWEEN START_DATE AND END_DATE")));
@@ -165,7 +165,7 @@ namespace PRINONEX.Tests
             Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, TRANSACTING_PARTY_PAN, TRANSACTION_DATE, TRANSACTION_MODE_ID, TRANSACTION_AMOUNT, TRANSACTION_CODE_ID) VALUES (4, 1, 'RAVI KUMAR', 'ABCPK1234F', #04/30/2021#, 1, 250000, 1)"));
             Assert.True(dmlService.J_ExecSql("INSERT INTO TRN_TD (SL_NO, BASIC_INFO_ID, TRANSACTING_PARTY_NAME, JOINT_TRANSACTING_PARTY_ID, TRANSACTION_MODE_ID, TRANSACTION_CODE_ID) VALUES (5, 1, 'ASHA KUMAR', 1, 1, 1)"));
 
-            // TrnTD.4.cs LoadGrid: IIF, + beside a string, CSTR and Access's bracketed joins.
+            // TrnTD.Records.cs LoadGrid: IIF, + beside a string, CSTR and Access's bracketed joins.
             string strQuery = "SELECT TRN_TD.TD_ID                              AS TD_ID, " +
                        "       TRN_TD.SL_NO                               AS SL_NO, " +
                        "       IIF(TRN_TD.JOINT_TRANSACTING_PARTY_ID > 0, " +
@@ -223,7 +223,7 @@ namespace PRINONEX.Tests
         [Fact]
         public void TextFileImportMakesATableThatJoinedUpdatesResolve()
         {
-            // TrnTD.6.cs ImportTextToTables: the Excel rows written as a ^-delimited text file.
+            // TrnTD.ExcelImport.cs ImportTextToTables: the Excel rows written as a ^-delimited text file.
             File.WriteAllText(Path.Combine(folder, "schema.ini"), "[TransactionEntry.txt]\r\nColNameHeader=False\r\nFormat=Delimited(^)\r\nMaxScanRows=0\r\nCharacterSet=ANSI\r\n" +
                 "Col1=TEMP_TD_ID Integer\r\n                                    Col2=SERIAL_NO Char\r\n                                    Col3=STATE Char\r\n");
             File.WriteAllText(Path.Combine(folder, "TransactionEntry.txt"), "1^1^KERALA^\r\n2^^^\r\n");
@@ -232,7 +232,7 @@ namespace PRINONEX.Tests
             Assert.Equal(2L, Count(tbl));
             Assert.Equal(2L, dmlService.J_ExecSqlReturnScalar("SELECT TEMP_TD_ID FROM " + tbl + " WHERE SERIAL_NO IS NULL AND STATE IS NULL"));
 
-            // TrnTD.8.cs NEW_TRANSACTION_PARTY_MASTER_CREATED: state ids through Access's UPDATE ... INNER JOIN ... SET.
+            // TrnTD.ImportWorksheets.cs NEW_TRANSACTION_PARTY_MASTER_CREATED: state ids through Access's UPDATE ... INNER JOIN ... SET.
             Assert.True(dmlService.J_ExecSql("CREATE TABLE MST_STATE (STATE_ID INTEGER, STATE_NAME TEXT(75), STATE_CODE TEXT(2))"));
             Assert.True(dmlService.J_ExecSql("INSERT INTO MST_STATE (STATE_ID, STATE_CODE, STATE_NAME) VALUES (18, '18', 'KERALA')"));
             Assert.True(dmlService.J_ExecSql(dmlService.ReturnALTERSyntaxSequelServer(tbl, "STATE_ID", "NUMBER", "", "NOT NULL", "0")));
@@ -256,7 +256,7 @@ namespace PRINONEX.Tests
             Assert.Equal("2021-22", cmbFinancialYear.Text);
             Assert.Equal(17, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, cmbFinancialYear.SelectedIndex));
 
-            // RptDialog.9.cs: an "ALL" entry first; RptDialog.3.cs: a fixed list with the 4th item selected.
+            // RptDialog.LoadDescriptionGrid.cs: an "ALL" entry first; RptDialog.OptionHandlers.cs: a fixed list with the 4th item selected.
             Assert.True(dmlService.J_PopulateComboBox("SELECT ASST_ID, FA_YEAR FROM MST_ASSESSMENT WHERE ASST_ID > 15", ref cmbFinancialYear, "ALL"));
             Assert.Equal(new object[] { "ALL", "2020-21", "2021-22" }, new System.Collections.ArrayList(cmbFinancialYear.Items).ToArray());
             Assert.Equal(0, Microsoft.VisualBasic.Compatibility.VB6.Support.GetItemData(cmbFinancialYear, 0));
