@@ -110,8 +110,8 @@ namespace PRINONEX.FormRpt
                         string [] arrTanNo;
                 
             		    // Takes the text between the first pair of square brackets in the combo.
-            		    // For example, "Q1 [27Q]" splits into "Q1 ", "27Q" and "", and element [1]
-            		    // is "27Q". If the text has no '[', arrTanNo[1] is out of range.
+            		    // For example, "ACME TRADERS [MUMA12345B]" splits into "ACME TRADERS ",
+            		    // "MUMA12345B" and "", and element [1] is the TAN "MUMA12345B". If the text has no '[', arrTanNo[1] is out of range.
             		    arrTanNo = cmbCombo3.Text.Split('[',']');
                         // This relative path is used only when the output folder is the user's
                         // Documents folder.

@@ -359,7 +359,7 @@ namespace PRINONEX.FormRpt
                    "                  " + cmnService.J_SQLDBFormat(switchStatus, J_SQLColFormat.Case_End, J_ElsePart.YES) + " AS STATUS,";
             // Only package type 2 reads the stored machine name. Other packages return an empty
             // string, so the report column still exists.
-            if (PRINONEX.Classes.PRINONEX.T_PackageType == 2) // 2 For 24Q
+            if (PRINONEX.Classes.PRINONEX.T_PackageType == 2) // 2 for the server package
                 strQueryString += "TRN_FILE_GENERATION_LOG.MACHINE_NAME AS MACHINE_NAME ";
             else
                 strQueryString += "'' AS MACHINE_NAME ";

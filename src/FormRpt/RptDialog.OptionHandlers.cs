@@ -65,8 +65,8 @@ namespace PRINONEX.FormRpt
                     }
                     break;
                 case J_ReportEnum.REPORT_CHALLAN_QUERY:
-                    // The item data of the selected company entry decides whether the fourth sort
-                    // option is offered; at 9 or above it is hidden. rbnSort1 is selected in both
+                    // The item data (ASST_ID) of the selected financial year decides whether the
+                    // fourth sort option is offered; from 2013-14 on it is hidden. rbnSort1 is selected in both
                     // branches, so a hidden rbnSort4 never stays the active choice.
                     if (Convert.ToInt32(VB6.GetItemData(this.cmbCombo2, cmbCombo2.SelectedIndex)) >= T_FinancialYearID.F2013_14ID)
                     {
@@ -85,7 +85,7 @@ namespace PRINONEX.FormRpt
                     }
                     break;
                 case J_ReportEnum.REPORT_CHALLAN_WISE_QUERY:
-                    // Same rule as the challan query: item data of 9 or above hides rbnSort4, and
+                    // Same rule as the challan query: a year from 2013-14 on hides rbnSort4, and
                     // rbnSort1 is always reselected so no hidden option remains chosen.
                     if (Convert.ToInt32(VB6.GetItemData(this.cmbCombo2, cmbCombo2.SelectedIndex)) >= T_FinancialYearID.F2013_14ID)
                     {
