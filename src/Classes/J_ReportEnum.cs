@@ -24,20 +24,6 @@ namespace PRINONEX.Classes
         public const int REPORT_DEDUCTEE_WISE_QUERY_SUMMARY = -2;
     }
 
-    /// <summary>
-    /// The report indexes of the certificate grid's tick handling (grdvNewDescription_CellValueChanged), in step with
-    /// grdvDescription_CellValueChanged.
-    /// </summary>
-    public static class RptIndex
-    {
-        public const int ErrorMsg = (int)J_Reports.DeducteeWiseQueryReport;
-        public const int ErrorMsg3 = (int)J_Reports.CorrectionStatement;
-        public const int ErrorMsg4 = (int)J_Reports.CorrectionLog;
-        public const int ErrorMsg6 = (int)J_Reports.CorrectionStatementQuarterly;
-        public const int ErrorMsg7 = (int)J_Reports.ReturnReportCorrection;
-        public const int ErrorMsg8 = (int)J_Reports.DeducteeEntriesWithoutChallan;
-    }
-
     public static class J_Report
     {
         /// <summary>
