@@ -513,6 +513,12 @@ namespace PRINONEX.Classes
             return Length >= Text.Length ? Text : Text.Substring(0, Math.Max(Length, 0));
         }
 
+        /// <summary>The text with each character that a file name cannot hold replaced by '_'.</summary>
+        public string J_ReplaceInvalidFileNameChars(string Text)
+        {
+            return string.Join("_", Text.Split(Path.GetInvalidFileNameChars()));
+        }
+
         public string J_Right(string Text, int Length)
         {
             Text = Text ?? "";

@@ -146,7 +146,7 @@ namespace PRINONEX.FormRpt
                     {
                         // File names are taken by position j, which moves in step with the foreach
                         // over ids.
-                        strSelectedGridItemNamesArr[j] = string.Join("_", strSelectedGridItemNamesArr[j].Split(Path.GetInvalidFileNameChars()));
+                        strSelectedGridItemNamesArr[j] = cmnService.J_ReplaceInvalidFileNameChars(strSelectedGridItemNamesArr[j]);
                         strFileName = strSelectedGridItemNamesArr[j];
                         // This is the main report query. Every non-aggregated column is listed in
                         // GROUP BY so SUM(TAX_DEPOSITED_AMOUNT) totals per challan and section for

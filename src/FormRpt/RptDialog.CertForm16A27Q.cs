@@ -141,7 +141,7 @@ namespace PRINONEX.FormRpt
                     {
                         // This is the base name of the final PDF in the output folder. It may gain
                         // a numeric suffix below if a file with this name already exists.
-                        arrItemName[intCert] = string.Join("_", arrItemName[intCert].Split(System.IO.Path.GetInvalidFileNameChars()));
+                        arrItemName[intCert] = cmnService.J_ReplaceInvalidFileNameChars(arrItemName[intCert]);
                         strOutputFileName = arrItemName[intCert];
 
                         // The main report source has one row per payee, challan, section, deposit

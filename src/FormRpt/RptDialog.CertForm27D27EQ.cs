@@ -148,7 +148,7 @@ namespace PRINONEX.FormRpt
                         {
                             // exportingFileName is changed by the clash loop below, so it is
                             // reloaded from arrItemName for every payee.
-                            exportingFileName = string.Join("_", arrItemName[intIndexValue].Split(Path.GetInvalidFileNameChars()));
+                            exportingFileName = cmnService.J_ReplaceInvalidFileNameChars(arrItemName[intIndexValue]);
                             
                             // Main report data: one row per payee, challan and section, with tax
                             // deposited summed per group. The ORDER BY sets the order in which the
@@ -478,7 +478,7 @@ namespace PRINONEX.FormRpt
                             {
                                 fileCount=fileCount+1;
 
-                                exportingFileName=baseFileName.Substring(0, Math.Min(10, baseFileName.Length)) + "_" + fileCount;
+                                exportingFileName=cmnService.J_Left(baseFileName, 10) + "_" + fileCount;
                                 strOutputPDFFileName =Path.Combine(txtOutputFolderPath.Text,exportingFileName)+".pdf";
                             }
                             else
