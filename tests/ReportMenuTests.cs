@@ -164,7 +164,10 @@ namespace PRINONEX.Tests
         [Fact]
         public void CertificateForm16A26QOnScreen()
         {
-            string strShown = Run("mnuForm16A26Q", d => { Pick(d, "cmbCombo1", "2021-22"); Pick(d, "cmbCombo2", "Q1"); Pick(d, "cmbCombo3", "ACME TRADERS [MUMA12345B]"); Tick(d, "grdvNewDescription"); }, out string[] arrMessages);
+            // The dialog opens on the latest 26Q bookmark (2021-22, Q1), not the older one.
+            Assert.True(dmlService.J_ExecSql("INSERT INTO MST_BOOKMARK_DETAIL (ASST_ID, COMPANY_ID, FORM_NAME, QUARTER, LOG_DATE) VALUES (17, 1, '26Q', 'Q1', #08/01/2021#)"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO MST_BOOKMARK_DETAIL (ASST_ID, COMPANY_ID, FORM_NAME, QUARTER, LOG_DATE) VALUES (16, 1, '26Q', 'Q2', #01/01/2021#)"));
+            string strShown = Run("mnuForm16A26Q", d => Tick(d, "grdvNewDescription"), out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("BHARAT STEEL", strShown);
         }
