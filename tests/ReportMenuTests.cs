@@ -289,17 +289,25 @@ namespace PRINONEX.Tests
         [Fact]
         public void CorrectionStatement()
         {
+            // Another batch's salary row keeps its sum.
+            Assert.True(dmlService.J_ExecSql("INSERT INTO COR_TRN_SALARY_DETAILS (TRN_SALARY_DETAILS_ID, BATCH_HEADER_ID, TAX_TOTAL_INCOME, SCHG_TOTAL_INCOME, ECESS_TOTAL_INCOME, TAX_PAYABLE_AGGREGATE) VALUES (3, 9, 1, 2, 3, 777)"));
             string strShown = Run("mnuRCorrectionStatement", d => { Tick(d, "grdvDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("Form No. 26Q - Correction Statement", strShown);
+            Assert.Equal(777.0, Convert.ToDouble(dmlService.J_ExecSqlReturnScalar("SELECT TAX_PAYABLE_AGGREGATE FROM COR_TRN_SALARY_DETAILS")));
         }
 
         [Fact]
         public void CorrectionLog()
         {
+            // Salary rows: the printed batch's sum is refreshed; a row with a NULL term and another batch's row keep theirs.
+            Assert.True(dmlService.J_ExecSql("INSERT INTO COR_TRN_SALARY_DETAILS (TRN_SALARY_DETAILS_ID, BATCH_HEADER_ID, MODE, TAX_TOTAL_INCOME, SCHG_TOTAL_INCOME, ECESS_TOTAL_INCOME, TAX_PAYABLE_AGGREGATE) VALUES (1, 1, 'U', 5000, 0, 200, 0)"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO COR_TRN_SALARY_DETAILS (TRN_SALARY_DETAILS_ID, BATCH_HEADER_ID, MODE, TAX_TOTAL_INCOME, SCHG_TOTAL_INCOME, ECESS_TOTAL_INCOME, TAX_PAYABLE_AGGREGATE) VALUES (2, 1, 'U', 5000, NULL, 200, 5200)"));
+            Assert.True(dmlService.J_ExecSql("INSERT INTO COR_TRN_SALARY_DETAILS (TRN_SALARY_DETAILS_ID, BATCH_HEADER_ID, MODE, TAX_TOTAL_INCOME, SCHG_TOTAL_INCOME, ECESS_TOTAL_INCOME, TAX_PAYABLE_AGGREGATE) VALUES (3, 9, 'U', 1, 2, 3, 777)"));
             string strShown = Run("mnuRCorrectionLog", d => { Tick(d, "grdvDescription"); }, out string[] arrMessages);
             Assert.Empty(arrMessages);
             Assert.Contains("1 | 1 | ACME TRADERS | MUMA12345B | 26Q | Q1", strShown);
+            Assert.Equal(new[] { 5200.0, 5200.0, 777.0 }, new[] { 1, 2, 3 }.Select(i => Convert.ToDouble(dmlService.J_ExecSqlReturnScalar("SELECT TAX_PAYABLE_AGGREGATE FROM COR_TRN_SALARY_DETAILS WHERE TRN_SALARY_DETAILS_ID = " + i))));
         }
 
         [Fact]

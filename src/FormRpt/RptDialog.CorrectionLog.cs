@@ -2058,12 +2058,14 @@ namespace PRINONEX.FormRpt
                   TAX_PAYABLE_AGGREGATE
   */
                     strSQL = "UPDATE COR_TRN_SALARY_DETAILS " +
-                             "     SET TAX_PAYABLE_AGGREGATE = TAX_TOTAL_INCOME + SCHG_TOTAL_INCOME + ECESS_TOTAL_INCOME";
-                    // This writes TAX_PAYABLE_AGGREGATE back into COR_TRN_SALARY_DETAILS as tax
-                    // plus surcharge plus cess. For example, 50000 + 0 + 1500 stores 51500. It has
-                    // to run before the salary query below, which reads that column. If any of the
-                    // three terms is NULL, the stored sum is NULL.
-                    dmlService.J_ExecSql(strSQL);
+                             "     SET TAX_PAYABLE_AGGREGATE = TAX_TOTAL_INCOME + SCHG_TOTAL_INCOME + ECESS_TOTAL_INCOME" +
+                             "   WHERE BATCH_HEADER_ID = @P0 AND TAX_TOTAL_INCOME IS NOT NULL AND SCHG_TOTAL_INCOME IS NOT NULL AND ECESS_TOTAL_INCOME IS NOT NULL";
+                    // This writes TAX_PAYABLE_AGGREGATE back into the selected batch's rows of
+                    // COR_TRN_SALARY_DETAILS as tax plus surcharge plus cess. For example,
+                    // 50000 + 0 + 1500 stores 51500. It has to run before the salary query below,
+                    // which reads that column. A row with any of the three terms NULL keeps its
+                    // stored sum.
+                    dmlService.J_ExecSql(dmlService.J_ParameterCommand(cmnService.J_ReturnInt64Value(cmnService.J_GenerateDataGridViewSelectedId(grdvDescription))), strSQL);
 
                     // The category letters G, W, S and O are expanded to their printed labels.
                     arrFormula1 = new string[,]

@@ -408,14 +408,15 @@ namespace PRINONEX.FormRpt
 															{ "COR_TRN_SALARY_DETAILS.MODE ='' AND COR_TRN_SALARY_DETAILS.PAN_UPDATION_INDICATOR = 0", "T", "", "T" }
 													};
 
-				// Recomputes TAX_PAYABLE_AGGREGATE as tax plus surcharge plus cess for every row
-				// of COR_TRN_SALARY_DETAILS, since no batch filter is applied. It must stay ahead
-				// of the salary detail fetch below so the report shows the refreshed sum. Nothing
-				// rolls it back if a later step throws.
+				// Recomputes TAX_PAYABLE_AGGREGATE as tax plus surcharge plus cess for the selected
+				// batch's rows of COR_TRN_SALARY_DETAILS; a row with any term NULL keeps its stored
+				// sum. It must stay ahead of the salary detail fetch below so the report shows the
+				// refreshed sum. Nothing rolls it back if a later step throws.
 				strSQL = "UPDATE COR_TRN_SALARY_DETAILS " +
-							" SET TAX_PAYABLE_AGGREGATE = TAX_TOTAL_INCOME + SCHG_TOTAL_INCOME + ECESS_TOTAL_INCOME";
+							" SET TAX_PAYABLE_AGGREGATE = TAX_TOTAL_INCOME + SCHG_TOTAL_INCOME + ECESS_TOTAL_INCOME" +
+							" WHERE BATCH_HEADER_ID = @P0 AND TAX_TOTAL_INCOME IS NOT NULL AND SCHG_TOTAL_INCOME IS NOT NULL AND ECESS_TOTAL_INCOME IS NOT NULL";
 
-				dmlService.J_ExecSql(strSQL);
+				dmlService.J_ExecSql(dmlService.J_ParameterCommand(cmnService.J_ReturnInt64Value(cmnService.J_GenerateDataGridViewSelectedId(grdvDescription))), strSQL);
 
 				// From ASST_ID 8 upward the 80CCG amount is read, and for 6 to 7 the 80CCF amount.
 				// Both come out under the alias CVIA_SEC80CCF_DED_AMOUNT. CaseSEC1 switches its
