@@ -33,6 +33,12 @@ namespace PRINONEX.Tests
             foreach (int intSlNo in new[] { 1, 2, 4 })
                 FormsTestSupport.Exec("INSERT INTO TRN_DEDUCTEE_DETAILS (BASIC_INFO_ID, CHALLAN_ID, SL_NO, TAX_AMOUNT, SURCHARGE_AMOUNT, CESS_AMOUNT, TOTAL_AMOUNT, TAX_DEPOSITED_AMOUNT) " +
                                       "VALUES (1, 1, " + intSlNo + ", " + intSlNo * 100 + ", 10, 3, " + (intSlNo * 100 + 13) + ", " + (intSlNo * 100 + 13) + ")");
+            // A section and a reason stored twice, with a NULL number.
+            for (int intCopy = 0; intCopy < 2; intCopy++)
+            {
+                FormsTestSupport.Exec("INSERT INTO MST_SECTION (SECTION_ID, FORM_NAME, SECTION_NAME, SECTION_NO, ASST_ID, VALID_UPTO_ASST_ID, CERTIFICATE_ALLOWED) VALUES (9001, '26Q', 'Test', '194Z', 1, NULL, 1)");
+                FormsTestSupport.Exec("INSERT INTO MST_REASON (REASON_ID, FORM_NO, REASON, DESCRIPTION, CERTIFICATE_REQD, CERTIFICATE_NOT_ALLOWED) VALUES (9001, '26Q', 'Z', 'Test', 0, NULL)");
+            }
 
             // From the main window's menu. The form starts its work when it is activated; under Xvfb no window manager
             // activates it, so the test does, once it is open.
@@ -59,6 +65,24 @@ namespace PRINONEX.Tests
             for (int intChallan = 1; intChallan <= 3; intChallan++)
                 Assert.Equal(intChallan, Value("SELECT SL_NO FROM TRN_CHALLAN WHERE CHALLAN_ID = " + intChallan));
             Assert.Equal(3, Value("SELECT SL_NO FROM TRN_DEDUCTEE_DETAILS WHERE TAX_AMOUNT = 400"));
+            Assert.Equal(1, Value("SELECT COUNT(*) FROM MST_SECTION WHERE SECTION_ID = 9001"));
+            Assert.Equal(1, Value("SELECT COUNT(*) FROM MST_REASON WHERE REASON_ID = 9001"));
+        }
+
+        [Fact]
+        public void AFailedRebuildIsShownAndTheButtonThenExits()
+        {
+            // No assessment years: the progress step divides by their count.
+            FormsTestSupport.FreshDatabase();
+            FormsTestSupport.Exec("DELETE FROM MST_ASSESSMENT");
+
+            SysBuildIndex frmBuildIndex = new SysBuildIndex();
+            Button BtnCancel = FormsTestSupport.Find<Button>(frmBuildIndex, "BtnCancel");
+            Timer tmrExit = new Timer { Interval = 100 };
+            tmrExit.Tick += (s, e) => { if (BtnCancel.Text == "E&xit") { tmrExit.Stop(); BtnCancel.PerformClick(); } };
+            frmBuildIndex.Shown += (s, e) => { Activate(frmBuildIndex); tmrExit.Start(); };
+            Assert.Equal(new[] { new DivideByZeroException().Message }, FormsTestSupport.Answer(DialogResult.OK, () => frmBuildIndex.ShowDialog()));
+            Assert.True(frmBuildIndex.IsDisposed);
         }
     
         [Fact]
@@ -69,19 +93,23 @@ namespace PRINONEX.Tests
             FormsTestSupport.Exec("INSERT INTO TRN_CHALLAN (BASIC_INFO_ID, SL_NO) VALUES (1, 1)");
             FormsTestSupport.Exec("INSERT INTO TRN_CHALLAN (BASIC_INFO_ID, SL_NO) VALUES (1, 1)");
 
-            // Cancel is clicked as soon as the work starts; once the form says so, the same button reads Exit.
+            // Cancel is clicked as soon as the work starts, after a second activation that must not start it again;
+            // once the form says so, the same button reads Exit.
             SysBuildIndex frmBuildIndex = new SysBuildIndex();
+            Exception exSecondStart = null;
             Button BtnCancel = FormsTestSupport.Find<Button>(frmBuildIndex, "BtnCancel");
             Timer tmrExit = new Timer { Interval = 100 };
             tmrExit.Tick += (s, e) => { if (BtnCancel.Text == "E&xit") { tmrExit.Stop(); BtnCancel.PerformClick(); } };
             frmBuildIndex.Shown += (s, e) =>
             {
                 Activate(frmBuildIndex);
+                try { Activate(frmBuildIndex); } catch (TargetInvocationException ex) { exSecondStart = ex.InnerException; }
                 BtnCancel.PerformClick();
                 tmrExit.Start();
             };
             Assert.Equal(new[] { "Build Index cancelled." }, FormsTestSupport.Answer(DialogResult.OK, () => frmBuildIndex.ShowDialog()));
             Assert.True(frmBuildIndex.IsDisposed);
+            Assert.Null(exSecondStart);
             Assert.Equal(1, Value("SELECT MAX(SL_NO) FROM TRN_CHALLAN"));
         }
     }

@@ -62,11 +62,11 @@ namespace PRINONEX.FormSys
         private void SysBuildIndex_Activated(object sender, EventArgs e)
         {
             // Activated fires every time the dialog regains focus, not only on first display.
-            // After the worker has finished at least one assessment year, intExit is 1 and later
-            // activations return here. Without this guard a second RunWorkerAsync could be called
-            // on a worker that is still busy, and BackgroundWorker throws
-            // InvalidOperationException in that case.
-            if (intExit > 0) return;
+            // While the worker runs, or after it has finished at least one assessment year
+            // (intExit is 1), later activations return here. Without this guard a second
+            // RunWorkerAsync could be called on a worker that is still busy, and
+            // BackgroundWorker throws InvalidOperationException in that case.
+            if (intExit > 0 || bgwWorkerBuildIndex.IsBusy) return;
 
             this.Cursor = Cursors.WaitCursor;
             // The whole rebuild runs on the worker thread so the dialog keeps painting. Controls
@@ -577,8 +577,8 @@ namespace PRINONEX.FormSys
                 dataSetChallan.Dispose();
                 dataSetChallan.Dispose();
 
-                // Setting this during the first year already blocks a second start from the
-                // Activated handler while the worker is still running.
+                // Once a year is done, a second start from the Activated handler stays blocked
+                // after the worker has stopped too.
                 intExit = 1;
 
 
@@ -635,8 +635,8 @@ namespace PRINONEX.FormSys
 
                     // Exactly one row is written back per duplicate group. SECTION_TYPE is not
                     // part of the grouped columns, so it is always reinserted as an empty string.
-                    // Text values have single quotes doubled so a name such as O'Brien style text
-                    // stays one literal.
+                    // The values go in as parameters, so a NULL number stays NULL; a NULL text is
+                    // written as an empty string.
                     strSQL = @"INSERT INTO MST_SECTION (
                                   SECTION_ID,
                                   FORM_NAME,
@@ -647,18 +647,8 @@ namespace PRINONEX.FormSys
                                   VALID_UPTO_ASST_ID,
                                   ASST_ID,
                                   CERTIFICATE_ALLOWED
-                               ) VALUES(" +
-                                  drwSection[0] + @",
-                                  '" + Convert.ToString(drwSection[1]).Replace("'", "''") + @"',
-                                  '',
-                                  '" + Convert.ToString(drwSection[2]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwSection[3]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwSection[4]).Replace("'", "''") + @"', " +
-                                  drwSection[6] + @", " +
-                                  drwSection[5] + @", " +
-                                  drwSection[7] + @"
-                               ) ";
-                    dmlService.J_ExecSql(strSQL);
+                               ) VALUES(@P0, @P1, '', @P2, @P3, @P4, @P5, @P6, @P7) ";
+                    dmlService.J_ExecSql(dmlService.J_ParameterCommand(drwSection[0], Convert.ToString(drwSection[1]), Convert.ToString(drwSection[2]), Convert.ToString(drwSection[3]), Convert.ToString(drwSection[4]), drwSection[6], drwSection[5], drwSection[7]), strSQL);
                 }
 
                 dataSetFormSec.Dispose();
@@ -701,8 +691,7 @@ namespace PRINONEX.FormSys
                 foreach (DataRow drwReason in dataSetReason.Tables[0].Rows)
                 {
                     // As with sections, every row of the REASON_ID is deleted and one copy is
-                    // inserted back. CERTIFICATE_NOT_ALLOWED is written unquoted, so it must hold
-                    // a numeric value.
+                    // inserted back, its values as parameters.
                     strSQL = @"DELETE FROM MST_REASON WHERE REASON_ID = " + drwReason[0] + @"";
                     if (!dmlService.J_ExecSql(strSQL)) { }
 
@@ -713,14 +702,8 @@ namespace PRINONEX.FormSys
                                   DESCRIPTION,
                                   CERTIFICATE_REQD,
                                   CERTIFICATE_NOT_ALLOWED
-                               ) VALUES(" +
-                                  drwReason[0] + @",
-                                  '" + Convert.ToString(drwReason[1]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwReason[2]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwReason[3]).Replace("'", "''") + @"',
-                                  '" + Convert.ToString(drwReason[4]).Replace("'", "''") + @"', " + 
-                                  drwReason[5] + @") ";
-                    dmlService.J_ExecSql(strSQL);
+                               ) VALUES(@P0, @P1, @P2, @P3, @P4, @P5) ";
+                    dmlService.J_ExecSql(dmlService.J_ParameterCommand(drwReason[0], Convert.ToString(drwReason[1]), Convert.ToString(drwReason[2]), Convert.ToString(drwReason[3]), drwReason[4], drwReason[5]), strSQL);
                 }
 
                 dataSetReason.Dispose();
@@ -1357,7 +1340,7 @@ namespace PRINONEX.FormSys
 
         /// <summary>
         /// This runs on the UI thread after DoWork returns. It is also reached when DoWork throws,
-        /// and then e.Error holds the exception. Neither branch reads e.Error.
+        /// and then e.Error holds the exception, which is shown instead of the completion.
         /// </summary>
         private void bgwWorkerBuildIndex_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
@@ -1376,6 +1359,13 @@ namespace PRINONEX.FormSys
                 // screen.
                 prgBar.Value = 0;
                 lblPrcnt.Text = "";
+            }
+            else if (e.Error != null)
+            {
+                this.Cursor = Cursors.Default;
+                lblPleaseWaitMessage1.Visible = false;
+                cmnService.J_UserMessage(e.Error.Message);
+                BtnCancel.Text = "E&xit";
             }
             else
             {
