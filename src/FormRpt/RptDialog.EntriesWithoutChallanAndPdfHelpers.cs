@@ -487,9 +487,9 @@ namespace PRINONEX.FormRpt
 
 				foreach (DataRow row in DS.Tables[0].Rows)
 				{
-					// Only rows whose stored credit is zero are recalculated, so credits already
-					// entered are never overwritten.
-					if (Convert.ToDouble(row["TAX_CREDIT_AMOUNT"].ToString()) == 0)
+					// Only rows whose stored credit is zero or empty are recalculated, so credits
+					// already entered are never overwritten.
+					if (cmnService.J_ReturnDoubleValue(row["TAX_CREDIT_AMOUNT"].ToString()) == 0)
 					{
 						// An employee without a category is calculated as category "G".
 						if (string.IsNullOrEmpty(row["CATEGORY"].ToString()))
@@ -498,7 +498,7 @@ namespace PRINONEX.FormRpt
 						    category = row["CATEGORY"].ToString();
 
 						int intAsstId = System.Convert.ToInt32(row["ASST_ID"].ToString());
-						double dblTotalIncome = System.Convert.ToDouble(row["TOTAL_INCOME"].ToString());
+						double dblTotalIncome = cmnService.J_ReturnDoubleValue(row["TOTAL_INCOME"].ToString());
 
 						PrinoNex.CalculateIncomeTaxAmount(intAsstId, category, dblTotalIncome, out CessAmt, out SurchargeAmt, out TaxCreditAmt, out IncomeTaxAmt);
 
@@ -515,7 +515,9 @@ namespace PRINONEX.FormRpt
 				}
 			}
 			catch (Exception exp)
-			{}
+			{
+				cmnService.J_UserMessage(exp.Message);
+			}
 		}
 		private void pctVideoDemo_Click(object sender, EventArgs e)
 		{
