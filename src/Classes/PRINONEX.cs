@@ -183,54 +183,22 @@ namespace PRINONEX.Classes
             {
                 if (Convert.ToInt64(e.KeyChar) == 8)
                     return true;
-                // For positions 12-14 the nested tests amount to "accept a code in 65..122 or
-                // 48..57, reject anything else". The inner conditions can never be true once the
-                // outer range has matched.
-                if ((Convert.ToInt64(e.KeyChar) >= 65) && (Convert.ToInt64(e.KeyChar) <= 122))
-                {
-                    if ((Convert.ToInt64(e.KeyChar) < 48) || (Convert.ToInt64(e.KeyChar) > 57))
-                        return false;
-                }
-                else if ((Convert.ToInt64(e.KeyChar) >= 48) && (Convert.ToInt64(e.KeyChar) <= 57))
-                {
-                    if ((Convert.ToInt64(e.KeyChar) < 65) || (Convert.ToInt64(e.KeyChar) > 122))
-                        return false;
-                }
-                else
+                // Positions 12-14 accept a code in 65..122 or 48..57 and reject anything else.
+                if (((Convert.ToInt64(e.KeyChar) < 65) || (Convert.ToInt64(e.KeyChar) > 122)) && ((Convert.ToInt64(e.KeyChar) < 48) || (Convert.ToInt64(e.KeyChar) > 57)))
                     return false;
             }
             else if ((TXTBOX.SelectionStart >= 13) && (TXTBOX.SelectionStart <= 13))
             {
                 if (Convert.ToInt64(e.KeyChar) == 8)
                     return true;
-                if ((Convert.ToInt64(e.KeyChar) >= 65) && (Convert.ToInt64(e.KeyChar) <= 122))
-                {
-                    if ((Convert.ToInt64(e.KeyChar) < 48) || (Convert.ToInt64(e.KeyChar) > 57))
-                        return false;
-                }
-                else if ((Convert.ToInt64(e.KeyChar) >= 48) && (Convert.ToInt64(e.KeyChar) <= 57))
-                {
-                    if ((Convert.ToInt64(e.KeyChar) < 65) || (Convert.ToInt64(e.KeyChar) > 122))
-                        return false;
-                }
-                else
+                if (((Convert.ToInt64(e.KeyChar) < 65) || (Convert.ToInt64(e.KeyChar) > 122)) && ((Convert.ToInt64(e.KeyChar) < 48) || (Convert.ToInt64(e.KeyChar) > 57)))
                     return false;
             }
             else if ((TXTBOX.SelectionStart >= 14) && (TXTBOX.SelectionStart <= 14))
             {
                 if (Convert.ToInt64(e.KeyChar) == 8)
                     return true;
-                if ((Convert.ToInt64(e.KeyChar) >= 65) && (Convert.ToInt64(e.KeyChar) <= 122))
-                {
-                    if ((Convert.ToInt64(e.KeyChar) < 48) || (Convert.ToInt64(e.KeyChar) > 57))
-                        return false;
-                }
-                else if ((Convert.ToInt64(e.KeyChar) >= 48) && (Convert.ToInt64(e.KeyChar) <= 57))
-                {
-                    if ((Convert.ToInt64(e.KeyChar) < 65) || (Convert.ToInt64(e.KeyChar) > 122))
-                        return false;
-                }
-                else
+                if (((Convert.ToInt64(e.KeyChar) < 65) || (Convert.ToInt64(e.KeyChar) > 122)) && ((Convert.ToInt64(e.KeyChar) < 48) || (Convert.ToInt64(e.KeyChar) > 57)))
                     return false;
             }
             else if (Convert.ToInt64(e.KeyChar) != 8)
