@@ -249,7 +249,7 @@ namespace PRINONEX.Classes
                                      "1+ " +
                                      "DATEDIFF(\"M\"," + strLastDateDue + "," + cmnService.J_SQLDBFormat("TRN_CHALLAN.DEPOSIT_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + ") + " +
                                      "IIF(DAY(" + cmnService.J_SQLDBFormat("TRN_CHALLAN.DEPOSIT_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + " ) >      DAY(" + strLastDateDue + "),1,0) AS  TOTAL_DELAY, " +
-                                     "TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT * ( " +
+                                     "TRN_DEDUCTEE_DETAILS.TAX_DEPOSITED_AMOUNT * IIF(TRN_BASIC_INFO.FORM_NO = '27EQ', 0.01, 0.015) * ( " +
                                      "1+ " +
                                      "DATEDIFF(\"M\"," + strLastDateDue + "," + cmnService.J_SQLDBFormat("TRN_CHALLAN.DEPOSIT_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + ") + " +
                                      "IIF(DAY(" + cmnService.J_SQLDBFormat("TRN_CHALLAN.DEPOSIT_DATE", J_SQLColFormat.DateFormatDDMMYYYY) + " ) >      DAY(" + strLastDateDue + "),1,0)) AS  LATE_FEE " +
